@@ -348,7 +348,7 @@ internal unsafe partial class Module1
     internal static unsafe void ApplFieldDefPage_OnTableSelected(CApplFieldDefPage* page)
     {
         byte* p = (byte*)page;
-        CRTable* table = rra((CClxComboBox*)(p + 3804));
+        CRTable* table = (CRTable*)rra((CClxComboBox*)(p + 3804));
         if (table != null)
         {
             // Copies the float at offset 28 of the selected table into the number edit 8254 at

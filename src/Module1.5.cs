@@ -356,7 +356,7 @@ internal partial class Module1
 
     internal unsafe static CCalculuxProject* DocumentGetProject(CCalculuxDocument* self)
     {
-        return *(CCalculuxProject**)((byte*)self + 100);
+        return (CCalculuxProject*)*(int*)((byte*)self + 100);
     }
 
     internal unsafe static int ProjectGetListSize(CCalculuxProject* self)
@@ -410,12 +410,12 @@ internal partial class Module1
     /// </summary>
     internal unsafe static CCalculuxApp* DocumentGetApp(CCalculuxDocument* self)
     {
-        return *(CCalculuxApp**)((byte*)AfxGetModuleState() + 4);
+        return (CCalculuxApp*)*(int*)((byte*)AfxGetModuleState() + 4);
     }
 
     internal unsafe static CPreferences* DocumentGetPreferences(CCalculuxDocument* self)
     {
-        return *(CPreferences**)((byte*)DocumentGetApp(self) + 164);
+        return (CPreferences*)*(int*)((byte*)DocumentGetApp(self) + 164);
     }
 
     internal unsafe static void DocumentOnUpdateNoOp1(CCalculuxDocument* self, CCmdUI* apCmdUI)
@@ -440,7 +440,7 @@ internal partial class Module1
     internal unsafe static int DocumentPrepareCalculation(CCalculuxDocument* self)
     {
         int result;
-        if (*(int*)((byte*)DocumentGetApp(self) + 244) != 0 && msv(*(int*)((byte*)self + 100) + 284) <= 0 && error(5, 192) != 6)
+        if (*(int*)((byte*)DocumentGetApp(self) + 244) != 0 && msv((dd*)(*(int*)((byte*)self + 100) + 284)) <= 0 && error(5, 192) != 6)
         {
             result = 0;
         }
@@ -491,7 +491,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void DocumentRunIfProductEnabled(CCalculuxDocument* self)
     {
-        if (IsProductEnabled(*(CCalculuxApp**)((byte*)AfxGetModuleState() + 4)) != 0)
+        if (IsProductEnabled((CCalculuxApp*)*(int*)((byte*)AfxGetModuleState() + 4)) != 0)
         {
             qik(self);
         }
@@ -1050,7 +1050,7 @@ internal partial class Module1
         }
         else
         {
-            hdc = *(HDC__**)((byte*)pDC + 4);
+            hdc = (HDC__*)*(int*)((byte*)pDC + 4);
         }
         return txb(self, CreateCompatibleDC(hdc));
     }
@@ -1064,7 +1064,7 @@ internal partial class Module1
         }
         else
         {
-            hgdiobj = *(void**)((byte*)pBitmap + 4);
+            hgdiobj = (void*)*(int*)((byte*)pBitmap + 4);
         }
         return (CBitmap*)txh(*(int*)((byte*)self + 4), hgdiobj);
     }
@@ -1082,7 +1082,7 @@ internal partial class Module1
         }
         else
         {
-            hdcSrc = *(HDC__**)((byte*)pSrcDC + 4);
+            hdcSrc = (HDC__*)*(int*)((byte*)pSrcDC + 4);
         }
         return BitBlt(*(int*)((byte*)self + 4), x, y, nWidth, nHeight, hdcSrc, xSrc, ySrc, dwRop);
     }
@@ -1099,7 +1099,7 @@ internal partial class Module1
         }
         else
         {
-            hdcSrc = *(HDC__**)((byte*)pSrcDC + 4);
+            hdcSrc = (HDC__*)*(int*)((byte*)pSrcDC + 4);
         }
         return StretchBlt(*(int*)((byte*)self + 4), x, y, nWidth, nHeight, hdcSrc, xSrc, ySrc, nSrcWidth, nSrcHeight, dwRop);
     }
@@ -1124,12 +1124,12 @@ internal partial class Module1
 
     internal unsafe static CFrameWnd* IPFrameGetDocFrame(COleIPFrameWnd* self)
     {
-        return *(CFrameWnd**)((byte*)self + 248);
+        return (CFrameWnd*)*(int*)((byte*)self + 248);
     }
 
     internal unsafe static CFrameWnd* IPFrameGetMainFrame(COleIPFrameWnd* self)
     {
-        return *(CFrameWnd**)((byte*)self + 244);
+        return (CFrameWnd*)*(int*)((byte*)self + 244);
     }
 
     /// <summary>
@@ -1148,7 +1148,7 @@ internal partial class Module1
 
     internal unsafe static void PreviewViewSetPrintPreviewState(CClxPreviewView* self, CPrintPreviewState* pState)
     {
-        *(CPrintPreviewState**)((byte*)self + 168) = pState;
+        *(int*)((byte*)self + 168) = (int)pState;
     }
 
     internal unsafe static CxFile* CxFileAssign(CxFile* self, CxFile* other)
@@ -1169,7 +1169,7 @@ internal partial class Module1
             return false;
         }
         _iobuf* file = fopen(filename, mode);
-        *(_iobuf**)((byte*)self + 4) = file;
+        *(int*)((byte*)self + 4) = (int)file;
         if (file == null)
         {
             return false;
@@ -1205,7 +1205,7 @@ internal partial class Module1
 
     internal unsafe static void* CxImageGetDib(CxImage* self)
     {
-        return *(void**)((byte*)self + 4);
+        return (void*)*(int*)((byte*)self + 4);
     }
 
     internal unsafe static uint CxImageGetOption(CxImage* self)

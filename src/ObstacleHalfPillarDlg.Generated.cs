@@ -154,7 +154,7 @@ internal partial class Module1
 
     internal static unsafe CPolyLine* mkh(CObstacle* pThis)
     {
-        return *(CPolyLine**)((IntPtr)pThis + 272);
+        return (CPolyLine*)*(int*)((IntPtr)pThis + 272);
     }
 
     /// <summary>
@@ -664,7 +664,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void mqz(CProfileQualityFigPage* pThis)
     {
-        CRTable* ptr = rra((CClxComboBox*)((IntPtr)pThis + 1040));
+        CRTable* ptr = (CRTable*)rra((CClxComboBox*)((IntPtr)pThis + 1040));
         // When rra gives null, the edit keeps its previous value.
         if (ptr != null)
         {

@@ -1,0 +1,97 @@
+using System;
+using System.Runtime.InteropServices;
+
+/// <summary>The product selector the application keeps in a GCHandle at +168: one bit per question
+/// (1 qee, 2 qej, 4 qel). A new one holds no product.</summary>
+internal sealed class CCalculuxProductSelector
+{
+    internal int Products;
+}
+
+internal unsafe partial class Module1
+{
+    /// <summary>The one document: the host routes `menu` lines to it and passes it to record constructors.</summary>
+    internal static CCalculuxDocument* theDocument;
+
+    internal static int Main(string[] args)
+    {
+        CCalculuxApp* app = CalculuxApp_Start();
+        HostRun(Console.In, Console.Out);
+        FreeGCHandle((mm*)((byte*)app + 168));
+        return 0;
+    }
+
+    /// <summary>The application's start-up: the application object, its product selector and
+    /// preferences, the main frame, the document and the child window. The licence state at +172
+    /// is not written: the application starts unlicensed.</summary>
+    internal static CCalculuxApp* CalculuxApp_Start()
+    {
+        HostReset();
+        CCalculuxApp* app = (CCalculuxApp*)@new(1028);
+        *(int*)((byte*)AfxGetModuleState() + 4) = (int)app;
+        *(int*)((byte*)app + 168) = (int)GCHandle.ToIntPtr(GCHandle.Alloc(new CCalculuxProductSelector()));
+        *(int*)((byte*)app + 164) = (int)@new(96);
+        CCalculuxMainFrame* frame = (CCalculuxMainFrame*)@new(84);
+        AfxCreateWindow(frame, WinKind.Frame, 0, 0, "CCalculuxMainFrame", (delegate*<void*, AFX_MSGMAP*>)(void*)(delegate*<CCalculuxMainFrame*, AFX_MSGMAP*>)&MainFrameGetMessageMap);
+        *(int*)((byte*)app + 32) = (int)frame;
+        theDocument = (CCalculuxDocument*)CreateDocumentObject();
+        CObject* child = CreateChildWindowObject();
+        AfxCreateWindow(child, WinKind.Frame, *(int*)((byte*)frame + 32), 0, "CCalculuxChildWindow",
+            (delegate*<void*, AFX_MSGMAP*>)(void*)(delegate*<CCalculuxChildWindow*, AFX_MSGMAP*>)&ChildWindowGetMessageMap);
+        return app;
+    }
+
+    /// <summary>The project and, in its slots +800..+919, the model objects the dialogs edit.</summary>
+    internal static CCalculuxProject* Project_Construct()
+    {
+        byte* project = (byte*)@new(1024);
+        // ---- room ----
+
+        // ---- road ----
+
+        // ---- obstacles ----
+
+        // ---- luminaires ----
+
+        // ---- drawing ----
+
+        return (CCalculuxProject*)project;
+    }
+
+    private static AFX_MSGMAP* s_qcu, s_qet, s_qoq, s_qfx;
+
+    /// <summary>The application's map: no entries.</summary>
+    internal static AFX_MSGMAP* qcu() => AfxMakeMap(ref s_qcu, (void*)(delegate*<AFX_MSGMAP*>)&AfxBaseMap);
+
+    /// <summary>The child frame's map: no entries.</summary>
+    internal static AFX_MSGMAP* qet() => AfxMakeMap(ref s_qet, (void*)(delegate*<AFX_MSGMAP*>)&AfxBaseMap);
+
+    /// <summary>The main frame's map: no entries.</summary>
+    internal static AFX_MSGMAP* qoq() => AfxMakeMap(ref s_qoq, (void*)(delegate*<AFX_MSGMAP*>)&AfxBaseMap);
+
+    /// <summary>The document's map; command ids 32771..32778 are chosen (the resource header is missing).</summary>
+    internal static AFX_MSGMAP* qfx() => AfxMakeMap(ref s_qfx, (void*)(delegate*<AFX_MSGMAP*>)&AfxBaseMap,
+        On(273, 0xFFFFFFFF, 32771, 32771, 2, (void*)(delegate*<CCalculuxDocument*, CCmdUI*, void>)&DocumentOnUpdateNoOp1),
+        On(273, 0xFFFFFFFF, 32772, 32772, 2, (void*)(delegate*<CCalculuxDocument*, CCmdUI*, void>)&DocumentOnUpdateNoOp2),
+        On(273, 0, 32773, 32773, 1, (void*)(delegate*<CCalculuxDocument*, void>)&DocumentCommandHandler1),
+        On(273, 0, 32774, 32774, 1, (void*)(delegate*<CCalculuxDocument*, void>)&DocumentCommandHandler2),
+        On(273, 0, 32775, 32775, 1, (void*)(delegate*<CCalculuxDocument*, void>)&DocumentCommandHandler3),
+        On(273, 0, 32776, 32776, 1, (void*)(delegate*<CCalculuxDocument*, void>)&DocumentShowPlanView),
+        On(273, 0, 32777, 32777, 1, (void*)(delegate*<CCalculuxDocument*, void>)&DocumentRefresh),
+        On(273, 0, 32778, 32778, 1, (void*)(delegate*<CCalculuxDocument*, void>)&DocumentRunIfProductEnabled));
+
+    /// <summary>The child frame's constructor: the zeroed block is its state.</summary>
+    internal static CCalculuxChildWindow* qeu(CCalculuxChildWindow* self) => self;
+
+    /// <summary>The document's constructor: the road layer (+88), the second layer (+92), the project (+100).</summary>
+    internal static CCalculuxDocument* qfy(CCalculuxDocument* self)
+    {
+        byte* roadLayer = (byte*)@new(8), secondLayer = (byte*)@new(8);
+        *(int*)(roadLayer + 4) = (int)self;
+        *(int*)(secondLayer + 4) = (int)self;
+        *(int*)((byte*)self + 88) = (int)roadLayer;
+        *(int*)((byte*)self + 92) = (int)secondLayer;
+        *(int*)((byte*)self + 100) = (int)Project_Construct();
+        return self;
+    }
+}

@@ -1,0 +1,173 @@
+// The program's own native classes: sizes the code allocates or the end of the last member
+// it reaches; no C# fields, members are reached by byte offset.
+using System.Runtime.InteropServices;
+
+[StructLayout(LayoutKind.Sequential, Size = 480)] internal struct CAboutDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 2316)] internal struct CApplFieldDefAthleticPage { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CApplFieldDefBaseballPage { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4196)] internal struct CApplFieldDefPage { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CApplFieldDefSheet { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CApplFieldDefSoftballPage { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CCalc { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 1492)] internal struct CCalcPresDefGeneralPage { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CCalcPresDefIsoValuePage { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 580)] internal struct CCalcPresDefPresFormsPage { }
+[StructLayout(LayoutKind.Sequential, Size = 844)] internal struct CCalcPresDefQualityFigPage { }
+[StructLayout(LayoutKind.Sequential, Size = 536)] internal struct CCalcPresDefSheet { }
+[StructLayout(LayoutKind.Sequential, Size = 1028)] internal struct CCalculuxApp { }
+[StructLayout(LayoutKind.Sequential, Size = 220)] internal struct CCalculuxChildWindow { }
+[StructLayout(LayoutKind.Sequential, Size = 144)] internal struct CCalculuxDocument { }
+[StructLayout(LayoutKind.Sequential, Size = 84)] internal struct CCalculuxMainFrame { }
+[StructLayout(LayoutKind.Sequential, Size = 1024)] internal struct CCalculuxProject { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CClxArchive { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CClxPreviewView { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 3800)] internal struct CCostCalcDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CCostParams { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CDrawLumDatObj { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct CDrawLumObj { }
+[StructLayout(LayoutKind.Sequential, Size = 68)] internal struct CDrawManager { }
+[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct CDrawMountainObj { }
+[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct CDrawObj { }
+[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct CDrawObsObj { }
+[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct CDrawObstacleObj { }
+[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct CDrawOrientationObj { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CDrawPolar { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct CDrawPolyBlockObj { }
+[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct CDrawPolyLineObj { }
+[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct CDrawRepAxesObj { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct CDrawRoadSchemeObj { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct CDrawRoomObj { }
+[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct CDrawScreenAxesObj { }
+[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct CDrawShapeObj { }
+[StructLayout(LayoutKind.Sequential, Size = 328)] internal struct CDrawTextualTableObj { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CListFloat { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CListGROnFreePointCalculation { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CListLumType { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CListMICalculation { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CListMLCalculation { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CListRTable { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CListRoadScheme { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CListTICalculation { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 436)] internal struct CLumCartesianPage { }
+[StructLayout(LayoutKind.Sequential, Size = 912)] internal struct CLumDat { }
+[StructLayout(LayoutKind.Sequential, Size = 3876)] internal struct CLumDescriptionPage { }
+[StructLayout(LayoutKind.Sequential, Size = 520)] internal struct CLumDetailsSheet { }
+[StructLayout(LayoutKind.Sequential, Size = 3464)] internal struct CLumDimensionsPage { }
+[StructLayout(LayoutKind.Sequential, Size = 436)] internal struct CLumIsoCandelaPage { }
+[StructLayout(LayoutKind.Sequential, Size = 392)] internal struct CLumPolarPage { }
+[StructLayout(LayoutKind.Sequential, Size = 5812)] internal struct CLumQualityFigPage { }
+[StructLayout(LayoutKind.Sequential, Size = 144)] internal struct CLumType { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CObstacle { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CObstacleHalfPillarDlg { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CObstaclePillarDlg { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CObstaclePolyBlockDlg { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CObstaclesDlg { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CObtrusiveLightListDlg { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CObtrusiveLightMIPage { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CObtrusiveLightMLPage { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CObtrusiveLightSheet { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CObtrusiveLightTIPage { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CObtrusiveLightULRPage { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct COpenLine { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CPolyLine { }
+[StructLayout(LayoutKind.Sequential, Size = 96)] internal struct CPreferences { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CProfileOptPage { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CProfileQualityFigPage { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CProfileSheet { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 896)] internal struct CProjLum { }
+[StructLayout(LayoutKind.Sequential, Size = 160)] internal struct CQualityFigurePres { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CQualityFigures { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 32)] internal struct CRTable { }
+[StructLayout(LayoutKind.Sequential, Size = 640)] internal struct CReplaceProjLum { }
+[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct CRequirement { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CRoadLayer { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CRoadProfile { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 960)] internal struct CRoadReq { }
+[StructLayout(LayoutKind.Sequential, Size = 756)] internal struct CRoadScheme { }
+[StructLayout(LayoutKind.Sequential, Size = 116)] internal struct CRoom { }
+[StructLayout(LayoutKind.Sequential, Size = 2640)] internal struct CRoomAdvancedPage { }
+[StructLayout(LayoutKind.Sequential, Size = 4640)] internal struct CRoomDefinitionPage { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CRoomSheet { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CSchemesEditorDlg { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CSchemesSpreadSheet { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CShape { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CShapeArcDlg { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CShapePointsDlg { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CShapePolygonDlg { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CShapesPage { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 40)] internal struct CLumSpacing { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CxFile { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CxIOFile { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CxImage { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CxMemFile { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct D2 { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct D3 { }
+[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct Pos { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct da { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct db { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct dd { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct df { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct mm { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 84)] internal struct CClxButton { }
+[StructLayout(LayoutKind.Sequential, Size = 84)] internal struct CClxCheckBox { }
+[StructLayout(LayoutKind.Sequential, Size = 392)] internal struct CClxComboBox { }
+[StructLayout(LayoutKind.Sequential, Size = 120)] internal struct CClxDialog { }
+[StructLayout(LayoutKind.Sequential, Size = 84)] internal struct CClxListBox { }
+[StructLayout(LayoutKind.Sequential, Size = 400)] internal struct CClxMonitor { }
+[StructLayout(LayoutKind.Sequential, Size = 140)] internal struct CClxNumEdit { }
+[StructLayout(LayoutKind.Sequential, Size = 140)] internal struct CClxPropertyPage { }
+[StructLayout(LayoutKind.Sequential, Size = 84)] internal struct CClxRadioButton { }
+[StructLayout(LayoutKind.Sequential, Size = 296)] internal struct CClxSpreadSheet { }
+[StructLayout(LayoutKind.Sequential, Size = 84)] internal struct CClxStatic { }
+[StructLayout(LayoutKind.Sequential, Size = 128)] internal struct CClxTxtEdit { }
+[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct CListD3 { }
+[StructLayout(LayoutKind.Sequential, Size = 2144)] internal struct CObstacleDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct CProgressMonitor { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct cr { }
+[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct cv { }
+[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct cw { }
+
+internal enum ELumShape { }
+internal enum EDrawObjType { eRoom = 1, eRoadScheme = 2, eLum = 3, eObstacle = 4, eShape = 5, ePolyBlock = 6, ePolyLine = 7, eMountain = 8, eObs = 9, eOrientation = 10, eRepAxes = 11, eScreenAxes = 12, eTextualTable = 13 }
+internal enum EViewDir { eTop = 1, eBottom = 2, eRight = 3, eLeft = 4, eFront = 5, eBack = 6, e3D = 7 }
+internal enum EViewType { Plan = 0 }
+internal enum EProjMethod { eParallel = 0 }
+internal enum EApplicationFileType { }
+internal enum EFieldType { }
+internal enum EReportType { }
+internal enum ERoadInstType { }
+internal enum eReqLevelType { }
+internal enum eReqIndex { }
+internal enum EReqUsageType { }
+internal enum EClxStyle { }
+internal enum EObstacleType { }
+internal enum EWallIndex { }
+internal enum ESSCellType { }
+internal enum ESSFontStyle { }
+internal enum ESSResizeType { }
+internal enum ESSSelectionType { }
+
+namespace std
+{
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct bi { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct bm { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct bo { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct bq { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct bz { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct dy { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct ec { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct ee { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct eg { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct ek { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct eo { }
+    internal struct dx { [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Node { } }
+    internal struct eb { [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Node { } }
+    internal struct ed { [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Node { } }
+    internal struct ef { [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Node { } }
+    internal struct ej { [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Node { } }
+    internal struct en { [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Node { } }
+}
+
+namespace PPS { }
+namespace PPS.Spreadsheet { }
+internal enum IModel { }
