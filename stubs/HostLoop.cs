@@ -40,7 +40,6 @@ internal unsafe partial class Module1
             if (line.Trim() == "quit") { s_quit = true; break; }
             if (line.Trim() == "") continue;
             if (!HostLine(line)) s_out.WriteLine("? " + line);
-            foreach (var w in s_open.ToArray()) if (w.Ended && w != s_open[s_open.Count - 1]) { }
         }
     }
 
