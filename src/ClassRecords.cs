@@ -17,6 +17,9 @@ internal unsafe partial class Module1
         // ---- luminaires ----
 
         // ---- drawing ----
+        new ClassRecord { Name = "CPlanView", Kind = 4, Size = 148, Command = 32776,
+            Construct = (delegate*<void*, CCalculuxDocument*, void>)(void*)(delegate*<CPlanView*, CCalculuxDocument*, void>)&PlanView_Construct,
+            GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(void*)(delegate*<CPlanView*, AFX_MSGMAP*>)&PlanView_GetMessageMap },
 
     };
 }

@@ -266,17 +266,4 @@ internal unsafe partial class Module1
     internal static void tjq(CPreferences* a0) => throw new NotImplementedException("tjq");
 
     // ---- drawing ----
-    internal static void oam(CDrawLumObj* a0, int a1, CRect* a2, CDrawManager* a3) => throw new NotImplementedException("oam");
-    internal static EViewDir obi(CDrawManager* a0) => throw new NotImplementedException("obi");
-    internal static void ock(CDrawObj* a0) => throw new NotImplementedException("ock");
-    internal static CDrawPolar* oec(CDrawPolar* a0, CDrawPolar* a1) => throw new NotImplementedException("oec");
-    internal static void ogb(CDrawRoadSchemeObj* a0, CDC* a1, CDrawManager* a2) => throw new NotImplementedException("ogb");
-    internal static void ogc(CDrawRoadSchemeObj* a0, CDC* a1, CDrawManager* a2) => throw new NotImplementedException("ogc");
-    internal static void qgx(CCalculuxDocument* a0, EViewType a1, int a2, int a3) => throw new NotImplementedException("qgx");
-    internal static void rmo(int a0, double a1, double a2, double a3, double a4) => throw new NotImplementedException("rmo");
-    internal static void rvb(int a0, Pos* a1) => throw new NotImplementedException("rvb");
-    internal static int rvr(int a0) => throw new NotImplementedException("rvr");
-    internal static void sog(D3* a0, float a1, float a2, float a3) => throw new NotImplementedException("sog");
-    internal static int tda(int a0) => throw new NotImplementedException("tda");
-    internal static void tet(int a0) => throw new NotImplementedException("tet");
 }

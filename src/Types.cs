@@ -23,7 +23,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CClxPreviewView { } // size not given
 [StructLayout(LayoutKind.Sequential, Size = 3800)] internal struct CCostCalcDlg { }
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CCostParams { }
-[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CDrawLumDatObj { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct CDrawLumDatObj { }
 [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct CDrawLumObj { }
 [StructLayout(LayoutKind.Sequential, Size = 68)] internal struct CDrawManager { }
 [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct CDrawMountainObj { }
@@ -31,7 +31,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct CDrawObsObj { }
 [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct CDrawObstacleObj { }
 [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct CDrawOrientationObj { }
-[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CDrawPolar { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 248)] internal struct CDrawPolar { }
 [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct CDrawPolyBlockObj { }
 [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct CDrawPolyLineObj { }
 [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct CDrawRepAxesObj { }
