@@ -164,6 +164,7 @@ internal unsafe partial class Module1
                 }
                 else if (!TryInt(f[2], out wp)) return false;
                 s_out.WriteLine("= " + AfxDispatch(target.Handle, (uint)wm, (uint)wp, lp));
+                if (wm == 2 && target.Kind == WinKind.View) AfxDestroyWindow(target.Handle);
                 return true;
             }
             case "ok":
