@@ -96,42 +96,6 @@ internal unsafe partial class Module1
     internal static D3* rtw(D3* a0, D3* a1) => throw new NotImplementedException("rtw");
 
     // ---- room ----
-    internal static CLumSpacing* kla(CLumType* a0) => throw new NotImplementedException("kla");
-    internal static float klb(CRoom* a0) => throw new NotImplementedException("klb");
-    internal static AFX_MSGMAP* mti() => throw new NotImplementedException("mti");
-    internal static int mto(CRoomAdvancedPage* a0) => throw new NotImplementedException("mto");
-    internal static void mtt(CRoomAdvancedPage* a0) => throw new NotImplementedException("mtt");
-    internal static int mtu(CRoomAdvancedPage* a0, int a1) => throw new NotImplementedException("mtu");
-    internal static void mtv(CRoomAdvancedPage* a0) => throw new NotImplementedException("mtv");
-    internal static int mtx(CRoomAdvancedPage* a0, int a1) => throw new NotImplementedException("mtx");
-    internal static int mty(CRoomAdvancedPage* a0, int a1) => throw new NotImplementedException("mty");
-    internal static int mtz(CRoomAdvancedPage* a0, int a1) => throw new NotImplementedException("mtz");
-    internal static void mue(CRoomAdvancedPage* a0, EClxStyle a1) => throw new NotImplementedException("mue");
-    internal static void muf(CRoomAdvancedPage* a0, EClxStyle a1) => throw new NotImplementedException("muf");
-    internal static AFX_MSGMAP* mvb() => throw new NotImplementedException("mvb");
-    internal static void mvn(CRoomDefinitionPage* a0, int a1) => throw new NotImplementedException("mvn");
-    internal static int mvo(CRoomDefinitionPage* a0, int a1) => throw new NotImplementedException("mvo");
-    internal static int mvp(CRoomDefinitionPage* a0, int a1) => throw new NotImplementedException("mvp");
-    internal static int mvq(CRoomDefinitionPage* a0, int a1) => throw new NotImplementedException("mvq");
-    internal static int mvr(CRoomDefinitionPage* a0, int a1) => throw new NotImplementedException("mvr");
-    internal static int mvs(CRoomDefinitionPage* a0, int a1) => throw new NotImplementedException("mvs");
-    internal static int mvt(CRoomDefinitionPage* a0, int a1) => throw new NotImplementedException("mvt");
-    internal static AFX_MSGMAP* mww() => throw new NotImplementedException("mww");
-    internal static short qbs(int a0, int a1, int a2, float a3, float a4, int* a5, int* a6) => throw new NotImplementedException("qbs");
-    internal static void swe(int a0, int a1) => throw new NotImplementedException("swe");
-    internal static void swf(int a0, float a1) => throw new NotImplementedException("swf");
-    internal static void swg(int a0, float a1) => throw new NotImplementedException("swg");
-    internal static void swh(int a0, float a1) => throw new NotImplementedException("swh");
-    internal static void swi(int a0, float a1) => throw new NotImplementedException("swi");
-    internal static void swn(int a0, EWallIndex a1, float a2) => throw new NotImplementedException("swn");
-    internal static float swo(int a0, EWallIndex a1) => throw new NotImplementedException("swo");
-    internal static void sws(int a0, float a1) => throw new NotImplementedException("sws");
-    internal static float tjc(CLumSpacing* a0) => throw new NotImplementedException("tjc");
-    internal static int tjd(CLumSpacing* a0) => throw new NotImplementedException("tjd");
-    internal static float tje(CLumSpacing* a0) => throw new NotImplementedException("tje");
-    internal static int tjf(CLumSpacing* a0) => throw new NotImplementedException("tjf");
-    internal static float tsn(CLumSpacing* a0) => throw new NotImplementedException("tsn");
-    internal static float tso(CLumSpacing* a0) => throw new NotImplementedException("tso");
 
     // ---- road ----
     internal static void kce(cw* a0) => throw new NotImplementedException("kce");

@@ -46,6 +46,7 @@ internal unsafe partial class Module1
     {
         byte* project = (byte*)@new(1024);
         // ---- room ----
+        *(int*)(project + 800) = (int)@new(116);
 
         // ---- road ----
 

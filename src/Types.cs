@@ -87,7 +87,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 116)] internal struct CRoom { }
 [StructLayout(LayoutKind.Sequential, Size = 2640)] internal struct CRoomAdvancedPage { }
 [StructLayout(LayoutKind.Sequential, Size = 4640)] internal struct CRoomDefinitionPage { }
-[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CRoomSheet { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 512)] internal struct CRoomSheet { }
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CSchemesEditorDlg { } // size not given
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CSchemesSpreadSheet { } // size not given
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CShape { } // size not given
