@@ -176,7 +176,7 @@ internal unsafe partial class Module1
     {
         short found = 0;
         float best = 0f;
-        for (int nw = Math.Max(1, lowerAcross); nw <= upperAcross; nw++)
+        for (int nw = lowerAcross; nw <= upperAcross; nw++)
         {
             if (count % nw != 0) continue;
             int nl = count / nw;
