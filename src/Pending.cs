@@ -9,7 +9,6 @@ internal unsafe partial class Module1
     // ---- controls ----
     internal static bool SheetHostLine(Win sheet, string[] fields, string line) => throw new NotImplementedException("SheetHostLine");
     internal static void SheetShow(Win sheet, System.IO.TextWriter output) => throw new NotImplementedException("SheetShow");
-    internal static void lcv(CClxMonitor* a0) => throw new NotImplementedException("lcv");
     internal static int sii(CClxSpreadSheet* a0) => throw new NotImplementedException("sii");
     internal static void sik(CClxSpreadSheet* a0, int a1, int a2, double a3, double a4) => throw new NotImplementedException("sik");
     internal static void sim(CClxSpreadSheet* a0, int a1, int a2, int a3) => throw new NotImplementedException("sim");
@@ -17,9 +16,6 @@ internal unsafe partial class Module1
     internal static int sot(CClxSpreadSheet* a0) => throw new NotImplementedException("sot");
     internal static int sot(CClxSpreadSheet* a0, int a1) => throw new NotImplementedException("sot");
     internal static void spd(CClxSpreadSheet* a0, int a1, EClxStyle a2) => throw new NotImplementedException("spd");
-    internal static int error(int category, int id) => throw new NotImplementedException("error");
-    internal static int error(int category, int id, sbyte* arg) => throw new NotImplementedException("error");
-    internal static float rnw(CClxNumEdit* a0) => throw new NotImplementedException("rnw");
     internal static void rxy(CClxSpreadSheet* a0, int a1, int a2, int a3, int a4, ESSSelectionType a5, ESSResizeType a6, CWnd* a7) => throw new NotImplementedException("rxy");
     internal static void rya(CClxSpreadSheet* a0, int a1) => throw new NotImplementedException("rya");
     internal static void ryb(CClxSpreadSheet* a0, int a1, ESSCellType a2) => throw new NotImplementedException("ryb");
@@ -38,36 +34,6 @@ internal unsafe partial class Module1
     internal static void sqj(CClxSpreadSheet* a0, int a1, int a2, ESSFontStyle a3) => throw new NotImplementedException("sqj");
     internal static void sxq(CClxSpreadSheet* a0, int a1, double a2, double a3) => throw new NotImplementedException("sxq");
     internal static void sxx(CClxSpreadSheet* a0, int a1, int a2, int a3, int a4) => throw new NotImplementedException("sxx");
-    internal static int rnu(CClxNumEdit* a0, int a1) => throw new NotImplementedException("rnu");
-    internal static void rnv(CClxNumEdit* a0, float a1) => throw new NotImplementedException("rnv");
-    internal static int rpj(CClxDialog* a0) => throw new NotImplementedException("rpj");
-    internal static int rqa(CClxRadioButton* a0) => throw new NotImplementedException("rqa");
-    internal static void rru(CClxListBox* a0) => throw new NotImplementedException("rru");
-    internal static void kbi(CClxDialog* a0, CDataExchange* a1, int a2, CClxButton* a3) => throw new NotImplementedException("kbi");
-    internal static void kbi(CClxDialog* a0, CDataExchange* a1, int a2, CClxComboBox* a3) => throw new NotImplementedException("kbi");
-    internal static void kbi(CClxDialog* a0, CDataExchange* a1, int a2, CClxListBox* a3) => throw new NotImplementedException("kbi");
-    internal static void kbi(CClxDialog* a0, CDataExchange* a1, int a2, CClxNumEdit* a3) => throw new NotImplementedException("kbi");
-    internal static void kbi(CClxDialog* a0, CDataExchange* a1, int a2, CClxRadioButton* a3) => throw new NotImplementedException("kbi");
-    internal static void kbi(CClxDialog* a0, CDataExchange* a1, int a2, CClxSpreadSheet* a3) => throw new NotImplementedException("kbi");
-    internal static void kbi(CClxDialog* a0, CDataExchange* a1, int a2, CClxStatic* a3) => throw new NotImplementedException("kbi");
-    internal static void kbi(CClxDialog* a0, CDataExchange* a1, int a2, CClxTxtEdit* a3) => throw new NotImplementedException("kbi");
-    internal static void khj(CClxPropertyPage* a0, CDataExchange* a1, int a2, CClxButton* a3) => throw new NotImplementedException("khj");
-    internal static void khj(CClxPropertyPage* a0, CDataExchange* a1, int a2, CClxCheckBox* a3) => throw new NotImplementedException("khj");
-    internal static void khj(CClxPropertyPage* a0, CDataExchange* a1, int a2, CClxComboBox* a3) => throw new NotImplementedException("khj");
-    internal static void khj(CClxPropertyPage* a0, CDataExchange* a1, int a2, CClxListBox* a3) => throw new NotImplementedException("khj");
-    internal static void khj(CClxPropertyPage* a0, CDataExchange* a1, int a2, CClxNumEdit* a3) => throw new NotImplementedException("khj");
-    internal static void khj(CClxPropertyPage* a0, CDataExchange* a1, int a2, CClxRadioButton* a3) => throw new NotImplementedException("khj");
-    internal static void khj(CClxPropertyPage* a0, CDataExchange* a1, int a2, CClxStatic* a3) => throw new NotImplementedException("khj");
-    internal static void khj(CClxPropertyPage* a0, CDataExchange* a1, int a2, CClxTxtEdit* a3) => throw new NotImplementedException("khj");
-    internal static void rpi(CClxDialog* a0, CDataExchange* a1) => throw new NotImplementedException("rpi");
-    internal static void rqw(CClxComboBox* a0, short a1) => throw new NotImplementedException("rqw");
-    internal static int rra(CClxComboBox* a0) => throw new NotImplementedException("rra");
-    internal static int rrv(CClxListBox* a0) => throw new NotImplementedException("rrv");
-    internal static void rsy(CClxPropertyPage* a0, CDataExchange* a1) => throw new NotImplementedException("rsy");
-    internal static void rtz(CClxNumEdit* a0, double a1) => throw new NotImplementedException("rtz");
-    internal static int ryr(CClxCheckBox* a0) => throw new NotImplementedException("ryr");
-    internal static float ryv(CClxListBox* a0, int a1) => throw new NotImplementedException("ryv");
-    internal static double srt(CClxNumEdit* a0) => throw new NotImplementedException("srt");
     internal static void sin(CClxSpreadSheet* a0, int a1, int a2) => throw new NotImplementedException("sin");
     internal static void smb(CClxSpreadSheet* a0) => throw new NotImplementedException("smb");
 
