@@ -7,35 +7,6 @@ internal unsafe partial class Module1
     // ---- host ----
 
     // ---- controls ----
-    internal static bool SheetHostLine(Win sheet, string[] fields, string line) => throw new NotImplementedException("SheetHostLine");
-    internal static void SheetShow(Win sheet, System.IO.TextWriter output) => throw new NotImplementedException("SheetShow");
-    internal static int sii(CClxSpreadSheet* a0) => throw new NotImplementedException("sii");
-    internal static void sik(CClxSpreadSheet* a0, int a1, int a2, double a3, double a4) => throw new NotImplementedException("sik");
-    internal static void sim(CClxSpreadSheet* a0, int a1, int a2, int a3) => throw new NotImplementedException("sim");
-    internal static void siq(CClxSpreadSheet* a0, int a1, int a2, int a3) => throw new NotImplementedException("siq");
-    internal static int sot(CClxSpreadSheet* a0) => throw new NotImplementedException("sot");
-    internal static int sot(CClxSpreadSheet* a0, int a1) => throw new NotImplementedException("sot");
-    internal static void spd(CClxSpreadSheet* a0, int a1, EClxStyle a2) => throw new NotImplementedException("spd");
-    internal static void rxy(CClxSpreadSheet* a0, int a1, int a2, int a3, int a4, ESSSelectionType a5, ESSResizeType a6, CWnd* a7) => throw new NotImplementedException("rxy");
-    internal static void rya(CClxSpreadSheet* a0, int a1) => throw new NotImplementedException("rya");
-    internal static void ryb(CClxSpreadSheet* a0, int a1, ESSCellType a2) => throw new NotImplementedException("ryb");
-    internal static void ryc(CClxSpreadSheet* a0, EClxStyle a1) => throw new NotImplementedException("ryc");
-    internal static void ryc(CClxSpreadSheet* a0, int a1, int a2, EClxStyle a3) => throw new NotImplementedException("ryc");
-    internal static void rye(CClxSpreadSheet* a0, int a1, int a2) => throw new NotImplementedException("rye");
-    internal static void ryh(CClxSpreadSheet* a0, int a1, int a2, int a3) => throw new NotImplementedException("ryh");
-    internal static int ryi(CClxSpreadSheet* a0, int a1, int a2) => throw new NotImplementedException("ryi");
-    internal static void sij(CClxSpreadSheet* a0, int a1, int a2, ESSCellType a3) => throw new NotImplementedException("sij");
-    internal static void sil(CClxSpreadSheet* a0, int a1, double a2, double a3) => throw new NotImplementedException("sil");
-    internal static void sir(CClxSpreadSheet* a0, int a1, int a2, float a3) => throw new NotImplementedException("sir");
-    internal static void siw(CClxSpreadSheet* a0, int a1, int a2) => throw new NotImplementedException("siw");
-    internal static int sly(CClxSpreadSheet* a0) => throw new NotImplementedException("sly");
-    internal static int son(CClxSpreadSheet* a0, int a1, int a2) => throw new NotImplementedException("son");
-    internal static void sop(CClxSpreadSheet* a0, int a1, int a2, int a3) => throw new NotImplementedException("sop");
-    internal static void sqj(CClxSpreadSheet* a0, int a1, int a2, ESSFontStyle a3) => throw new NotImplementedException("sqj");
-    internal static void sxq(CClxSpreadSheet* a0, int a1, double a2, double a3) => throw new NotImplementedException("sxq");
-    internal static void sxx(CClxSpreadSheet* a0, int a1, int a2, int a3, int a4) => throw new NotImplementedException("sxx");
-    internal static void sin(CClxSpreadSheet* a0, int a1, int a2) => throw new NotImplementedException("sin");
-    internal static void smb(CClxSpreadSheet* a0) => throw new NotImplementedException("smb");
 
     // ---- shell ----
     internal static int msq(int a0, int a1) => throw new NotImplementedException("msq");
