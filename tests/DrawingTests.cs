@@ -125,7 +125,7 @@ public unsafe class DrawingTests
         int objects = *(int*)(Project + 880);
         Assert.DoesNotContain("59648", Host.Run("msg 2 0 0", "show"));
         Assert.Equal(0, *(int*)(Project + 896));
-        Assert.Contains("59648 view", Host.Run("menu 32776", "show"));
+        Assert.Contains("59648 view", Host.Run("open CPlanView", "show"));
         Assert.True(View != null);
         Assert.Equal(objects, *(int*)(Project + 880));
     }
