@@ -193,38 +193,6 @@ internal unsafe partial class Module1
     internal static CProgressMonitor* dlp;
 
     // ---- obstacles ----
-    internal static void mhz(CObstacleDlg* a0) => throw new NotImplementedException("mhz");
-    internal static void mia(CObstacleDlg* a0) => throw new NotImplementedException("mia");
-    internal static void mif(CObstacleDlg* a0) => throw new NotImplementedException("mif");
-    internal static AFX_MSGMAP* mim() => throw new NotImplementedException("mim");
-    internal static AFX_MSGMAP* mjn() => throw new NotImplementedException("mjn");
-    internal static AFX_MSGMAP* mkn() => throw new NotImplementedException("mkn");
-    internal static AFX_MSGMAP* mlq() => throw new NotImplementedException("mlq");
-    internal static void mlw(CObstaclesDlg* a0, EObstacleType a1) => throw new NotImplementedException("mlw");
-    internal static void mmc(CObstaclesDlg* a0) => throw new NotImplementedException("mmc");
-    internal static AFX_MSGMAP* mmn() => throw new NotImplementedException("mmn");
-    internal static void mmp(CObtrusiveLightListDlg* a0) => throw new NotImplementedException("mmp");
-    internal static void mmr(CObtrusiveLightListDlg* a0) => throw new NotImplementedException("mmr");
-    internal static AFX_MSGMAP* mmz() => throw new NotImplementedException("mmz");
-    internal static AFX_MSGMAP* mns() => throw new NotImplementedException("mns");
-    internal static AFX_MSGMAP* mog() => throw new NotImplementedException("mog");
-    internal static AFX_MSGMAP* mou() => throw new NotImplementedException("mou");
-    internal static AFX_MSGMAP* mpj() => throw new NotImplementedException("mpj");
-    internal static AFX_MSGMAP* ndt() => throw new NotImplementedException("ndt");
-    internal static AFX_MSGMAP* nem() => throw new NotImplementedException("nem");
-    internal static void neq(CShapePointsDlg* a0, D3* a1) => throw new NotImplementedException("neq");
-    internal static void ner(CShapePointsDlg* a0) => throw new NotImplementedException("ner");
-    internal static AFX_MSGMAP* nfi() => throw new NotImplementedException("nfi");
-    internal static void nfm(CShapePolygonDlg* a0, D3* a1) => throw new NotImplementedException("nfm");
-    internal static void nfn(CShapePolygonDlg* a0) => throw new NotImplementedException("nfn");
-    internal static void nho(int a0, double a1) => throw new NotImplementedException("nho");
-    internal static void nhp(int a0, int a1) => throw new NotImplementedException("nhp");
-    internal static void nhr(int a0, int a1) => throw new NotImplementedException("nhr");
-    internal static void nht(int a0, float a1) => throw new NotImplementedException("nht");
-    internal static void nhu(int a0, double a1) => throw new NotImplementedException("nhu");
-    internal static void nhw(int a0, float a1) => throw new NotImplementedException("nhw");
-    internal static void nhx(int a0, float a1) => throw new NotImplementedException("nhx");
-    internal static D3* scq(CListD3* a0, int a1) => throw new NotImplementedException("scq");
 
     // ---- luminaires ----
     internal static AFX_MSGMAP* oiu() => throw new NotImplementedException("oiu");

@@ -50,6 +50,9 @@ internal unsafe partial class Module1
         // ---- road ----
 
         // ---- obstacles ----
+        *(int*)(project + 848) = (int)@new(104);
+        *(int*)(project + 852) = (int)@new(28);
+        *(int*)(project + 856) = (int)@new(28);
 
         // ---- luminaires ----
 

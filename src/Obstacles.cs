@@ -1,0 +1,241 @@
+using System.Globalization;
+
+/// <summary>Obstacles, shapes and obtrusive light: the obstacle dialogs and toolbox, the shape
+/// dialogs and the page they forward to, the obtrusive-light list, sheet and pages.</summary>
+internal unsafe partial class Module1
+{
+    private static AFX_MSGMAP* s_mim, s_mjn, s_mkn, s_mlq, s_mmn, s_mmz, s_mns, s_mog, s_mou, s_mpj, s_ndt, s_nem, s_nfi;
+
+    private static void* Base => (void*)(delegate*<AFX_MSGMAP*>)&AfxBaseMap;
+
+    private static AFX_MSGMAP_ENTRY Cmd(uint code, uint id, void* pfn) => On(273, code, id, id, 1, pfn);
+
+    /// <summary>An obstacle dialog's map: BN_CLICKED of the four radios, EN_KILLFOCUS of the
+    /// eight shared number edits (in the order of their offsets 688..1668), BN_CLICKED of IDOK.</summary>
+    private static AFX_MSGMAP* ObstacleDlgMap(ref AFX_MSGMAP* cache, int firstRadio, int[] edits, void* onRadio, void* onEdit, void* onOk)
+    {
+        if (cache != null) return cache;
+        var e = new AFX_MSGMAP_ENTRY[13];
+        for (int i = 0; i < 4; i++) e[i] = Cmd(0, (uint)(firstRadio + i), onRadio);
+        for (int i = 0; i < 8; i++) e[4 + i] = Cmd(512, (uint)edits[i], onEdit);
+        e[12] = Cmd(0, 1, onOk);
+        return AfxMakeMap(ref cache, Base, e);
+    }
+
+    internal static AFX_MSGMAP* mim() => ObstacleDlgMap(ref s_mim, 4635, new[] { 4606, 4609, 4612, 4615, 4622, 4625, 4641, 4642 },
+        (void*)(delegate*<CObstacleHalfPillarDlg*, void>)&mjf, (void*)(delegate*<CObstacleHalfPillarDlg*, void>)&mjg, (void*)(delegate*<CObstacleHalfPillarDlg*, void>)&mjh);
+
+    internal static AFX_MSGMAP* mjn() => ObstacleDlgMap(ref s_mjn, 4587, new[] { 4558, 4561, 4567, 4570, 4573, 4577, 4593, 4595 },
+        (void*)(delegate*<CObstaclePillarDlg*, void>)&mke, (void*)(delegate*<CObstaclePillarDlg*, void>)&mkf, (void*)(delegate*<CObstaclePillarDlg*, void>)&mkg);
+
+    internal static AFX_MSGMAP* mkn() => ObstacleDlgMap(ref s_mkn, 4680, new[] { 4654, 4657, 4660, 4663, 4670, 4673, 4686, 4687 },
+        (void*)(delegate*<CObstaclePolyBlockDlg*, void>)&mli, (void*)(delegate*<CObstaclePolyBlockDlg*, void>)&mlj, (void*)(delegate*<CObstaclePolyBlockDlg*, void>)&mlk);
+
+    internal static AFX_MSGMAP* mlq() => AfxMakeMap(ref s_mlq, Base,
+        Cmd(0, 4501, (void*)(delegate*<CObstaclesDlg*, void>)&mlt), Cmd(0, 4502, (void*)(delegate*<CObstaclesDlg*, void>)&mlu),
+        Cmd(0, 4503, (void*)(delegate*<CObstaclesDlg*, void>)&mlx), Cmd(0, 4504, (void*)(delegate*<CObstaclesDlg*, void>)&mly),
+        Cmd(0, 4505, (void*)(delegate*<CObstaclesDlg*, void>)&mlz));
+
+    internal static AFX_MSGMAP* mmn() => AfxMakeMap(ref s_mmn, Base);
+    internal static AFX_MSGMAP* mmz() => AfxMakeMap(ref s_mmz, Base);
+    internal static AFX_MSGMAP* mns() => AfxMakeMap(ref s_mns, Base);
+    internal static AFX_MSGMAP* mou() => AfxMakeMap(ref s_mou, Base);
+    internal static AFX_MSGMAP* mpj() => AfxMakeMap(ref s_mpj, Base);
+
+    internal static AFX_MSGMAP* mog() => AfxMakeMap(ref s_mog, Base,
+        Cmd(0, 1, (void*)(delegate*<CObtrusiveLightSheet*, void>)&mol), Cmd(0, 2, (void*)(delegate*<CObtrusiveLightSheet*, void>)&mom));
+
+    internal static AFX_MSGMAP* ndt() => AfxMakeMap(ref s_ndt, Base,
+        Cmd(512, 4207, (void*)(delegate*<CShapeArcDlg*, void>)&ndy), Cmd(512, 4203, (void*)(delegate*<CShapeArcDlg*, void>)&ndz),
+        Cmd(512, 4199, (void*)(delegate*<CShapeArcDlg*, void>)&nea), Cmd(512, 4193, (void*)(delegate*<CShapeArcDlg*, void>)&neb),
+        Cmd(512, 4196, (void*)(delegate*<CShapeArcDlg*, void>)&nec), Cmd(0, 4205, (void*)(delegate*<CShapeArcDlg*, void>)&ned));
+
+    internal static AFX_MSGMAP* nem() => AfxMakeMap(ref s_nem, Base,
+        Cmd(1, 4170, (void*)(delegate*<CShapePointsDlg*, void>)&nez), Cmd(0, 4226, (void*)(delegate*<CShapePointsDlg*, void>)&nfa));
+
+    internal static AFX_MSGMAP* nfi() => AfxMakeMap(ref s_nfi, Base,
+        Cmd(1, 4215, (void*)(delegate*<CShapePolygonDlg*, void>)&nfu), Cmd(512, 4217, (void*)(delegate*<CShapePolygonDlg*, void>)&nfv),
+        Cmd(0, 4219, (void*)(delegate*<CShapePolygonDlg*, void>)&nfw), Cmd(0, 4232, (void*)(delegate*<CShapePolygonDlg*, void>)&nfz));
+
+    /// <summary>The record of an obstacle dialog: they share their constructor and OnInitDialog.</summary>
+    private static ClassRecord ObstacleDlgRecord(string name, uint size, delegate*<void*, CDataExchange*, void> ddx, delegate*<void*, AFX_MSGMAP*> map) =>
+        new ClassRecord { Name = name, Kind = 1, Size = size, DoDataExchange = ddx, GetMessageMap = map,
+            Construct = (delegate*<void*, CCalculuxDocument*, void>)(void*)(delegate*<CObstacleDlg*, CCalculuxDocument*, void>)&ObstacleDlg_Construct,
+            OnInitDialog = (delegate*<void*, int>)(void*)(delegate*<CObstacleDlg*, int>)&ObstacleDlg_OnInitDialog,
+            Kinds = new[] { 1, WinKind.Button, 2, WinKind.Button } };
+
+    // ---- obstacle dialogs (o = the obstacle at +120; edit i at +688 + 140·i, value at o + 8 + 4·i) ----
+
+    /// <summary>The index of the first checked radio goes to the obstacle's +4; none checked: unchanged.</summary>
+    internal static void mhz(CObstacleDlg* self)
+    {
+        int o = *(int*)((byte*)self + 120);
+        if (o == 0) return;
+        for (int i = 0; i < 4; i++)
+            if (rqa((CClxRadioButton*)((byte*)self + 1808 + 84 * i)) != 0) { *(int*)(o + 4) = i; return; }
+    }
+
+    /// <summary>Stores each edit that holds a number; the others are skipped silently.</summary>
+    internal static void mia(CObstacleDlg* self)
+    {
+        int o = *(int*)((byte*)self + 120);
+        if (o == 0) return;
+        for (int i = 0; i < 8; i++)
+        {
+            var edit = (CClxNumEdit*)((byte*)self + 688 + 140 * i);
+            if (rnu(edit, 0) != 0) *(float*)(o + 8 + 4 * i) = rnw(edit);
+        }
+    }
+
+    /// <summary>OK: the first edit that is not a number shows its message and keeps the dialog open.</summary>
+    internal static void mif(CObstacleDlg* self)
+    {
+        for (int i = 0; i < 8; i++)
+            if (rnu((CClxNumEdit*)((byte*)self + 688 + 140 * i), 1) == 0) return;
+        mia(self);
+        mhz(self);
+        roo((CDialog*)self, 1);
+    }
+
+    internal static void ObstacleDlg_Construct(CObstacleDlg* self, CCalculuxDocument* doc) =>
+        *(int*)((byte*)self + 120) = *(int*)((byte*)DocumentGetProject(doc) + 844);
+
+    internal static int ObstacleDlg_OnInitDialog(CObstacleDlg* self)
+    {
+        rpj((CClxDialog*)self);
+        int o = *(int*)((byte*)self + 120);
+        if (o != 0)
+            for (int i = 0; i < 8; i++) rnv((CClxNumEdit*)((byte*)self + 688 + 140 * i), *(float*)(o + 8 + 4 * i));
+        return 1;
+    }
+
+    // ---- obstacle toolbox (p = the project at +736: +840 the chain, +844 the current obstacle) ----
+
+    internal static void ObstaclesDlg_Construct(CObstaclesDlg* self, CCalculuxDocument* doc) =>
+        *(int*)((byte*)self + 736) = (int)DocumentGetProject(doc);
+
+    /// <summary>A new obstacle of the type, appended to the chain and made current.</summary>
+    internal static void mlw(CObstaclesDlg* self, EObstacleType aType)
+    {
+        int p = *(int*)((byte*)self + 736);
+        int o = (int)@new(280);
+        *(int*)o = (int)aType;
+        int* link = (int*)(p + 840);
+        while (*link != 0) link = (int*)(*link + 40);
+        *link = o;
+        *(int*)(p + 844) = o;
+    }
+
+    /// <summary>Deletes the current obstacle (none: nothing); the first one becomes current.</summary>
+    internal static void mmc(CObstaclesDlg* self)
+    {
+        int p = *(int*)((byte*)self + 736);
+        int cur = *(int*)(p + 844);
+        if (cur == 0) return;
+        int* link = (int*)(p + 840);
+        while (*link != 0 && *link != cur) link = (int*)(*link + 40);
+        if (*link == cur) *link = *(int*)(cur + 40);
+        CPolyLine* line = mkh((CObstacle*)cur);
+        if (line != null) delete(line);
+        delete(cur);
+        *(int*)(p + 844) = *(int*)(p + 840);
+    }
+
+    // ---- obtrusive light ----
+
+    internal static void ObtrusiveLightListDlg_Construct(CObtrusiveLightListDlg* self, CCalculuxDocument* doc) =>
+        *(int*)((byte*)self + 504) = (int)DocumentGetProject(doc);
+
+    /// <summary>One row per calculation, MI then ML then TI; column 1 numbers it within its list.</summary>
+    internal static void mmp(CObtrusiveLightListDlg* self)
+    {
+        var sheet = (CClxSpreadSheet*)((byte*)self + 208);
+        int p = *(int*)((byte*)self + 504);
+        int[] counts = { mnj((da*)*(int*)(p + 852)), mod((db*)(p + 488)), mpa((df*)*(int*)(p + 856)) };
+        int row = 0;
+        foreach (int count in counts)
+            for (int n = 1; n <= count; n++) ryh(sheet, 1, ++row, n);
+    }
+
+    internal static void mmr(CObtrusiveLightListDlg* self) => SetFocus(*(int*)((byte*)self + 208 + 32));
+
+    // ---- shapes (the dialogs' CListD3 at +120, its count at +124) ----
+
+    internal static D3* scq(CListD3* self, int aIndex) => (D3*)(*(int*)self + 12 * aIndex);
+
+    internal static void neq(CShapePointsDlg* self, D3* aPoint)
+    {
+        float* d = (float*)aPoint;
+        sbyte* text = AfxAnsi(string.Format(CultureInfo.InvariantCulture, "{0:F2} {1:F2} {2:F2}", d[0], d[1], d[2]));
+        SendMessageA(*(int*)((byte*)self + 1176 + 32), 384, 0, (int)text);
+        delete(text);
+    }
+
+    internal static void ner(CShapePointsDlg* self)
+    {
+        int sel = SendMessageA(*(int*)((byte*)self + 1176 + 32), 392, 0, 0);
+        if (sel < 0 || sel >= *(int*)((byte*)self + 124)) return;
+        float* d = (float*)scq((CListD3*)((byte*)self + 120), sel);
+        rnv((CClxNumEdit*)((byte*)self + 896), d[0]);
+        rnv((CClxNumEdit*)((byte*)self + 1036), d[1]);
+    }
+
+    internal static void nfm(CShapePolygonDlg* self, D3* aPoint)
+    {
+        float* d = (float*)aPoint;
+        sbyte* text = AfxAnsi(string.Format(CultureInfo.InvariantCulture, "{0:F2} {1:F2} {2:F2}", d[0], d[1], d[2]));
+        SendMessageA(*(int*)((byte*)self + 1568 + 32), 384, 0, (int)text);
+        delete(text);
+    }
+
+    internal static void nfn(CShapePolygonDlg* self)
+    {
+        int sel = SendMessageA(*(int*)((byte*)self + 1568 + 32), 392, 0, 0);
+        if (sel < 0 || sel >= *(int*)((byte*)self + 124)) return;
+        float* d = (float*)scq((CListD3*)((byte*)self + 120), sel);
+        rnv((CClxNumEdit*)((byte*)self + 1148), d[0]);
+        rnv((CClxNumEdit*)((byte*)self + 1288), d[1]);
+    }
+
+    /// <summary>The shapes page a shape dialog forwards to: +140 = the project's shape.</summary>
+    internal static CShapesPage* ShapesPage_Create(CCalculuxProject* p)
+    {
+        byte* page = (byte*)@new(144);
+        *(int*)(page + 140) = *(int*)((byte*)p + 848);
+        return (CShapesPage*)page;
+    }
+
+    internal static void ShapeArcDlg_Construct(CShapeArcDlg* self, CCalculuxDocument* doc) =>
+        ndu(self, ShapesPage_Create(DocumentGetProject(doc)));
+
+    /// <summary>The page, and the shape's point list (the dialog shares its array).</summary>
+    internal static void ShapePointsDlg_Construct(CShapePointsDlg* self, CCalculuxDocument* doc)
+    {
+        CShapesPage* page = ShapesPage_Create(DocumentGetProject(doc));
+        neo(self, page);
+        System.Buffer.MemoryCopy((byte*)*(int*)((byte*)page + 140) + 88, (byte*)self + 120, 16, 16);
+    }
+
+    internal static void ShapePolygonDlg_Construct(CShapePolygonDlg* self, CCalculuxDocument* doc)
+    {
+        CShapesPage* page = ShapesPage_Create(DocumentGetProject(doc));
+        nfk(self, page);
+        System.Buffer.MemoryCopy((byte*)*(int*)((byte*)page + 140) + 88, (byte*)self + 120, 16, 16);
+    }
+
+    internal static int ShapePointsDlg_OnInitDialog(CShapePointsDlg* self) { rpj((CClxDialog*)self); nes(self); return 1; }
+
+    internal static int ShapePolygonDlg_OnInitDialog(CShapePolygonDlg* self) { rpj((CClxDialog*)self); nfo(self); return 1; }
+
+    // ---- CShapesPage setters (s = the page's shape at +140) ----
+
+    private static byte* PageShape(int aPage) => (byte*)*(int*)(aPage + 140);
+
+    internal static void nho(int aPage, double aValue) => *(double*)(PageShape(aPage) + 72) = aValue;
+    internal static void nhu(int aPage, double aValue) => *(double*)(PageShape(aPage) + 40) = aValue;
+    internal static void nht(int aPage, float aValue) => *(float*)(PageShape(aPage) + 56) = aValue;
+    internal static void nhw(int aPage, float aValue) => *(float*)(PageShape(aPage) + 28) = aValue;
+    internal static void nhx(int aPage, float aValue) => *(float*)(PageShape(aPage) + 32) = aValue;
+    internal static void nhr(int aPage, int aState) => *(short*)(PageShape(aPage) + 80) = (short)aState;
+    internal static void nhp(int aPage, int aState) => *(int*)(PageShape(aPage) + 84) = aState;
+}
