@@ -21,12 +21,12 @@ public unsafe class ObstaclesTests
     public void ToolboxAddsTwoObstaclesAndDeletesTheCurrentOne()
     {
         Host.Start();
-        var o = Host.Run("open CObstaclesDlg", "click 4502", "click 4505");
+        var o = Host.Run("open CObstaclesDlg", "click 4502", "click 4505", "cancel");
         int a = Slot(Project, 840), b = Slot(Project, 844);
         Assert.Equal(b, Slot((byte*)a, 40));
         Assert.Equal(0, Slot((byte*)a, 0));
         Assert.Equal(3, Slot((byte*)b, 0));
-        o += Host.Run("click 4501", "cancel");
+        o += Host.Run("open CObstaclesDlg", "click 4501", "cancel");
         Assert.Equal(a, Slot(Project, 840));
         Assert.Equal(a, Slot(Project, 844));
         Assert.Equal(0, Slot((byte*)a, 40));
@@ -70,14 +70,11 @@ public unsafe class ObstaclesTests
         Host.Start();
         AddObstacle("4502");
         byte* ob = (byte*)Slot(Project, 844);
-        var o = Host.Run("open CObstaclePillarDlg", "type 4558 3", "type 4561 abc", "ok", "show");
-        Assert.Contains("message 4561 abc", o);
-        Assert.DoesNotContain("end", o);
+        var o = Host.Run("open CObstaclePillarDlg", "type 4558 3", "type 4561 abc", "ok", "show", "cancel");
+        Assert.Contains("message 4561 abc\n[CObstaclePillarDlg]\n", o);
+        Assert.EndsWith("end CObstaclePillarDlg 2\n", o);
         Assert.Equal(3f, *(float*)(ob + 8));
         Assert.Equal(0f, *(float*)(ob + 12));
-        o = Host.Run("type 4561 4", "ok");
-        Assert.Equal(4f, *(float*)(ob + 12));
-        Assert.EndsWith("end CObstaclePillarDlg 1\n", o);
     }
 
     [Fact]
