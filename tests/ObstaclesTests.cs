@@ -2,6 +2,20 @@ using Xunit;
 
 public unsafe class ObstaclesTests
 {
+    /// <summary>Reads the lines; at `probe` notes the id of the focused window.</summary>
+    sealed class FocusProbe : System.IO.StringReader
+    {
+        internal int FocusId;
+        internal FocusProbe(string s) : base(s) { }
+        public override string ReadLine()
+        {
+            string line = base.ReadLine();
+            if (line != "probe") return line;
+            FocusId = Module1.AfxWin(Module1.s_focus)?.Id ?? -1;
+            return "";
+        }
+    }
+
     static byte* Project => (byte*)*(int*)((byte*)Module1.theDocument + 100);
     static byte* Shape => (byte*)*(int*)(Project + 848);
     static int Slot(byte* p, int off) => *(int*)(p + off);
@@ -140,9 +154,12 @@ public unsafe class ObstaclesTests
         Assert.DoesNotContain("\n  1:", o);
         *(int*)(Slot(Project, 852) + 12) = 2;
         *(int*)(Project + 488 + 12) = 1;
-        o = Host.Run("open CObtrusiveLightListDlg", "show");
-        Assert.Contains("15019 sheet", o);
-        Assert.Contains("focus", o);
+        var input = new FocusProbe("open CObtrusiveLightListDlg\nprobe\nshow\n");
+        var output = new System.IO.StringWriter();
+        Module1.HostRun(input, output);
+        o = output.ToString().Replace("\r", "");
+        Assert.Equal(15019, input.FocusId);
+        Assert.Contains("15019 sheet \"\" cols 16 rows 3\n", o);
         Assert.Contains("  1: |(1)|", o);
         Assert.Contains("  2: |(2)|", o);
         Assert.Contains("  3: |(1)|", o);
