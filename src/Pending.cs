@@ -238,7 +238,6 @@ internal unsafe partial class Module1
     internal static AFX_MSGMAP* olp() => throw new NotImplementedException("olp");
     internal static AFX_MSGMAP* olw() => throw new NotImplementedException("olw");
     internal static void oma(CProjLum* a0) => throw new NotImplementedException("oma");
-    internal static void omb(CProjLum* a0, int a1, int a2, int a3) => throw new NotImplementedException("omb");
     internal static void ome(CProjLum* a0) => throw new NotImplementedException("ome");
     internal static void omf(CProjLum* a0) => throw new NotImplementedException("omf");
     internal static AFX_MSGMAP* omu() => throw new NotImplementedException("omu");
