@@ -227,42 +227,6 @@ internal unsafe partial class Module1
     internal static D3* scq(CListD3* a0, int a1) => throw new NotImplementedException("scq");
 
     // ---- luminaires ----
-    internal static AFX_MSGMAP* oiu() => throw new NotImplementedException("oiu");
-    internal static AFX_MSGMAP* ojj() => throw new NotImplementedException("ojj");
-    internal static AFX_MSGMAP* ojn() => throw new NotImplementedException("ojn");
-    internal static AFX_MSGMAP* ojz() => throw new NotImplementedException("ojz");
-    internal static void oke(CLumDimensionsPage* a0, ELumShape a1) => throw new NotImplementedException("oke");
-    internal static void okf(CLumDimensionsPage* a0, ELumShape a1) => throw new NotImplementedException("okf");
-    internal static AFX_MSGMAP* okv() => throw new NotImplementedException("okv");
-    internal static AFX_MSGMAP* olf() => throw new NotImplementedException("olf");
-    internal static AFX_MSGMAP* olp() => throw new NotImplementedException("olp");
-    internal static AFX_MSGMAP* olw() => throw new NotImplementedException("olw");
-    internal static void oma(CProjLum* a0) => throw new NotImplementedException("oma");
-    internal static void ome(CProjLum* a0) => throw new NotImplementedException("ome");
-    internal static void omf(CProjLum* a0) => throw new NotImplementedException("omf");
-    internal static AFX_MSGMAP* omu() => throw new NotImplementedException("omu");
-    internal static void ond(CReplaceProjLum* a0) => throw new NotImplementedException("ond");
-    internal static AFX_MSGMAP* onj() => throw new NotImplementedException("onj");
-    internal static void onq(CApplFieldDefAthleticPage* a0) => throw new NotImplementedException("onq");
-    internal static AFX_MSGMAP* onz() => throw new NotImplementedException("onz");
-    internal static void oog(CApplFieldDefBaseballPage* a0) => throw new NotImplementedException("oog");
-    internal static AFX_MSGMAP* oop() => throw new NotImplementedException("oop");
-    internal static void oox(CApplFieldDefPage* a0) => throw new NotImplementedException("oox");
-    internal static AFX_MSGMAP* opg() => throw new NotImplementedException("opg");
-    internal static AFX_MSGMAP* opr() => throw new NotImplementedException("opr");
-    internal static void opz(CApplFieldDefSoftballPage* a0) => throw new NotImplementedException("opz");
-    internal static AFX_MSGMAP* oqi() => throw new NotImplementedException("oqi");
-    internal static AFX_MSGMAP* oqq() => throw new NotImplementedException("oqq");
-    internal static void oqy(CCalcPresDefIsoValuePage* a0) => throw new NotImplementedException("oqy");
-    internal static AFX_MSGMAP* orf() => throw new NotImplementedException("orf");
-    internal static AFX_MSGMAP* orn() => throw new NotImplementedException("orn");
-    internal static AFX_MSGMAP* orr() => throw new NotImplementedException("orr");
-    internal static AFX_MSGMAP* osf() => throw new NotImplementedException("osf");
-    internal static AFX_MSGMAP* qcc() => throw new NotImplementedException("qcc");
-    internal static void tfs(CLumDat* a0, double a1) => throw new NotImplementedException("tfs");
-    internal static void tik(CLumType* a0, int a1) => throw new NotImplementedException("tik");
-    internal static CPreferences* tjp(CPreferences* a0, CPreferences* a1) => throw new NotImplementedException("tjp");
-    internal static void tjq(CPreferences* a0) => throw new NotImplementedException("tjq");
 
     // ---- drawing ----
     internal static void oam(CDrawLumObj* a0, int a1, CRect* a2, CDrawManager* a3) => throw new NotImplementedException("oam");

@@ -31,6 +31,7 @@ internal unsafe partial class Module1
         *(int*)((byte*)AfxGetModuleState() + 4) = (int)app;
         *(int*)((byte*)app + 168) = (int)GCHandle.ToIntPtr(GCHandle.Alloc(new CCalculuxProductSelector()));
         *(int*)((byte*)app + 164) = (int)@new(96);
+        Preferences_InitTableList((CPreferences*)*(int*)((byte*)app + 164));
         CCalculuxMainFrame* frame = (CCalculuxMainFrame*)@new(84);
         AfxCreateWindow(frame, WinKind.Frame, 0, 0, "CCalculuxMainFrame", (delegate*<void*, AFX_MSGMAP*>)(void*)(delegate*<CCalculuxMainFrame*, AFX_MSGMAP*>)&MainFrameGetMessageMap);
         *(int*)((byte*)app + 32) = (int)frame;
@@ -52,6 +53,8 @@ internal unsafe partial class Module1
         // ---- obstacles ----
 
         // ---- luminaires ----
+        *(int*)(project + 860) = (int)@new(144);
+        *(int*)(project + 864) = (int)@new(912);
 
         // ---- drawing ----
 

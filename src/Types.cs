@@ -4,13 +4,13 @@ using System.Runtime.InteropServices;
 
 [StructLayout(LayoutKind.Sequential, Size = 480)] internal struct CAboutDlg { }
 [StructLayout(LayoutKind.Sequential, Size = 2316)] internal struct CApplFieldDefAthleticPage { }
-[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CApplFieldDefBaseballPage { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 2624)] internal struct CApplFieldDefBaseballPage { }
 [StructLayout(LayoutKind.Sequential, Size = 4196)] internal struct CApplFieldDefPage { }
-[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CApplFieldDefSheet { } // size not given
-[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CApplFieldDefSoftballPage { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 512)] internal struct CApplFieldDefSheet { }
+[StructLayout(LayoutKind.Sequential, Size = 2932)] internal struct CApplFieldDefSoftballPage { }
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CCalc { } // size not given
 [StructLayout(LayoutKind.Sequential, Size = 1492)] internal struct CCalcPresDefGeneralPage { }
-[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CCalcPresDefIsoValuePage { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 1124)] internal struct CCalcPresDefIsoValuePage { }
 [StructLayout(LayoutKind.Sequential, Size = 580)] internal struct CCalcPresDefPresFormsPage { }
 [StructLayout(LayoutKind.Sequential, Size = 844)] internal struct CCalcPresDefQualityFigPage { }
 [StructLayout(LayoutKind.Sequential, Size = 536)] internal struct CCalcPresDefSheet { }
