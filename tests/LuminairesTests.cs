@@ -57,6 +57,16 @@ public unsafe class LuminairesTests
     }
 
     [Fact]
+    public void SheetPagesOpenWithTheirControlsBound()
+    {
+        Host.Start();
+        var o = Host.Run("open CLumDetailsSheet", "show", "page 1", "page 2", "show", "page 3", "show", "page 4", "show", "page 5", "show", "cancel",
+            "open CApplFieldDefSheet", "page 2", "show", "page 3", "show", "cancel", "open CCalcPresDefSheet", "show", "cancel");
+        foreach (var id in new[] { 7005, 7044, 7058, 7123, 7136, 8208, 8184, 8015 }) Assert.Contains("\n" + id + " ", o);
+        Assert.DoesNotContain("refused", o);
+    }
+
+    [Fact]
     public void ProjLumFillsTheBlockAndTypedCountsClearTheRequest()
     {
         Host.Start();
