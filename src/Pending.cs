@@ -7,69 +7,6 @@ internal unsafe partial class Module1
     // ---- host ----
 
     // ---- controls ----
-    internal static bool SheetHostLine(Win sheet, string[] fields, string line) => throw new NotImplementedException("SheetHostLine");
-    internal static void SheetShow(Win sheet, System.IO.TextWriter output) => throw new NotImplementedException("SheetShow");
-    internal static void lcv(CClxMonitor* a0) => throw new NotImplementedException("lcv");
-    internal static int sii(CClxSpreadSheet* a0) => throw new NotImplementedException("sii");
-    internal static void sik(CClxSpreadSheet* a0, int a1, int a2, double a3, double a4) => throw new NotImplementedException("sik");
-    internal static void sim(CClxSpreadSheet* a0, int a1, int a2, int a3) => throw new NotImplementedException("sim");
-    internal static void siq(CClxSpreadSheet* a0, int a1, int a2, int a3) => throw new NotImplementedException("siq");
-    internal static int sot(CClxSpreadSheet* a0) => throw new NotImplementedException("sot");
-    internal static int sot(CClxSpreadSheet* a0, int a1) => throw new NotImplementedException("sot");
-    internal static void spd(CClxSpreadSheet* a0, int a1, EClxStyle a2) => throw new NotImplementedException("spd");
-    internal static int error(int category, int id) => throw new NotImplementedException("error");
-    internal static int error(int category, int id, sbyte* arg) => throw new NotImplementedException("error");
-    internal static float rnw(CClxNumEdit* a0) => throw new NotImplementedException("rnw");
-    internal static void rxy(CClxSpreadSheet* a0, int a1, int a2, int a3, int a4, ESSSelectionType a5, ESSResizeType a6, CWnd* a7) => throw new NotImplementedException("rxy");
-    internal static void rya(CClxSpreadSheet* a0, int a1) => throw new NotImplementedException("rya");
-    internal static void ryb(CClxSpreadSheet* a0, int a1, ESSCellType a2) => throw new NotImplementedException("ryb");
-    internal static void ryc(CClxSpreadSheet* a0, EClxStyle a1) => throw new NotImplementedException("ryc");
-    internal static void ryc(CClxSpreadSheet* a0, int a1, int a2, EClxStyle a3) => throw new NotImplementedException("ryc");
-    internal static void rye(CClxSpreadSheet* a0, int a1, int a2) => throw new NotImplementedException("rye");
-    internal static void ryh(CClxSpreadSheet* a0, int a1, int a2, int a3) => throw new NotImplementedException("ryh");
-    internal static int ryi(CClxSpreadSheet* a0, int a1, int a2) => throw new NotImplementedException("ryi");
-    internal static void sij(CClxSpreadSheet* a0, int a1, int a2, ESSCellType a3) => throw new NotImplementedException("sij");
-    internal static void sil(CClxSpreadSheet* a0, int a1, double a2, double a3) => throw new NotImplementedException("sil");
-    internal static void sir(CClxSpreadSheet* a0, int a1, int a2, float a3) => throw new NotImplementedException("sir");
-    internal static void siw(CClxSpreadSheet* a0, int a1, int a2) => throw new NotImplementedException("siw");
-    internal static int sly(CClxSpreadSheet* a0) => throw new NotImplementedException("sly");
-    internal static int son(CClxSpreadSheet* a0, int a1, int a2) => throw new NotImplementedException("son");
-    internal static void sop(CClxSpreadSheet* a0, int a1, int a2, int a3) => throw new NotImplementedException("sop");
-    internal static void sqj(CClxSpreadSheet* a0, int a1, int a2, ESSFontStyle a3) => throw new NotImplementedException("sqj");
-    internal static void sxq(CClxSpreadSheet* a0, int a1, double a2, double a3) => throw new NotImplementedException("sxq");
-    internal static void sxx(CClxSpreadSheet* a0, int a1, int a2, int a3, int a4) => throw new NotImplementedException("sxx");
-    internal static int rnu(CClxNumEdit* a0, int a1) => throw new NotImplementedException("rnu");
-    internal static void rnv(CClxNumEdit* a0, float a1) => throw new NotImplementedException("rnv");
-    internal static int rpj(CClxDialog* a0) => throw new NotImplementedException("rpj");
-    internal static int rqa(CClxRadioButton* a0) => throw new NotImplementedException("rqa");
-    internal static void rru(CClxListBox* a0) => throw new NotImplementedException("rru");
-    internal static void kbi(CClxDialog* a0, CDataExchange* a1, int a2, CClxButton* a3) => throw new NotImplementedException("kbi");
-    internal static void kbi(CClxDialog* a0, CDataExchange* a1, int a2, CClxComboBox* a3) => throw new NotImplementedException("kbi");
-    internal static void kbi(CClxDialog* a0, CDataExchange* a1, int a2, CClxListBox* a3) => throw new NotImplementedException("kbi");
-    internal static void kbi(CClxDialog* a0, CDataExchange* a1, int a2, CClxNumEdit* a3) => throw new NotImplementedException("kbi");
-    internal static void kbi(CClxDialog* a0, CDataExchange* a1, int a2, CClxRadioButton* a3) => throw new NotImplementedException("kbi");
-    internal static void kbi(CClxDialog* a0, CDataExchange* a1, int a2, CClxSpreadSheet* a3) => throw new NotImplementedException("kbi");
-    internal static void kbi(CClxDialog* a0, CDataExchange* a1, int a2, CClxStatic* a3) => throw new NotImplementedException("kbi");
-    internal static void kbi(CClxDialog* a0, CDataExchange* a1, int a2, CClxTxtEdit* a3) => throw new NotImplementedException("kbi");
-    internal static void khj(CClxPropertyPage* a0, CDataExchange* a1, int a2, CClxButton* a3) => throw new NotImplementedException("khj");
-    internal static void khj(CClxPropertyPage* a0, CDataExchange* a1, int a2, CClxCheckBox* a3) => throw new NotImplementedException("khj");
-    internal static void khj(CClxPropertyPage* a0, CDataExchange* a1, int a2, CClxComboBox* a3) => throw new NotImplementedException("khj");
-    internal static void khj(CClxPropertyPage* a0, CDataExchange* a1, int a2, CClxListBox* a3) => throw new NotImplementedException("khj");
-    internal static void khj(CClxPropertyPage* a0, CDataExchange* a1, int a2, CClxNumEdit* a3) => throw new NotImplementedException("khj");
-    internal static void khj(CClxPropertyPage* a0, CDataExchange* a1, int a2, CClxRadioButton* a3) => throw new NotImplementedException("khj");
-    internal static void khj(CClxPropertyPage* a0, CDataExchange* a1, int a2, CClxStatic* a3) => throw new NotImplementedException("khj");
-    internal static void khj(CClxPropertyPage* a0, CDataExchange* a1, int a2, CClxTxtEdit* a3) => throw new NotImplementedException("khj");
-    internal static void rpi(CClxDialog* a0, CDataExchange* a1) => throw new NotImplementedException("rpi");
-    internal static void rqw(CClxComboBox* a0, short a1) => throw new NotImplementedException("rqw");
-    internal static int rra(CClxComboBox* a0) => throw new NotImplementedException("rra");
-    internal static int rrv(CClxListBox* a0) => throw new NotImplementedException("rrv");
-    internal static void rsy(CClxPropertyPage* a0, CDataExchange* a1) => throw new NotImplementedException("rsy");
-    internal static void rtz(CClxNumEdit* a0, double a1) => throw new NotImplementedException("rtz");
-    internal static int ryr(CClxCheckBox* a0) => throw new NotImplementedException("ryr");
-    internal static float ryv(CClxListBox* a0, int a1) => throw new NotImplementedException("ryv");
-    internal static double srt(CClxNumEdit* a0) => throw new NotImplementedException("srt");
-    internal static void sin(CClxSpreadSheet* a0, int a1, int a2) => throw new NotImplementedException("sin");
-    internal static void smb(CClxSpreadSheet* a0) => throw new NotImplementedException("smb");
 
     // ---- shell ----
     internal static int msq(int a0, int a1) => throw new NotImplementedException("msq");
@@ -96,42 +33,6 @@ internal unsafe partial class Module1
     internal static D3* rtw(D3* a0, D3* a1) => throw new NotImplementedException("rtw");
 
     // ---- room ----
-    internal static CLumSpacing* kla(CLumType* a0) => throw new NotImplementedException("kla");
-    internal static float klb(CRoom* a0) => throw new NotImplementedException("klb");
-    internal static AFX_MSGMAP* mti() => throw new NotImplementedException("mti");
-    internal static int mto(CRoomAdvancedPage* a0) => throw new NotImplementedException("mto");
-    internal static void mtt(CRoomAdvancedPage* a0) => throw new NotImplementedException("mtt");
-    internal static int mtu(CRoomAdvancedPage* a0, int a1) => throw new NotImplementedException("mtu");
-    internal static void mtv(CRoomAdvancedPage* a0) => throw new NotImplementedException("mtv");
-    internal static int mtx(CRoomAdvancedPage* a0, int a1) => throw new NotImplementedException("mtx");
-    internal static int mty(CRoomAdvancedPage* a0, int a1) => throw new NotImplementedException("mty");
-    internal static int mtz(CRoomAdvancedPage* a0, int a1) => throw new NotImplementedException("mtz");
-    internal static void mue(CRoomAdvancedPage* a0, EClxStyle a1) => throw new NotImplementedException("mue");
-    internal static void muf(CRoomAdvancedPage* a0, EClxStyle a1) => throw new NotImplementedException("muf");
-    internal static AFX_MSGMAP* mvb() => throw new NotImplementedException("mvb");
-    internal static void mvn(CRoomDefinitionPage* a0, int a1) => throw new NotImplementedException("mvn");
-    internal static int mvo(CRoomDefinitionPage* a0, int a1) => throw new NotImplementedException("mvo");
-    internal static int mvp(CRoomDefinitionPage* a0, int a1) => throw new NotImplementedException("mvp");
-    internal static int mvq(CRoomDefinitionPage* a0, int a1) => throw new NotImplementedException("mvq");
-    internal static int mvr(CRoomDefinitionPage* a0, int a1) => throw new NotImplementedException("mvr");
-    internal static int mvs(CRoomDefinitionPage* a0, int a1) => throw new NotImplementedException("mvs");
-    internal static int mvt(CRoomDefinitionPage* a0, int a1) => throw new NotImplementedException("mvt");
-    internal static AFX_MSGMAP* mww() => throw new NotImplementedException("mww");
-    internal static short qbs(int a0, int a1, int a2, float a3, float a4, int* a5, int* a6) => throw new NotImplementedException("qbs");
-    internal static void swe(int a0, int a1) => throw new NotImplementedException("swe");
-    internal static void swf(int a0, float a1) => throw new NotImplementedException("swf");
-    internal static void swg(int a0, float a1) => throw new NotImplementedException("swg");
-    internal static void swh(int a0, float a1) => throw new NotImplementedException("swh");
-    internal static void swi(int a0, float a1) => throw new NotImplementedException("swi");
-    internal static void swn(int a0, EWallIndex a1, float a2) => throw new NotImplementedException("swn");
-    internal static float swo(int a0, EWallIndex a1) => throw new NotImplementedException("swo");
-    internal static void sws(int a0, float a1) => throw new NotImplementedException("sws");
-    internal static float tjc(CLumSpacing* a0) => throw new NotImplementedException("tjc");
-    internal static int tjd(CLumSpacing* a0) => throw new NotImplementedException("tjd");
-    internal static float tje(CLumSpacing* a0) => throw new NotImplementedException("tje");
-    internal static int tjf(CLumSpacing* a0) => throw new NotImplementedException("tjf");
-    internal static float tsn(CLumSpacing* a0) => throw new NotImplementedException("tsn");
-    internal static float tso(CLumSpacing* a0) => throw new NotImplementedException("tso");
 
     // ---- road ----
     internal static void kce(cw* a0) => throw new NotImplementedException("kce");
@@ -193,38 +94,6 @@ internal unsafe partial class Module1
     internal static CProgressMonitor* dlp;
 
     // ---- obstacles ----
-    internal static void mhz(CObstacleDlg* a0) => throw new NotImplementedException("mhz");
-    internal static void mia(CObstacleDlg* a0) => throw new NotImplementedException("mia");
-    internal static void mif(CObstacleDlg* a0) => throw new NotImplementedException("mif");
-    internal static AFX_MSGMAP* mim() => throw new NotImplementedException("mim");
-    internal static AFX_MSGMAP* mjn() => throw new NotImplementedException("mjn");
-    internal static AFX_MSGMAP* mkn() => throw new NotImplementedException("mkn");
-    internal static AFX_MSGMAP* mlq() => throw new NotImplementedException("mlq");
-    internal static void mlw(CObstaclesDlg* a0, EObstacleType a1) => throw new NotImplementedException("mlw");
-    internal static void mmc(CObstaclesDlg* a0) => throw new NotImplementedException("mmc");
-    internal static AFX_MSGMAP* mmn() => throw new NotImplementedException("mmn");
-    internal static void mmp(CObtrusiveLightListDlg* a0) => throw new NotImplementedException("mmp");
-    internal static void mmr(CObtrusiveLightListDlg* a0) => throw new NotImplementedException("mmr");
-    internal static AFX_MSGMAP* mmz() => throw new NotImplementedException("mmz");
-    internal static AFX_MSGMAP* mns() => throw new NotImplementedException("mns");
-    internal static AFX_MSGMAP* mog() => throw new NotImplementedException("mog");
-    internal static AFX_MSGMAP* mou() => throw new NotImplementedException("mou");
-    internal static AFX_MSGMAP* mpj() => throw new NotImplementedException("mpj");
-    internal static AFX_MSGMAP* ndt() => throw new NotImplementedException("ndt");
-    internal static AFX_MSGMAP* nem() => throw new NotImplementedException("nem");
-    internal static void neq(CShapePointsDlg* a0, D3* a1) => throw new NotImplementedException("neq");
-    internal static void ner(CShapePointsDlg* a0) => throw new NotImplementedException("ner");
-    internal static AFX_MSGMAP* nfi() => throw new NotImplementedException("nfi");
-    internal static void nfm(CShapePolygonDlg* a0, D3* a1) => throw new NotImplementedException("nfm");
-    internal static void nfn(CShapePolygonDlg* a0) => throw new NotImplementedException("nfn");
-    internal static void nho(int a0, double a1) => throw new NotImplementedException("nho");
-    internal static void nhp(int a0, int a1) => throw new NotImplementedException("nhp");
-    internal static void nhr(int a0, int a1) => throw new NotImplementedException("nhr");
-    internal static void nht(int a0, float a1) => throw new NotImplementedException("nht");
-    internal static void nhu(int a0, double a1) => throw new NotImplementedException("nhu");
-    internal static void nhw(int a0, float a1) => throw new NotImplementedException("nhw");
-    internal static void nhx(int a0, float a1) => throw new NotImplementedException("nhx");
-    internal static D3* scq(CListD3* a0, int a1) => throw new NotImplementedException("scq");
 
     // ---- luminaires ----
 

@@ -47,10 +47,14 @@ internal unsafe partial class Module1
     {
         byte* project = (byte*)@new(1024);
         // ---- room ----
+        *(int*)(project + 800) = (int)@new(116);
 
         // ---- road ----
 
         // ---- obstacles ----
+        *(int*)(project + 848) = (int)@new(104);
+        *(int*)(project + 852) = (int)@new(28);
+        *(int*)(project + 856) = (int)@new(28);
 
         // ---- luminaires ----
         *(int*)(project + 860) = (int)@new(144);
