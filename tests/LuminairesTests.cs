@@ -163,8 +163,8 @@ public unsafe class LuminairesTests
         var o = Host.Run("open CCostCalcDlg", "show", "cancel");
         foreach (var line in new[] { "1 button", "2 button", "3007 edit", "3009 edit", "3023 static", "3029 ctl", "3031 ctl" })
             Assert.Contains("\n" + line + " \"\"\n", o);
-        Assert.Contains("3014", o);
-        Assert.Contains("3015", o);
+        Assert.Contains("\n3014 sheet ", o);
+        Assert.Contains("\n3015 sheet ", o);
         Assert.EndsWith("end CCostCalcDlg 2\n", o);
     }
 
