@@ -72,28 +72,7 @@ internal unsafe partial class Module1
     internal static void smb(CClxSpreadSheet* a0) => throw new NotImplementedException("smb");
 
     // ---- shell ----
-    internal static int msq(int a0, int a1) => throw new NotImplementedException("msq");
-    internal static void ndf(std.bm* a0) => throw new NotImplementedException("ndf");
     internal static int qao(CProgressMonitor* a0, float a1) => throw new NotImplementedException("qao");
-    internal static int qay(int a0, int a1) => throw new NotImplementedException("qay");
-    internal static int qej(int a0) => throw new NotImplementedException("qej");
-    internal static int qel(CCalculuxApp* a0) => throw new NotImplementedException("qel");
-    internal static void qgo(CCalculuxDocument* a0, int a1) => throw new NotImplementedException("qgo");
-    internal static void qgt(CCalculuxDocument* a0) => throw new NotImplementedException("qgt");
-    internal static void qgv(CCalculuxDocument* a0) => throw new NotImplementedException("qgv");
-    internal static void qhh(CCalculuxDocument* a0) => throw new NotImplementedException("qhh");
-    internal static void qik(CCalculuxDocument* a0) => throw new NotImplementedException("qik");
-    internal static void qjr(cr* a0) => throw new NotImplementedException("qjr");
-    internal static void qju(da* a0) => throw new NotImplementedException("qju");
-    internal static void qjx(db* a0) => throw new NotImplementedException("qjx");
-    internal static void qkb(df* a0) => throw new NotImplementedException("qkb");
-    internal static void qkq(std.bi* a0) => throw new NotImplementedException("qkq");
-    internal static void qkt(std.bo* a0) => throw new NotImplementedException("qkt");
-    internal static void qkw(std.bq* a0) => throw new NotImplementedException("qkw");
-    internal static void qkz(std.bz* a0) => throw new NotImplementedException("qkz");
-    internal static int qpa(CCalculuxMainFrame* a0, uint a1, ATL.cf* a2) => throw new NotImplementedException("qpa");
-    internal static int qee(int a0) => throw new NotImplementedException("qee");
-    internal static D3* rtw(D3* a0, D3* a1) => throw new NotImplementedException("rtw");
 
     // ---- room ----
     internal static CLumSpacing* kla(CLumType* a0) => throw new NotImplementedException("kla");

@@ -95,3 +95,105 @@ internal unsafe partial class Module1
         return self;
     }
 }
+
+internal unsafe partial class Module1
+{
+    private static int AppProduct(CCalculuxApp* app, int bit) => (GetProductSelector(app).Products & bit) != 0 ? 1 : 0;
+
+    internal static int qee(int app) => AppProduct((CCalculuxApp*)app, 1);
+
+    internal static int qej(int app) => AppProduct((CCalculuxApp*)app, 2);
+
+    internal static int qel(CCalculuxApp* app) => AppProduct(app, 4);
+
+    /// <summary>The tool tip of command aID: string aID (shown `#aID`); a separator (0) gives 0.</summary>
+    internal static int qpa(CCalculuxMainFrame* frame, uint aID, ATL.cf* aTipText)
+    {
+        if (aID == 0) return 0;
+        AfxSetString(aTipText, "#" + aID);
+        return 1;
+    }
+
+    /// <summary>Every view of the document redraws (CDocument::UpdateAllViews).</summary>
+    internal static void qgo(CCalculuxDocument* self, int aHint) => rri((int)self, 0, aHint, 0);
+
+    /// <summary>The licensed run: of the calculation the first commit holds the preparation only.</summary>
+    internal static void qik(CCalculuxDocument* self)
+    {
+        if (DocumentPrepareCalculation(self) != 0) qgo(self, 0);
+    }
+
+    /// <summary>Show results: clears the calculation-added flag.</summary>
+    internal static void qgv(CCalculuxDocument* self)
+    {
+        SetCalcHasBeenAddedSinceLastShowResults(self, 0);
+        qgo(self, 0);
+    }
+
+    internal static void qgt(CCalculuxDocument* self) => qgo(self, 0);
+
+    internal static void qhh(CCalculuxDocument* self) => qgo(self, 0);
+
+    /// <summary>The road layer's pass before a calculation: the progress monitor's frame around it;
+    /// returns the monitor's continue answer.</summary>
+    internal static int msq(int roadLayer, int parent)
+    {
+        mst((CRoadLayer*)roadLayer, (CWnd*)parent);
+        int r = msg(1f);
+        msu((CRoadLayer*)roadLayer, (CWnd*)parent);
+        return r;
+    }
+
+    internal static int qay(int layer, int parent) => msq(layer, parent);
+
+    /// <summary>Frees a CPtrList-style list (+4 head, +8 tail, +12 count; node +0 next, +8 element).</summary>
+    private static void PtrListRelease(byte* self)
+    {
+        for (int node = *(int*)(self + 4); node != 0;)
+        {
+            int next = *(int*)node;
+            delete(*(int*)(node + 8));
+            delete(node);
+            node = next;
+        }
+        *(int*)(self + 4) = *(int*)(self + 8) = *(int*)(self + 12) = 0;
+    }
+
+    internal static void qjr(cr* self) => PtrListRelease((byte*)self);
+    internal static void qju(da* self) => PtrListRelease((byte*)self);
+    internal static void qjx(db* self) => PtrListRelease((byte*)self);
+    internal static void qkb(df* self) => PtrListRelease((byte*)self);
+
+    /// <summary>Frees a std list (+4 sentinel, +8 size): each node after the sentinel, then the sentinel.</summary>
+    private static void StdListRelease(byte* self, delegate*<byte*, int, void> free)
+    {
+        int head = *(int*)(self + 4);
+        if (head == 0) return;
+        for (int node = *(int*)head; node != head;)
+        {
+            int next = *(int*)node;
+            free(self, node);
+            node = next;
+        }
+        free(self, head);
+        *(int*)(self + 4) = *(int*)(self + 8) = 0;
+    }
+
+    private static void FreeBi(byte* l, int n) => DeallocateNode((std.dy*)l, (std.dx._Node*)n, 1);
+    private static void FreeBm(byte* l, int n) => ndg((std.ec*)l, (std.eb._Node*)n, 1);
+    private static void FreeBo(byte* l, int n) => DeallocateNode((std.ee*)l, (std.ed._Node*)n, 1);
+    private static void FreeBq(byte* l, int n) => DeallocateNode((std.eg*)l, (std.ef._Node*)n, 1);
+    private static void FreeBz(byte* l, int n) => DeallocateNode((std.eo*)l, (std.en._Node*)n, 1);
+
+    internal static void qkq(std.bi* self) => StdListRelease((byte*)self, &FreeBi);
+    internal static void ndf(std.bm* self) => StdListRelease((byte*)self, &FreeBm);
+    internal static void qkt(std.bo* self) => StdListRelease((byte*)self, &FreeBo);
+    internal static void qkw(std.bq* self) => StdListRelease((byte*)self, &FreeBq);
+    internal static void qkz(std.bz* self) => StdListRelease((byte*)self, &FreeBz);
+
+    internal static D3* rtw(D3* self, D3* other)
+    {
+        *self = *other;
+        return self;
+    }
+}
