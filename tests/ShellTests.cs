@@ -29,8 +29,7 @@ public unsafe class ShellTests
             At(app, 244) = 1;
             Win v = StaleView();
             string o = Host.Run("menu 32778", "quit");
-            Assert.Contains(id, o);
-            Assert.DoesNotContain("#192", o);
+            Assert.Equal($"message {id}\n", o);
             Assert.Equal("stale", v.Drawing.Single());
         }
         TextReader savedIn = Console.In; TextWriter savedOut = Console.Out;
@@ -39,7 +38,7 @@ public unsafe class ShellTests
             Console.SetIn(new StringReader("menu 32778\nquit\n"));
             var w = new StringWriter(); Console.SetOut(w);
             Assert.Equal(0, Main(null));
-            Assert.Contains("#364", w.ToString());
+            Assert.Equal("message #364\n", w.ToString().Replace("\r", ""));
         }
         finally { Console.SetIn(savedIn); Console.SetOut(savedOut); }
         Assert.Equal(0, At((void*)At(AfxGetModuleState(), 4), 168));
