@@ -10,13 +10,16 @@ public unsafe class ShellTests
 
     static int FrameHwnd(CCalculuxApp* app) => At((void*)At(app, 32), 32);
 
-    /// <summary>A view window whose stale drawing a repaint clears.</summary>
+    /// <summary>The plan view (menu 32776) with a stale drawing that a repaint replaces.</summary>
     static Win StaleView()
     {
-        Win v = AfxWin(AfxCreateWindow(null, WinKind.View, 0, 0, "V", null));
-        v.Drawing.Add("stale");
+        Host.Run("menu 32776", "quit");
+        Win v = s_windows.Values.Single(w => w.Id == 59648);
+        v.Drawing.Clear(); v.Drawing.Add("stale");
         return v;
     }
+
+    static bool Redrawn(Win v) => v.Drawing.Last().StartsWith("StretchBlt");
 
     [Fact]
     public void Job1_LicenceStateRefusesWithItsMessageAndRunsNothing()
@@ -78,31 +81,32 @@ public unsafe class ShellTests
         Assert.Equal("stale", v.Drawing.Single());
         o = Host.Run("menu 32778", "yes", "quit");
         Assert.Contains("#192", o);
-        Assert.Empty(v.Drawing);
+        Assert.True(Redrawn(v));
         Assert.True(AfxWin(FrameHwnd(app)).Enabled);
         Assert.True(dlp == null);
         foreach (var list in new[] { (0, 1), (1, 0) })
         {
             At(app, 244) = list.Item1;
             At((byte*)DocumentGetProject(theDocument) + 284, 12) = list.Item2;
-            v.Drawing.Add("stale");
+            v.Drawing.Clear(); v.Drawing.Add("stale");
             o = Host.Run("menu 32778", "quit");
             Assert.DoesNotContain("#192", o);
-            Assert.Empty(v.Drawing);
+            Assert.True(Redrawn(v));
         }
     }
 
     [Fact]
-    public void Job4_DocumentCommandsRedrawAndShowResultsClearsTheFlag()
+    public void Job4_DocumentCommandsOpenThePlanViewRedrawAndShowResultsClearsTheFlag()
     {
         Host.Start();
-        Win v = StaleView();
+        string o = Host.Run("menu 32776", "show", "quit");
+        Assert.Contains("59648 view \"\"\n  BitBlt", o);
         foreach (var id in new[] { 32777, 32774, 32775, 32773 })
         {
-            v.Drawing.Add("stale");
+            Win v = StaleView();
             SetCalcHasBeenAddedSinceLastShowResults(theDocument, 1);
             Assert.Equal("", Host.Run("menu " + id, "quit"));
-            Assert.Empty(v.Drawing);
+            Assert.True(Redrawn(v));
             Assert.Equal(id == 32773 ? 0 : 1, GetCalcHasBeenAddedSinceLastShowResults(theDocument));
         }
     }
