@@ -84,7 +84,7 @@ public unsafe class ShellTests
         Assert.True(Redrawn(v));
         Assert.True(AfxWin(FrameHwnd(app)).Enabled);
         Assert.True(dlp == null);
-        foreach (var list in new[] { (0, 1), (1, 0) })
+        foreach (var list in new[] { (0, 0), (1, 1) })
         {
             At(app, 244) = list.Item1;
             At((byte*)DocumentGetProject(theDocument) + 284, 12) = list.Item2;
