@@ -49,6 +49,7 @@ internal unsafe partial class Module1
         *(int*)(project + 800) = (int)@new(116);
 
         // ---- road ----
+        RoadModel_Construct((CCalculuxProject*)project);
 
         // ---- obstacles ----
 
