@@ -52,6 +52,9 @@ internal unsafe partial class Module1
         RoadModel_Construct((CCalculuxProject*)project);
 
         // ---- obstacles ----
+        *(int*)(project + 848) = (int)@new(104);
+        *(int*)(project + 852) = (int)@new(28);
+        *(int*)(project + 856) = (int)@new(28);
 
         // ---- luminaires ----
 
