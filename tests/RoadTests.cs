@@ -60,6 +60,20 @@ public unsafe class RoadTests
     }
 
     [Fact]
+    public void Job1_ProductRowsNeedRowNineOrTen()
+    {
+        byte* app = (byte*)Host.Start();
+        var h = System.Runtime.InteropServices.GCHandle.FromIntPtr((System.IntPtr)(*(int*)(app + 168)));
+        ((CCalculuxProductSelector)h.Target).Products = 2;
+        var o = Host.Run("open CProfileSheet", "page 1", "cell 13060 2 45 1", "show", "ok", "quit");
+        Assert.Contains("13060 sheet \"\" cols 6 rows 52\n", o);
+        Assert.Contains("  9: |9|1\n", o);
+        Assert.Contains("  45: |48|1\n", o);
+        Assert.Equal((short)1, Requirement(48)[0]);
+        Assert.Equal((short)1, Requirement(9)[0]);
+    }
+
+    [Fact]
     public void Job2_SchemesAreEditedAndStoredOnCancel()
     {
         Host.Start();
