@@ -434,7 +434,7 @@ internal unsafe partial class Module1
         *(int*)(PlanProject(view) + 896) = 0;
     }
 
-    internal static AFX_MSGMAP* PlanView_GetMessageMap(CPlanView* view) => AfxMakeMap(ref s_planViewMap, (void*)(delegate*<AFX_MSGMAP*>)&AfxBaseMap,
+    internal static AFX_MSGMAP* PlanView_GetMessageMap(CPlanView* view) => AfxMakeMap(ref s_planViewMap, AfxBase,
         On(15, 0, 0, 0, 10, (void*)(delegate*<CPlanView*, uint, int, int>)&PlanView_OnPaint),
         On(513, 0, 0, 0, 4, (void*)(delegate*<CPlanView*, uint, CPoint, void>)&PlanView_OnLButtonDown),
         On(256, 0, 0, 0, 5, (void*)(delegate*<CPlanView*, uint, uint, uint, void>)&PlanView_OnKeyDown),

@@ -7,7 +7,6 @@ internal unsafe partial class Module1
     private static AFX_MSGMAP* s_oiu, s_ojj, s_ojn, s_ojz, s_okv, s_olf, s_olp, s_olw, s_omu, s_onj, s_onz,
         s_oop, s_opg, s_opr, s_oqi, s_oqq, s_orf, s_orn, s_orr, s_osf, s_qcc;
 
-    private static void* LumMapBase => (void*)(delegate*<AFX_MSGMAP*>)&AfxBaseMap;
 
     private static byte* ProjectOf(CCalculuxDocument* doc) => (byte*)*(int*)((byte*)doc + 100);
 
@@ -198,33 +197,33 @@ internal unsafe partial class Module1
 
     // ---- message maps ----
 
-    internal static AFX_MSGMAP* oiu() => AfxMakeMap(ref s_oiu, LumMapBase);
-    internal static AFX_MSGMAP* ojj() => AfxMakeMap(ref s_ojj, LumMapBase);
-    internal static AFX_MSGMAP* ojn() => AfxMakeMap(ref s_ojn, LumMapBase);
-    internal static AFX_MSGMAP* okv() => AfxMakeMap(ref s_okv, LumMapBase);
-    internal static AFX_MSGMAP* olf() => AfxMakeMap(ref s_olf, LumMapBase);
-    internal static AFX_MSGMAP* olp() => AfxMakeMap(ref s_olp, LumMapBase);
-    internal static AFX_MSGMAP* opg() => AfxMakeMap(ref s_opg, LumMapBase);
-    internal static AFX_MSGMAP* oqi() => AfxMakeMap(ref s_oqi, LumMapBase);
-    internal static AFX_MSGMAP* orf() => AfxMakeMap(ref s_orf, LumMapBase);
-    internal static AFX_MSGMAP* orn() => AfxMakeMap(ref s_orn, LumMapBase);
-    internal static AFX_MSGMAP* orr() => AfxMakeMap(ref s_orr, LumMapBase);
-    internal static AFX_MSGMAP* osf() => AfxMakeMap(ref s_osf, LumMapBase);
+    internal static AFX_MSGMAP* oiu() => AfxMakeMap(ref s_oiu, AfxBase);
+    internal static AFX_MSGMAP* ojj() => AfxMakeMap(ref s_ojj, AfxBase);
+    internal static AFX_MSGMAP* ojn() => AfxMakeMap(ref s_ojn, AfxBase);
+    internal static AFX_MSGMAP* okv() => AfxMakeMap(ref s_okv, AfxBase);
+    internal static AFX_MSGMAP* olf() => AfxMakeMap(ref s_olf, AfxBase);
+    internal static AFX_MSGMAP* olp() => AfxMakeMap(ref s_olp, AfxBase);
+    internal static AFX_MSGMAP* opg() => AfxMakeMap(ref s_opg, AfxBase);
+    internal static AFX_MSGMAP* oqi() => AfxMakeMap(ref s_oqi, AfxBase);
+    internal static AFX_MSGMAP* orf() => AfxMakeMap(ref s_orf, AfxBase);
+    internal static AFX_MSGMAP* orn() => AfxMakeMap(ref s_orn, AfxBase);
+    internal static AFX_MSGMAP* orr() => AfxMakeMap(ref s_orr, AfxBase);
+    internal static AFX_MSGMAP* osf() => AfxMakeMap(ref s_osf, AfxBase);
 
-    internal static AFX_MSGMAP* ojz() => AfxMakeMap(ref s_ojz, LumMapBase,
+    internal static AFX_MSGMAP* ojz() => AfxMakeMap(ref s_ojz, AfxBase,
         On(273, 1, 7007, 7007, 1, (void*)(delegate*<CLumDimensionsPage*, void>)&CLumDimensionsPage_OnOuterShapeChange),
         On(273, 1, 7006, 7006, 1, (void*)(delegate*<CLumDimensionsPage*, void>)&CLumDimensionsPage_OnLitShapeChange));
 
-    internal static AFX_MSGMAP* olw() => AfxMakeMap(ref s_olw, LumMapBase,
+    internal static AFX_MSGMAP* olw() => AfxMakeMap(ref s_olw, AfxBase,
         On(273, 768, 14013, 14013, 1, (void*)(delegate*<CProjLum*, void>)&ProjLum_OnFirstInputChanged),
         On(273, 768, 14014, 14014, 1, (void*)(delegate*<CProjLum*, void>)&ProjLum_OnSecondInputChanged),
         On(273, 0, 14002, 14002, 1, (void*)(delegate*<CProjLum*, void>)&ProjLum_OnCommand),
         On(273, 0, 1, 1, 1, (void*)(delegate*<CProjLum*, void>)&ProjLum_RunIfApplicationActive));
 
-    internal static AFX_MSGMAP* omu() => AfxMakeMap(ref s_omu, LumMapBase,
+    internal static AFX_MSGMAP* omu() => AfxMakeMap(ref s_omu, AfxBase,
         On(273, 0, 1, 1, 1, (void*)(delegate*<CReplaceProjLum*, void>)&ReplaceProjLum_RunIfApplicationActive));
 
-    internal static AFX_MSGMAP* oop() => AfxMakeMap(ref s_oop, LumMapBase,
+    internal static AFX_MSGMAP* oop() => AfxMakeMap(ref s_oop, AfxBase,
         On(273, 0, 8074, 8074, 1, (void*)(delegate*<CApplFieldDefPage*, void>)&ApplFieldDefPage_OnChange1),
         On(273, 0, 8075, 8075, 1, (void*)(delegate*<CApplFieldDefPage*, void>)&ApplFieldDefPage_OnChange2),
         On(273, 0, 8076, 8076, 1, (void*)(delegate*<CApplFieldDefPage*, void>)&ApplFieldDefPage_OnChange3),
@@ -232,27 +231,27 @@ internal unsafe partial class Module1
         On(273, 0, 8078, 8078, 1, (void*)(delegate*<CApplFieldDefPage*, void>)&ApplFieldDefPage_OnChange5),
         On(273, 1, 8252, 8252, 1, (void*)(delegate*<CApplFieldDefPage*, void>)&ApplFieldDefPage_OnTableSelected));
 
-    internal static AFX_MSGMAP* onj() => AfxMakeMap(ref s_onj, LumMapBase,
+    internal static AFX_MSGMAP* onj() => AfxMakeMap(ref s_onj, AfxBase,
         On(273, 0, 8231, 8231, 1, (void*)(delegate*<CApplFieldDefAthleticPage*, void>)&ApplFieldDefAthleticPage_OnChange1),
         On(273, 0, 8230, 8230, 1, (void*)(delegate*<CApplFieldDefAthleticPage*, void>)&ApplFieldDefAthleticPage_OnChange2),
         On(273, 0, 8229, 8229, 1, (void*)(delegate*<CApplFieldDefAthleticPage*, void>)&ApplFieldDefAthleticPage_OnChange3));
 
-    internal static AFX_MSGMAP* onz() => AfxMakeMap(ref s_onz, LumMapBase,
+    internal static AFX_MSGMAP* onz() => AfxMakeMap(ref s_onz, AfxBase,
         On(273, 0, 8208, 8208, 1, (void*)(delegate*<CApplFieldDefBaseballPage*, void>)&ApplFieldDefBaseballPage_OnChange1),
         On(273, 0, 8207, 8207, 1, (void*)(delegate*<CApplFieldDefBaseballPage*, void>)&ApplFieldDefBaseballPage_OnChange2),
         On(273, 0, 8206, 8206, 1, (void*)(delegate*<CApplFieldDefBaseballPage*, void>)&ApplFieldDefBaseballPage_OnChange3));
 
-    internal static AFX_MSGMAP* opr() => AfxMakeMap(ref s_opr, LumMapBase,
+    internal static AFX_MSGMAP* opr() => AfxMakeMap(ref s_opr, AfxBase,
         On(273, 0, 8184, 8184, 1, (void*)(delegate*<CApplFieldDefSoftballPage*, void>)&ApplFieldDefSoftballPage_OnChange1),
         On(273, 0, 8183, 8183, 1, (void*)(delegate*<CApplFieldDefSoftballPage*, void>)&ApplFieldDefSoftballPage_OnChange2),
         On(273, 0, 8182, 8182, 1, (void*)(delegate*<CApplFieldDefSoftballPage*, void>)&ApplFieldDefSoftballPage_OnChange3));
 
-    internal static AFX_MSGMAP* oqq() => AfxMakeMap(ref s_oqq, LumMapBase,
+    internal static AFX_MSGMAP* oqq() => AfxMakeMap(ref s_oqq, AfxBase,
         On(273, 0, 8026, 8026, 1, (void*)(delegate*<CCalcPresDefIsoValuePage*, void>)&CalcPresDefIsoValuePage_OnChange),
         On(273, 0, 8027, 8027, 1, (void*)(delegate*<CCalcPresDefIsoValuePage*, void>)&CalcPresDefIsoValuePage_OnChange),
         On(273, 0, 8028, 8028, 1, (void*)(delegate*<CCalcPresDefIsoValuePage*, void>)&CalcPresDefIsoValuePage_OnChange),
         On(273, 768, 8022, 8022, 1, (void*)(delegate*<CCalcPresDefIsoValuePage*, void>)&CalcPresDefIsoValuePage_OnChange));
 
-    internal static AFX_MSGMAP* qcc() => AfxMakeMap(ref s_qcc, LumMapBase,
+    internal static AFX_MSGMAP* qcc() => AfxMakeMap(ref s_qcc, AfxBase,
         On(32, 0, 0, 0, 3, (void*)(delegate*<CAboutDlg*, CWnd*, uint, uint, int>)&AboutDlgOnSetCursor));
 }

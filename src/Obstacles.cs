@@ -6,7 +6,6 @@ internal unsafe partial class Module1
 {
     private static AFX_MSGMAP* s_mim, s_mjn, s_mkn, s_mlq, s_mmn, s_mmz, s_mns, s_mog, s_mou, s_mpj, s_ndt, s_nem, s_nfi;
 
-    private static void* Base => (void*)(delegate*<AFX_MSGMAP*>)&AfxBaseMap;
 
     private static AFX_MSGMAP_ENTRY Cmd(uint code, uint id, void* pfn) => On(273, code, id, id, 1, pfn);
 
@@ -19,7 +18,7 @@ internal unsafe partial class Module1
         for (int i = 0; i < 4; i++) e[i] = Cmd(0, (uint)(firstRadio + i), onRadio);
         for (int i = 0; i < 8; i++) e[4 + i] = Cmd(512, (uint)edits[i], onEdit);
         e[12] = Cmd(0, 1, onOk);
-        return AfxMakeMap(ref cache, Base, e);
+        return AfxMakeMap(ref cache, AfxBase, e);
     }
 
     internal static AFX_MSGMAP* mim() => ObstacleDlgMap(ref s_mim, 4635, new[] { 4606, 4609, 4612, 4615, 4622, 4625, 4641, 4642 },
@@ -31,29 +30,29 @@ internal unsafe partial class Module1
     internal static AFX_MSGMAP* mkn() => ObstacleDlgMap(ref s_mkn, 4680, new[] { 4654, 4657, 4660, 4663, 4670, 4673, 4686, 4687 },
         (void*)(delegate*<CObstaclePolyBlockDlg*, void>)&mli, (void*)(delegate*<CObstaclePolyBlockDlg*, void>)&mlj, (void*)(delegate*<CObstaclePolyBlockDlg*, void>)&mlk);
 
-    internal static AFX_MSGMAP* mlq() => AfxMakeMap(ref s_mlq, Base,
+    internal static AFX_MSGMAP* mlq() => AfxMakeMap(ref s_mlq, AfxBase,
         Cmd(0, 4501, (void*)(delegate*<CObstaclesDlg*, void>)&mlt), Cmd(0, 4502, (void*)(delegate*<CObstaclesDlg*, void>)&mlu),
         Cmd(0, 4503, (void*)(delegate*<CObstaclesDlg*, void>)&mlx), Cmd(0, 4504, (void*)(delegate*<CObstaclesDlg*, void>)&mly),
         Cmd(0, 4505, (void*)(delegate*<CObstaclesDlg*, void>)&mlz));
 
-    internal static AFX_MSGMAP* mmn() => AfxMakeMap(ref s_mmn, Base);
-    internal static AFX_MSGMAP* mmz() => AfxMakeMap(ref s_mmz, Base);
-    internal static AFX_MSGMAP* mns() => AfxMakeMap(ref s_mns, Base);
-    internal static AFX_MSGMAP* mou() => AfxMakeMap(ref s_mou, Base);
-    internal static AFX_MSGMAP* mpj() => AfxMakeMap(ref s_mpj, Base);
+    internal static AFX_MSGMAP* mmn() => AfxMakeMap(ref s_mmn, AfxBase);
+    internal static AFX_MSGMAP* mmz() => AfxMakeMap(ref s_mmz, AfxBase);
+    internal static AFX_MSGMAP* mns() => AfxMakeMap(ref s_mns, AfxBase);
+    internal static AFX_MSGMAP* mou() => AfxMakeMap(ref s_mou, AfxBase);
+    internal static AFX_MSGMAP* mpj() => AfxMakeMap(ref s_mpj, AfxBase);
 
-    internal static AFX_MSGMAP* mog() => AfxMakeMap(ref s_mog, Base,
+    internal static AFX_MSGMAP* mog() => AfxMakeMap(ref s_mog, AfxBase,
         Cmd(0, 1, (void*)(delegate*<CObtrusiveLightSheet*, void>)&mol), Cmd(0, 2, (void*)(delegate*<CObtrusiveLightSheet*, void>)&mom));
 
-    internal static AFX_MSGMAP* ndt() => AfxMakeMap(ref s_ndt, Base,
+    internal static AFX_MSGMAP* ndt() => AfxMakeMap(ref s_ndt, AfxBase,
         Cmd(512, 4207, (void*)(delegate*<CShapeArcDlg*, void>)&ndy), Cmd(512, 4203, (void*)(delegate*<CShapeArcDlg*, void>)&ndz),
         Cmd(512, 4199, (void*)(delegate*<CShapeArcDlg*, void>)&nea), Cmd(512, 4193, (void*)(delegate*<CShapeArcDlg*, void>)&neb),
         Cmd(512, 4196, (void*)(delegate*<CShapeArcDlg*, void>)&nec), Cmd(0, 4205, (void*)(delegate*<CShapeArcDlg*, void>)&ned));
 
-    internal static AFX_MSGMAP* nem() => AfxMakeMap(ref s_nem, Base,
+    internal static AFX_MSGMAP* nem() => AfxMakeMap(ref s_nem, AfxBase,
         Cmd(1, 4170, (void*)(delegate*<CShapePointsDlg*, void>)&nez), Cmd(0, 4226, (void*)(delegate*<CShapePointsDlg*, void>)&nfa));
 
-    internal static AFX_MSGMAP* nfi() => AfxMakeMap(ref s_nfi, Base,
+    internal static AFX_MSGMAP* nfi() => AfxMakeMap(ref s_nfi, AfxBase,
         Cmd(1, 4215, (void*)(delegate*<CShapePolygonDlg*, void>)&nfu), Cmd(512, 4217, (void*)(delegate*<CShapePolygonDlg*, void>)&nfv),
         Cmd(0, 4219, (void*)(delegate*<CShapePolygonDlg*, void>)&nfw), Cmd(0, 4232, (void*)(delegate*<CShapePolygonDlg*, void>)&nfz));
 

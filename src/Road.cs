@@ -121,14 +121,14 @@ internal unsafe partial class Module1
 
     // ---- maps ----
 
-    internal static AFX_MSGMAP* mps() => AfxMakeMap(ref s_mps, (void*)(delegate*<AFX_MSGMAP*>)&AfxBaseMap);
-    internal static AFX_MSGMAP* mri() => AfxMakeMap(ref s_mri, (void*)(delegate*<AFX_MSGMAP*>)&AfxBaseMap);
-    internal static AFX_MSGMAP* mrt() => AfxMakeMap(ref s_mrt, (void*)(delegate*<AFX_MSGMAP*>)&AfxBaseMap);
+    internal static AFX_MSGMAP* mps() => AfxMakeMap(ref s_mps, AfxBase);
+    internal static AFX_MSGMAP* mri() => AfxMakeMap(ref s_mri, AfxBase);
+    internal static AFX_MSGMAP* mrt() => AfxMakeMap(ref s_mrt, AfxBase);
 
-    internal static AFX_MSGMAP* mqm() => AfxMakeMap(ref s_mqm, (void*)(delegate*<AFX_MSGMAP*>)&AfxBaseMap,
+    internal static AFX_MSGMAP* mqm() => AfxMakeMap(ref s_mqm, AfxBase,
         On(273, 1, 13070, 13070, 1, (void*)(delegate*<CProfileQualityFigPage*, void>)&mqz));
 
-    internal static AFX_MSGMAP* mxs() => AfxMakeMap(ref s_mxs, (void*)(delegate*<AFX_MSGMAP*>)&AfxBaseMap,
+    internal static AFX_MSGMAP* mxs() => AfxMakeMap(ref s_mxs, AfxBase,
         On(273, 0, 2, 2, 1, (void*)(delegate*<CSchemesEditorDlg*, void>)&mxv),
         On(273, 0, 1, 1, 1, (void*)(delegate*<CSchemesEditorDlg*, void>)&mxw),
         On(16, 0, 0, 0, 1, (void*)(delegate*<CSchemesEditorDlg*, void>)&myd),

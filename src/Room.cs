@@ -7,7 +7,7 @@ internal unsafe partial class Module1
 
     // ---- the sheet and its pages ----
 
-    internal static AFX_MSGMAP* mww() => AfxMakeMap(ref s_mww, (void*)(delegate*<AFX_MSGMAP*>)&AfxBaseMap);
+    internal static AFX_MSGMAP* mww() => AfxMakeMap(ref s_mww, AfxBase);
 
     /// <summary>Both room pages: +140 = the project's room (slot +800).</summary>
     internal static void RoomPage_Construct(CClxPropertyPage* self, CCalculuxDocument* doc)
@@ -30,7 +30,7 @@ internal unsafe partial class Module1
 
     private static void* Vv(delegate*<CRoomDefinitionPage*, void> f) => f;
 
-    internal static AFX_MSGMAP* mvb() => AfxMakeMap(ref s_mvb, (void*)(delegate*<AFX_MSGMAP*>)&AfxBaseMap,
+    internal static AFX_MSGMAP* mvb() => AfxMakeMap(ref s_mvb, AfxBase,
         On(273, 0, 4420, 4420, 1, Vv(&mwc)),
         On(273, 512, 4410, 4410, 1, Vv(&mwf)),
         On(273, 512, 4412, 4412, 1, Vv(&mwg)),
@@ -78,7 +78,7 @@ internal unsafe partial class Module1
 
     private static void* Va(delegate*<CRoomAdvancedPage*, void> f) => f;
 
-    internal static AFX_MSGMAP* mti() => AfxMakeMap(ref s_mti, (void*)(delegate*<AFX_MSGMAP*>)&AfxBaseMap,
+    internal static AFX_MSGMAP* mti() => AfxMakeMap(ref s_mti, AfxBase,
         On(273, 0, 4470, 4470, 1, Va(&muh)),
         On(273, 0, 4444, 4444, 1, Va(&mui)),
         On(273, 0, 4454, 4454, 1, Va(&muj)),

@@ -69,16 +69,16 @@ internal unsafe partial class Module1
     private static AFX_MSGMAP* s_qcu, s_qet, s_qoq, s_qfx;
 
     /// <summary>The application's map: no entries.</summary>
-    internal static AFX_MSGMAP* qcu() => AfxMakeMap(ref s_qcu, (void*)(delegate*<AFX_MSGMAP*>)&AfxBaseMap);
+    internal static AFX_MSGMAP* qcu() => AfxMakeMap(ref s_qcu, AfxBase);
 
     /// <summary>The child frame's map: no entries.</summary>
-    internal static AFX_MSGMAP* qet() => AfxMakeMap(ref s_qet, (void*)(delegate*<AFX_MSGMAP*>)&AfxBaseMap);
+    internal static AFX_MSGMAP* qet() => AfxMakeMap(ref s_qet, AfxBase);
 
     /// <summary>The main frame's map: no entries.</summary>
-    internal static AFX_MSGMAP* qoq() => AfxMakeMap(ref s_qoq, (void*)(delegate*<AFX_MSGMAP*>)&AfxBaseMap);
+    internal static AFX_MSGMAP* qoq() => AfxMakeMap(ref s_qoq, AfxBase);
 
     /// <summary>The document's map; command ids 32771..32778 are chosen (the resource header is missing).</summary>
-    internal static AFX_MSGMAP* qfx() => AfxMakeMap(ref s_qfx, (void*)(delegate*<AFX_MSGMAP*>)&AfxBaseMap,
+    internal static AFX_MSGMAP* qfx() => AfxMakeMap(ref s_qfx, AfxBase,
         On(273, 0xFFFFFFFF, 32771, 32771, 2, (void*)(delegate*<CCalculuxDocument*, CCmdUI*, void>)&DocumentOnUpdateNoOp1),
         On(273, 0xFFFFFFFF, 32772, 32772, 2, (void*)(delegate*<CCalculuxDocument*, CCmdUI*, void>)&DocumentOnUpdateNoOp2),
         On(273, 0, 32773, 32773, 1, (void*)(delegate*<CCalculuxDocument*, void>)&DocumentCommandHandler1),

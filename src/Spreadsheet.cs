@@ -223,7 +223,7 @@ internal unsafe partial class Module1
             {
                 if (f.Length < 4) return false;
                 int col = n[2], row = n[3];
-                string text = SheetRest(line, 4);
+                string text = Rest(line, 4);
                 if (col > s.LastCol || row > s.LastRow || col < s.FixedCols || row < s.FixedRows
                     || SheetHiddenCol(s, col) || SheetStyle(s, col, row) != 0 || !SheetAccept(s, col, row, text))
                 {
@@ -246,17 +246,6 @@ internal unsafe partial class Module1
                 SheetNotify(sh, 6, n[2], 0);
                 return true;
         }
-    }
-
-    private static string SheetRest(string line, int fields)
-    {
-        int i = 0;
-        for (int k = 0; k < fields; k++)
-        {
-            while (i < line.Length && line[i] == ' ') i++;
-            while (i < line.Length && line[i] != ' ') i++;
-        }
-        return i < line.Length ? line.Substring(i + 1) : "";
     }
 
     /// <summary>Stores TEXT typed into a cell by its effective type; false when the cell refuses it.</summary>

@@ -50,7 +50,7 @@ internal unsafe partial class Module1
         return int.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out v);
     }
 
-    private static string Rest(string line, int fields)
+    internal static string Rest(string line, int fields)
     {
         int i = 0;
         for (int k = 0; k < fields; k++)

@@ -49,6 +49,9 @@ internal unsafe partial class Module1
     /// <summary>The shared empty map: the MFC and Clx base classes handle nothing by map.</summary>
     internal static AFX_MSGMAP* AfxBaseMap() => AfxMakeMap(ref s_baseMap, null);
 
+    /// <summary>AfxBaseMap as the base-map getter of an own map.</summary>
+    internal static void* AfxBase => (void*)(delegate*<AFX_MSGMAP*>)&AfxBaseMap;
+
     /// <summary>Finds the first entry of MAP or its base maps for the message; null if none.</summary>
     internal static AFX_MSGMAP_ENTRY* AfxFindEntry(AFX_MSGMAP* map, uint msg, uint wParam, bool update)
     {
