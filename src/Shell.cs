@@ -144,10 +144,21 @@ internal unsafe partial class Module1
 
     /// <summary>The road layer's pass before a calculation: the progress monitor's frame around it;
     /// returns the monitor's continue answer.</summary>
+    /// <summary>The road layer's pass before a calculation: the progress monitor steps through the
+    /// project's calculations (+284) by name; a cancel stops it through msl's silent code 3.</summary>
     internal static int msq(int roadLayer, int parent)
     {
         mst((CRoadLayer*)roadLayer, (CWnd*)parent);
-        int r = msg(1f);
+        CCalculuxProject* project = (CCalculuxProject*)*(int*)(*(int*)(roadLayer + 4) + 100);
+        int n = msd(project), r = 1, i = 0;
+        for (int node = *(int*)((byte*)project + 284 + 4); node != 0 && r != 0; node = *(int*)node)
+        {
+            int calc = *(int*)(node + 8);
+            msh(rww(*(int*)(calc + 20)));
+            r = msg((float)++i / n);
+            if (r == 0) msl((CRoadLayer*)roadLayer, 3, (CCalc*)calc);
+        }
+        if (i == 0) r = msg(1f);
         msu((CRoadLayer*)roadLayer, (CWnd*)parent);
         return r;
     }

@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 4196)] internal struct CApplFieldDefPage { }
 [StructLayout(LayoutKind.Sequential, Size = 512)] internal struct CApplFieldDefSheet { }
 [StructLayout(LayoutKind.Sequential, Size = 2932)] internal struct CApplFieldDefSoftballPage { }
-[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CCalc { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct CCalc { }
 [StructLayout(LayoutKind.Sequential, Size = 1492)] internal struct CCalcPresDefGeneralPage { }
 [StructLayout(LayoutKind.Sequential, Size = 1124)] internal struct CCalcPresDefIsoValuePage { }
 [StructLayout(LayoutKind.Sequential, Size = 580)] internal struct CCalcPresDefPresFormsPage { }
@@ -19,8 +19,8 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 144)] internal struct CCalculuxDocument { }
 [StructLayout(LayoutKind.Sequential, Size = 84)] internal struct CCalculuxMainFrame { }
 [StructLayout(LayoutKind.Sequential, Size = 1024)] internal struct CCalculuxProject { }
-[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CClxArchive { } // size not given
-[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CClxPreviewView { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CClxArchive { }
+[StructLayout(LayoutKind.Sequential, Size = 172)] internal struct CClxPreviewView { }
 [StructLayout(LayoutKind.Sequential, Size = 3800)] internal struct CCostCalcDlg { }
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CCostParams { }
 [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct CDrawLumDatObj { }
@@ -68,7 +68,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 512)] internal struct CObtrusiveLightSheet { }
 [StructLayout(LayoutKind.Sequential, Size = 608)] internal struct CObtrusiveLightTIPage { }
 [StructLayout(LayoutKind.Sequential, Size = 440)] internal struct CObtrusiveLightULRPage { }
-[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct COpenLine { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct COpenLine { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CPolyLine { }
 [StructLayout(LayoutKind.Sequential, Size = 96)] internal struct CPreferences { }
 [StructLayout(LayoutKind.Sequential, Size = 2240)] internal struct CProfileOptPage { }
@@ -107,7 +107,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct db { }
 [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct dd { }
 [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct df { }
-[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct mm { } // size not given
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct mm { }
 [StructLayout(LayoutKind.Sequential, Size = 84)] internal struct CClxButton { }
 [StructLayout(LayoutKind.Sequential, Size = 84)] internal struct CClxCheckBox { }
 [StructLayout(LayoutKind.Sequential, Size = 392)] internal struct CClxComboBox { }

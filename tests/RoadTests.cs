@@ -1,3 +1,4 @@
+using System.Linq;
 using System.IO;
 using Xunit;
 
@@ -176,11 +177,34 @@ public unsafe class RoadTests
         *(int*)((byte*)calc + 20) = (int)name;
         var w = new StringWriter();
         Module1.s_out = w;
-        Module1.msl(layer, 3, calc);
-        Assert.Equal("", w.ToString());
         Module1.msl(layer, 1, calc);
         Assert.Equal("message #99 R1", w.ToString().Trim());
         Module1.msu(layer, frame);
+        Assert.True(Module1.dlp == null);
+        Assert.True(Module1.AfxWin(*(int*)((byte*)frame + 32)).Enabled);
+    }
+
+    [Fact]
+    public void Job4_ACancelledCalculationStopsSilentlyThroughMsl()
+    {
+        byte* app = (byte*)Host.Start();
+        *(int*)(app + 172) = 4;
+        byte* list = (byte*)Module1.DocumentGetProject(Module1.theDocument) + 284;
+        var calc = (byte*)Module1.@new(24);
+        *(int*)(calc + 20) = (int)Module1.AfxAnsi("R1");
+        var node = (byte*)Module1.@new(12);
+        *(int*)(node + 8) = (int)calc;
+        *(int*)(list + 4) = *(int*)(list + 8) = (int)node;
+        *(int*)(list + 12) = 1;
+        Host.Run("menu 32776");
+        Win view = Module1.s_windows.Values.Single(x => x.Kind == WinKind.View);
+        var frame = (CWnd*)*(int*)(app + 32);
+        Module1.mst((CRoadLayer*)*(int*)((byte*)Module1.theDocument + 88), frame);
+        *(int*)((byte*)Module1.dlp + 12) |= 2;
+        view.Drawing.Clear();
+        var o = Host.Run("menu 32778", "quit");
+        Assert.Equal("", o);
+        Assert.NotEmpty(view.Drawing);
         Assert.True(Module1.dlp == null);
         Assert.True(Module1.AfxWin(*(int*)((byte*)frame + 32)).Enabled);
     }
