@@ -187,6 +187,13 @@ internal unsafe partial class Module1
         Polygon(hdc, (tagPOINT*)pts, 4);
     }
 
+    /// <summary>The road object's +24 follows the current scheme (project +828): its field type, 0 while none.</summary>
+    private static void DrawRoadType(byte* project, CDrawObj* o)
+    {
+        int scheme = *(int*)(project + 828);
+        *(int*)((byte*)o + 24) = scheme == 0 ? 0 : (int)myo((CRoadScheme*)scheme);
+    }
+
     private static CDrawObj* PlanObject(byte* project, int i) => (CDrawObj*)((int*)*(int*)(project + 880))[i];
 
     private static byte* PlanProject(CPlanView* view) => (byte*)*(int*)(*(int*)((byte*)view + 84) + 100);
@@ -226,7 +233,6 @@ internal unsafe partial class Module1
                 *(int*)o = id;
                 *(uint*)(o + 4) = CDrawObj_ShadeToColor((CDrawObj*)o, (id - 1) / 13f, 1);
                 if (id == 1) *(int*)(o + 24) = *(int*)(project + 800);
-                if (id == 2 && *(int*)(project + 828) != 0) *(int*)(o + 24) = (int)myo((CRoadScheme*)*(int*)(project + 828));
                 if (id == 3) *(int*)(o + 24) = *(int*)(project + 888);
                 if (id == 13) CDrawTextualTableObj_ResetSheet((CDrawTextualTableObj*)o);
                 block[id - 1] = (int)o;
@@ -258,6 +264,7 @@ internal unsafe partial class Module1
                     D3_ExtendBox(&tlf, &brb, &b);
                     break;
                 case EDrawObjType.eRoadScheme:
+                    DrawRoadType(project, o);
                     CDrawRoadSchemeObj_GetCorners((CDrawRoadSchemeObj*)o, (D3*)corners);
                     for (int k = 0; k < 8; k++) D3_ExtendBox(&tlf, &brb, (D3*)(corners + 12 * k));
                     break;
@@ -349,7 +356,10 @@ internal unsafe partial class Module1
                         CDC_Ellipse(mem, ri[0], ri[1], ri[2], ri[3]);
                     }
                     break;
-                case EDrawObjType.eRoadScheme: CDrawRoadSchemeObj_DrawView((CDrawRoadSchemeObj*)o, mem, dm); break;
+                case EDrawObjType.eRoadScheme:
+                    DrawRoadType(project, o);
+                    CDrawRoadSchemeObj_DrawView((CDrawRoadSchemeObj*)o, mem, dm);
+                    break;
                 case EDrawObjType.eTextualTable: CDrawTextualTableObj_Draw((CDrawTextualTableObj*)o, mem, dm); break;
                 case 0:
                     CDrawPolar_SetValue((CDrawPolar*)o, CDrawLumDatObj_GetHeight((CDrawLumDatObj*)o, mem, (CRect*)ci));

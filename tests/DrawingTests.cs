@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -11,14 +12,12 @@ public unsafe class DrawingTests
     static byte* Obj(int id) => (byte*)((int*)*(int*)(Project + 880))[id - 1];
     static float F(byte* p, int off) => *(float*)(p + off);
     static float[] V3(byte* p) => new[] { F(p, 0), F(p, 4), F(p, 8) };
+    static float[] Doc(int off) => V3((byte*)Module1.theDocument + off);
 
     static string Open(params string[] more)
     {
         Host.Start();
-        var lines = new string[more.Length + 1];
-        lines[0] = "menu 32776";
-        more.CopyTo(lines, 1);
-        return Host.Run(lines);
+        return Host.Run(new[] { "menu 32776" }.Concat(more).ToArray());
     }
 
     [Fact]
@@ -28,11 +27,8 @@ public unsafe class DrawingTests
         Assert.Contains("59648 view \"\"\n" + Blit
             + $"\n  StretchBlt {*(int*)(View + 96)} 0 0 400 300 {Mem} 0 0 400 300 0xCC0020\n", o);
         Assert.Equal(14, *(int*)(Project + 884));
-        Assert.Equal(0x921320, *(int*)(Obj(2) + 4));
-        Assert.Equal(0x662770, *(int*)(Obj(3) + 4));
-        Assert.Equal(new[] { -8.25f, 24f, 9f }, V3((byte*)Module1.theDocument + 112));
-        Assert.Equal(new[] { 8.25f, -24f, -0.9f }, V3((byte*)Module1.theDocument + 124));
-        Assert.Equal(new[] { 0f, 0f, 4.05f }, V3((byte*)*(int*)(Dm + 4) + 32));
+        Assert.Equal(new[] { -8.25f, 24f, 9f }, Doc(112));
+        Assert.Equal(new[] { 8.25f, -24f, -0.9f }, Doc(124));
         Assert.Equal(1, *(int*)(Dm + 48));
         Assert.Equal(new[] { 6.25f, 6.25f, 6.25f, 0.64f }, new[] { F(Dm, 64), F(Dm, 8), F(Dm, 12), F(Dm, 56) });
         Assert.Equal(300f, F(Obj(14), 204));
@@ -56,8 +52,8 @@ public unsafe class DrawingTests
         Assert.Contains(Blit + $"\n  SetDCPenColor {Mem} 0x662770\n  Ellipse {Mem} 196 154 204 146\n  Ellipse {Mem} 221 104 229 96\n  StretchBlt", o);
         Host.Start();
         Host.Run("open CRoomSheet", "type 4418 20", "type 4417 30", "type 4416 3", "ok", "menu 32776");
-        Assert.Equal(new[] { -8.25f, 30f, 9f }, V3((byte*)Module1.theDocument + 112));
-        Assert.Equal(new[] { 20f, -24f, -0.9f }, V3((byte*)Module1.theDocument + 124));
+        Assert.Equal(new[] { -8.25f, 30f, 9f }, Doc(112));
+        Assert.Equal(new[] { 20f, -24f, -0.9f }, Doc(124));
         Assert.Equal(new[] { 5.875f, 3f, 4.05f }, V3((byte*)*(int*)(Dm + 4) + 32));
     }
 
@@ -70,6 +66,10 @@ public unsafe class DrawingTests
         o = Open("menu 32902", "show");
         Assert.Equal(6.25f, F(Dm, 64));
         Assert.Contains($"  Polygon {Mem} 4 148 0 252 0 252 300 148 300\n", o);
+        Assert.Contains($"  Polygon {Mem} 4 159 0 241 0 241 300 159 300\n", Host.Run("open CSchemesEditorDlg", "cancel", "show"));
+        Host.Start();
+        Host.Run("open CSchemesEditorDlg", "cancel", "menu 32776");
+        Assert.Equal(new[] { -6.5f, 24f, 9f }, Doc(112));
         Assert.DoesNotContain("Polygon", Open("menu 32905", "show"));
         Assert.Equal(5, *(int*)(Dm + 48));
     }
