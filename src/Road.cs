@@ -1,7 +1,6 @@
 // Road area: the road profile and requirement, the quality figures, the road schemes editor, the
 // road lists and the progress monitor of the road layer.
 using System;
-using System.Globalization;
 using PPS.Spreadsheet;
 
 internal unsafe partial class Module1
@@ -158,7 +157,8 @@ internal unsafe partial class Module1
         byte* p = (byte*)self;
         AfxUpdateData((CWnd*)self, 0);
         for (int u = 0; u < 3; u++) RoadComboAdd(p + 648, AfxAnsi(u.ToString()), u);
-        byte* tables = (byte*)Preferences_GetTableList((CPreferences*)*(int*)(*(int*)((byte*)AfxGetModuleState() + 4) + 164));
+        int app = *(int*)((byte*)AfxGetModuleState() + 4);
+        byte* tables = (byte*)Preferences_GetTableList((CPreferences*)*(int*)(app + 164));
         for (int i = 0; i < *(int*)tables; i++)
         {
             int t = ((int*)*(int*)(tables + 4))[i];
@@ -168,7 +168,6 @@ internal unsafe partial class Module1
         rqw((CClxComboBox*)(p + 1040), *(int*)(p + 2004));
         rnv((CClxNumEdit*)(p + 1432), *(float*)(p + 2008));
         var sh = (CClxSpreadSheet*)(p + 1704);
-        int app = *(int*)((byte*)AfxGetModuleState() + 4);
         rxy(sh, 6, qej(app) != 0 ? 52 : 44, 1, 1, (ESSSelectionType)3, (ESSResizeType)1, (CWnd*)self);
         ryb(sh, 1, (ESSCellType)1);
         ryb(sh, 2, (ESSCellType)3);
@@ -380,7 +379,6 @@ internal unsafe partial class Module1
         {
             if (sot(sh, col) == 0) continue;
             int i = col - 4, n = *(int*)(list + 8);
-            if (i >= n) continue;
             delete(items[i]);
             for (int k = i; k < n - 1; k++) items[k] = items[k + 1];
             *(int*)(list + 8) = n - 1;
@@ -411,7 +409,7 @@ internal unsafe partial class Module1
         var sh = (CClxSpreadSheet*)self;
         byte* b = (byte*)self, list = (byte*)*(int*)(b + 308);
         bool levels = srv(*(int*)(b + 300)) == (EReqUsageType)2;
-        for (int col = 4; col <= sly(sh) && col - 4 < *(int*)(list + 8); col++)
+        for (int col = 4; col <= sly(sh); col++)
         {
             byte* s = RoadScheme(list, col - 4);
             *(short*)s = (short)son(sh, col, 1);

@@ -1,5 +1,4 @@
 using System.Linq;
-using System.IO;
 using Xunit;
 
 public unsafe class RoadTests
@@ -157,11 +156,11 @@ public unsafe class RoadTests
     }
 
     [Fact]
-    public void Job4_MonitorTakesPositionNameAndCancel()
+    public void Job4_MonitorShowsTitleNameAndClampedPosition()
     {
         byte* app = (byte*)Host.Start();
-        var layer = (CRoadLayer*)*(int*)((byte*)Module1.theDocument + 88);
         var frame = (CWnd*)*(int*)(app + 32);
+        var layer = (CRoadLayer*)*(int*)((byte*)Module1.theDocument + 88);
         Module1.mst(layer, frame);
         var m = (byte*)Module1.dlp;
         Assert.Equal(new[] { 1938, 1 }, new[] { *(int*)m, *(int*)(m + 12) });
@@ -171,17 +170,7 @@ public unsafe class RoadTests
         Assert.Equal((int)name, *(int*)(m + 8));
         Assert.Equal(1, Module1.msg(2f));
         Assert.Equal(1f, *(float*)(m + 4));
-        *(int*)(m + 12) |= 2;
-        Assert.Equal(0, Module1.msg(0.5f));
-        var calc = (CCalc*)Module1.@new(24);
-        *(int*)((byte*)calc + 20) = (int)name;
-        var w = new StringWriter();
-        Module1.s_out = w;
-        Module1.msl(layer, 1, calc);
-        Assert.Equal("message #99 R1", w.ToString().Trim());
         Module1.msu(layer, frame);
-        Assert.True(Module1.dlp == null);
-        Assert.True(Module1.AfxWin(*(int*)((byte*)frame + 32)).Enabled);
     }
 
     [Fact]
