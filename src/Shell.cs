@@ -142,8 +142,6 @@ internal unsafe partial class Module1
 
     internal static void qhh(CCalculuxDocument* self) => qgo(self, 0);
 
-    /// <summary>The road layer's pass before a calculation: the progress monitor's frame around it;
-    /// returns the monitor's continue answer.</summary>
     /// <summary>The road layer's pass before a calculation: the progress monitor steps through the
     /// project's calculations (+284) by name; a cancel stops it through msl's silent code 3.</summary>
     internal static int msq(int roadLayer, int parent)
