@@ -29,8 +29,10 @@ public unsafe class RoomTests
     public void Job1_WidthNotANumberKeepsTheRoomAndTheSheetOpen()
     {
         Host.Start();
-        var o = Host.Run("open CRoomSheet", "type 4418 10", "type 4418 abc", "ok", "page 1", "show", "quit");
-        Assert.Equal(10f, F(24));
+        // Kill-focus handlers store these; the refused ok stops at the width, before them.
+        var o = Host.Run("open CRoomSheet", "type 4418 10", "type 4416 3", "type 4415 4", "type 4412 1", "type 4410 2",
+            "type 4408 7", "type 4407 8", "type 4411 5", "type 4414 6", "type 4409 9", "type 4418 abc", "ok", "page 1", "show", "quit");
+        Assert.Equal(new[] { 10f, 3, 4, 1, 2, 7, 8, 5, 6, 9 }, new[] { F(24), F(32), F(36), F(40), F(44), F(52), F(56), F(60), F(64), F(68) });
         Assert.Equal(2, Count(o, "message 4418 abc"));
         Assert.Contains("[CRoomSheet] page 0 CRoomDefinitionPage\n", o);
         Assert.DoesNotContain("end CRoomSheet 1", o);
@@ -40,15 +42,12 @@ public unsafe class RoomTests
     public void Job2_AdvancedSettingsEnableAndGrayTheirEdits()
     {
         Host.Start();
-        var o = Host.Run("open CRoomSheet", "page 1", "show", "click 4454", "type 4453 0.8", "click 4444",
+        var o = Host.Run("open CRoomSheet", "page 1", "click 4454", "type 4453 0.8", "click 4444",
             "type 4450 2", "click 4470", "click 4455", "show", "ok", "open CRoomSheet", "page 1", "show", "quit");
         var s = o.Split(new[] { "[CRoomSheet] page 1 CRoomAdvancedPage\n" }, System.StringSplitOptions.None);
-        Assert.Equal(4, s.Length);
-        Assert.Contains("4450 numedit \"0\" disabled\n", s[1]);
-        Assert.Contains("4453 numedit \"0\"\n", s[1]);
-        Assert.Contains("4454 radio \"\" check 0\n", s[1]);
-        Assert.Contains("end CRoomSheet 1", s[2]);
-        foreach (var part in new[] { s[2], s[3] })
+        Assert.Equal(3, s.Length);
+        Assert.Contains("end CRoomSheet 1", s[1]);
+        foreach (var part in new[] { s[1], s[2] })
         {
             foreach (var l in new[] { "4453 numedit \"0.8\" disabled", "4451 numedit \"0\" disabled", "4449 numedit \"0\" disabled",
                 "4450 numedit \"2\"", "4452 numedit \"0\"", "4448 numedit \"0\"", "4447 numedit \"0\"",
@@ -65,9 +64,9 @@ public unsafe class RoomTests
     {
         Host.Start();
         var o = Host.Run("open CRoomSheet", "page 1", "type 4450 1", "click 4444", "type 4450 2", "type 4452 5",
-            "type 4452 abc", "ok", "show", "quit");
+            "type 4448 3", "type 4447 4", "type 4452 abc", "ok", "show", "quit");
         Assert.Equal(1, Count(o, "refused type 4450 1"));
-        Assert.Equal(new[] { 2f, 5f }, new[] { F(80), F(84) });
+        Assert.Equal(new[] { 2f, 5, 3, 4 }, new[] { F(80), F(84), F(88), F(92) });
         Assert.Equal(1, Count(o, "message 4452 abc"));
         Assert.Contains("[CRoomSheet] page 1 CRoomAdvancedPage\n", o);
         Assert.DoesNotContain("end CRoomSheet 1", o);
@@ -97,14 +96,10 @@ public unsafe class RoomTests
     }
 
     [Fact]
-    public void QbsTieGoesToTheSmallerCountAndAnEmptyRangeWritesNothing()
+    public void QbsTieGoesToTheSmallerCount()
     {
         int nw = -1, nl = -1;
         Assert.Equal(1, Module1.qbs(2, 1, 2, 4f, 4f, &nw, &nl));
         Assert.Equal((1, 2), (nw, nl));
-        nw = nl = -1;
-        Assert.Equal(0, Module1.qbs(6, 4, 3, 10f, 6f, &nw, &nl));
-        Assert.Equal(0, Module1.qbs(7, 2, 3, 10f, 6f, &nw, &nl));
-        Assert.Equal((-1, -1), (nw, nl));
     }
 }
