@@ -231,13 +231,17 @@ internal unsafe partial class Module1
         void* p = sheet.Pages[n];
         ClassRecord pr = AfxPageRecord(sheet, n);
         sheet.Active = n;
-        if (*(int*)((byte*)p + 32) == 0)
+        bool first = *(int*)((byte*)p + 32) == 0;
+        if (first) AfxWin(AfxCreateWindow(p, WinKind.Page, sheet.Handle, 0, pr.Name, pr.GetMessageMap)).Rec = pr;
+        int saved = s_curHwnd;
+        s_curHwnd = *(int*)((byte*)p + 32);
+        try
         {
-            Win pw = AfxWin(AfxCreateWindow(p, WinKind.Page, sheet.Handle, 0, pr.Name, pr.GetMessageMap));
-            pw.Rec = pr;
-            if (pr.OnInitDialog != null) pr.OnInitDialog(p); else AfxUpdateData((CWnd*)p, 0);
+            if (first && pr.OnInitDialog != null) pr.OnInitDialog(p);
+            else if (first) AfxUpdateData((CWnd*)p, 0);
+            if (pr.OnSetActive != null) pr.OnSetActive(p); else rso((CPropertyPage*)p);
         }
-        if (pr.OnSetActive != null) pr.OnSetActive(p); else rso((CPropertyPage*)p);
+        finally { s_curHwnd = saved; }
         return true;
     }
 
