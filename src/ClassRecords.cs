@@ -165,7 +165,7 @@ internal unsafe partial class Module1
             Construct = (delegate*<void*, CCalculuxDocument*, void>)(void*)(delegate*<CProjLum*, CCalculuxDocument*, void>)&ProjLum_Construct,
             DoDataExchange = (delegate*<void*, CDataExchange*, void>)(void*)(delegate*<CProjLum*, CDataExchange*, void>)&ProjLum_DoDataExchange,
             GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(void*)(delegate*<CProjLum*, AFX_MSGMAP*>)&ProjLum_GetMessageMap,
-            Kinds = new[] { 14002, WinKind.Button, 14003, WinKind.Edit, 14013, WinKind.Edit, 14014, WinKind.Edit } },
+            Kinds = new[] { 1, WinKind.Button, 14002, WinKind.Button, 14003, WinKind.Edit, 14013, WinKind.Edit, 14014, WinKind.Edit } },
         new ClassRecord { Name = "CReplaceProjLum",
             Kind = 1,
             Size = 640,

@@ -169,11 +169,12 @@ public unsafe class LuminairesTests
     }
 
     [Fact]
-    public void AboutBoxCursorHandlerAnswersThroughTheDefault()
+    public void AboutBoxCursorHandlerKeepsItsCursorOverItsChildrenElseAnswersThroughTheDefault()
     {
         Host.Start();
         Module1.SetCursor(999);
-        var o = Host.Run("open CAboutDlg", "msg 32 5 0x02000001", "show", "cancel");
-        Assert.Equal("= 0\n[CAboutDlg]\nend CAboutDlg 2\n", o);
+        int child = Module1.AfxCreateWindow(Next(480) + 252, WinKind.Static, 0, 0, null, null);
+        var o = Host.Run("open CAboutDlg", "msg 32 5 0x02000001", "show", "msg 32 " + child + " 0x02000001", "show", "cancel");
+        Assert.Equal("= 0\n[CAboutDlg]\n= 1\n[CAboutDlg]\ncursor 0\nend CAboutDlg 2\n", o);
     }
 }
