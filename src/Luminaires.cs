@@ -7,7 +7,6 @@ internal unsafe partial class Module1
     private static AFX_MSGMAP* s_oiu, s_ojj, s_ojn, s_ojz, s_okv, s_olf, s_olp, s_olw, s_omu, s_onj, s_onz,
         s_oop, s_opg, s_opr, s_oqi, s_oqq, s_orf, s_orn, s_orr, s_osf, s_qcc;
 
-
     private static byte* ProjectOf(CCalculuxDocument* doc) => (byte*)*(int*)((byte*)doc + 100);
 
     // ---- luminaire details sheet ----
@@ -28,7 +27,7 @@ internal unsafe partial class Module1
     internal static void LumDimensionsPage_Construct(CLumDimensionsPage* self, CCalculuxDocument* doc) =>
         *(int*)((byte*)self + 3460) = *(int*)(ProjectOf(doc) + 864);
 
-    /// <summary>Adds an entry with TEXT and DATA to the combo or list bound at CTL.</summary>
+    /// <summary>Adds an entry with TEXT and DATA to the combo bound at CTL.</summary>
     private static void AddEntry(void* ctl, sbyte* text, int data)
     {
         int hWnd = *(int*)((byte*)ctl + 32);
