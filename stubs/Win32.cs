@@ -138,12 +138,12 @@ internal unsafe partial class Module1
     internal static int GetWindowTextA(int hWnd, sbyte* buf, int max)
     {
         Win w = AfxWin(hWnd);
-        if (w == null || max <= 0) return 0;
-        return AfxCopyText(w.Text, buf, max);
+        return w == null ? 0 : AfxCopyText(w.Text, buf, max);
     }
 
     internal static int AfxCopyText(string text, sbyte* buf, int max)
     {
+        if (max <= 0) return 0;
         byte[] b = Encoding.Default.GetBytes(text ?? "");
         int n = Math.Min(b.Length, max - 1);
         for (int i = 0; i < n; i++) buf[i] = (sbyte)b[i];
