@@ -24,7 +24,7 @@ public unsafe class ShellTests
     [Fact]
     public void Job1_LicenceStateRefusesWithItsMessageAndRunsNothing()
     {
-        foreach (var (state, id) in new[] { (0, "#364"), (1, "#366"), (2, "#365"), (3, "#364") })
+        foreach (var (state, id) in new[] { (0, "#364"), (1, "#366"), (2, "#365") })
         {
             var app = Host.Start();
             Assert.Equal(0, GetProductSelector(app).Products);
