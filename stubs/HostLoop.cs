@@ -104,7 +104,7 @@ internal unsafe partial class Module1
                 if (f.Length < 2 || !TryInt(f[1], out id)) return false;
                 if ((f[0] == "click") && (id == 1 || id == 2) && TopWindow() != null) return HostLine(id == 1 ? "ok" : "cancel");
                 Win c = AfxControl(id);
-                if (f[0] == "key" && c == null) c = s_windows.Values.LastOrDefault(x => x.Id == id);
+                if (f[0] == "key" && c == null) c = s_windows.Values.OrderBy(x => x.Handle).LastOrDefault(x => x.Id == id);
                 if (!AfxUsable(c)) { s_out.WriteLine("refused " + line); return true; }
                 if (c.Kind == WinKind.Sheet && (f[0] == "cell" || f[0] == "select" || f[0] == "key"))
                     return SheetHostLine(c, f, line);
@@ -155,7 +155,7 @@ internal unsafe partial class Module1
                 if (f.Length != 4 || !TryInt(f[1], out int wm) || !TryInt(f[3], out int lp)) return false;
                 Win target = TopWindow();
                 if (target != null && target.Kind == WinKind.PropSheet) target = AfxPageWindow(target, target.Active);
-                target = target ?? s_windows.Values.LastOrDefault(x => x.Kind == WinKind.View) ?? AfxMainFrame();
+                target = target ?? s_windows.Values.OrderBy(x => x.Handle).LastOrDefault(x => x.Kind == WinKind.View) ?? AfxMainFrame();
                 int wp;
                 if (f[2].StartsWith("#"))
                 {
@@ -216,7 +216,7 @@ internal unsafe partial class Module1
         Win frame = AfxMainFrame();
         if (AfxMenuTreeItem(frame, id) is MenuItem it && it.State != 0) { s_out.WriteLine("refused " + line); return; }
         var targets = new List<(IntPtr self, IntPtr map)>();
-        foreach (var v in s_windows.Values.Where(x => x.Kind == WinKind.View).Reverse())
+        foreach (var v in s_windows.Values.Where(x => x.Kind == WinKind.View).OrderByDescending(x => x.Handle))
             targets.Add(((IntPtr)v.Owner, (IntPtr)(v.GetMap == null ? AfxBaseMap() : v.GetMap((void*)v.Owner))));
         if (theDocument != null) targets.Add(((IntPtr)theDocument, (IntPtr)DocumentGetMessageMap(theDocument)));
         Win child = frame?.Children.Find(x => x.Kind == WinKind.Frame);
