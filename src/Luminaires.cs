@@ -28,7 +28,7 @@ internal unsafe partial class Module1
         *(int*)((byte*)self + 3460) = *(int*)(ProjectOf(doc) + 864);
 
     /// <summary>Adds an entry with TEXT and DATA to the combo bound at CTL.</summary>
-    private static void AddEntry(void* ctl, sbyte* text, int data)
+    internal static void AddEntry(void* ctl, sbyte* text, int data)
     {
         int hWnd = *(int*)((byte*)ctl + 32);
         SendMessageA(hWnd, 337, (uint)SendMessageA(hWnd, 323, 0, (int)text), data);

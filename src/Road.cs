@@ -144,25 +144,17 @@ internal unsafe partial class Module1
         Buffer.MemoryCopy(RoadReq(profile), (byte*)self + 2004, 960, 960);
     }
 
-    private static int RoadCombo(byte* combo) => *(int*)(combo + 32);
-
-    private static void RoadComboAdd(byte* combo, sbyte* text, int data)
-    {
-        int i = SendMessageA(RoadCombo(combo), 323, 0, (int)text);
-        SendMessageA(RoadCombo(combo), 337, (uint)i, data);
-    }
-
     internal static int ProfileQualityFigPage_OnInitDialog(CProfileQualityFigPage* self)
     {
         byte* p = (byte*)self;
         AfxUpdateData((CWnd*)self, 0);
-        for (int u = 0; u < 3; u++) RoadComboAdd(p + 648, AfxAnsi(u.ToString()), u);
+        for (int u = 0; u < 3; u++) AddEntry(p + 648, AfxAnsi(u.ToString()), u);
         int app = *(int*)((byte*)AfxGetModuleState() + 4);
         byte* tables = (byte*)Preferences_GetTableList((CPreferences*)*(int*)(app + 164));
         for (int i = 0; i < *(int*)tables; i++)
         {
             int t = ((int*)*(int*)(tables + 4))[i];
-            RoadComboAdd(p + 1040, (sbyte*)t, t);
+            AddEntry(p + 1040, (sbyte*)t, t);
         }
         mqv(self);
         rqw((CClxComboBox*)(p + 1040), *(int*)(p + 2004));
