@@ -162,38 +162,31 @@ internal unsafe partial class Module1
 
     internal static D3* scq(CListD3* self, int aIndex) => (D3*)(*(int*)self + 12 * aIndex);
 
-    internal static void neq(CShapePointsDlg* self, D3* aPoint)
+    internal static void neq(CShapePointsDlg* self, D3* aPoint) => ShapeListAdd((byte*)self + 1176, aPoint);
+
+    internal static void ner(CShapePointsDlg* self) => ShapeListShow((byte*)self, 1176, 896, 1036);
+
+    internal static void nfm(CShapePolygonDlg* self, D3* aPoint) => ShapeListAdd((byte*)self + 1568, aPoint);
+
+    internal static void nfn(CShapePolygonDlg* self) => ShapeListShow((byte*)self, 1568, 1148, 1288);
+
+    /// <summary>Adds a point's coordinates as a line of the list box at LIST.</summary>
+    private static void ShapeListAdd(byte* list, D3* aPoint)
     {
         float* d = (float*)aPoint;
         sbyte* text = AfxAnsi(string.Format(CultureInfo.InvariantCulture, "{0:F2} {1:F2} {2:F2}", d[0], d[1], d[2]));
-        SendMessageA(*(int*)((byte*)self + 1176 + 32), 384, 0, (int)text);
+        SendMessageA(*(int*)(list + 32), 384, 0, (int)text);
         delete(text);
     }
 
-    internal static void ner(CShapePointsDlg* self)
+    /// <summary>Shows the selected point of the dialog's list (+120) in its x and y edits.</summary>
+    private static void ShapeListShow(byte* self, int list, int editX, int editY)
     {
-        int sel = SendMessageA(*(int*)((byte*)self + 1176 + 32), 392, 0, 0);
-        if (sel < 0 || sel >= *(int*)((byte*)self + 124)) return;
-        float* d = (float*)scq((CListD3*)((byte*)self + 120), sel);
-        rnv((CClxNumEdit*)((byte*)self + 896), d[0]);
-        rnv((CClxNumEdit*)((byte*)self + 1036), d[1]);
-    }
-
-    internal static void nfm(CShapePolygonDlg* self, D3* aPoint)
-    {
-        float* d = (float*)aPoint;
-        sbyte* text = AfxAnsi(string.Format(CultureInfo.InvariantCulture, "{0:F2} {1:F2} {2:F2}", d[0], d[1], d[2]));
-        SendMessageA(*(int*)((byte*)self + 1568 + 32), 384, 0, (int)text);
-        delete(text);
-    }
-
-    internal static void nfn(CShapePolygonDlg* self)
-    {
-        int sel = SendMessageA(*(int*)((byte*)self + 1568 + 32), 392, 0, 0);
-        if (sel < 0 || sel >= *(int*)((byte*)self + 124)) return;
-        float* d = (float*)scq((CListD3*)((byte*)self + 120), sel);
-        rnv((CClxNumEdit*)((byte*)self + 1148), d[0]);
-        rnv((CClxNumEdit*)((byte*)self + 1288), d[1]);
+        int sel = SendMessageA(*(int*)(self + list + 32), 392, 0, 0);
+        if (sel < 0 || sel >= *(int*)(self + 124)) return;
+        float* d = (float*)scq((CListD3*)(self + 120), sel);
+        rnv((CClxNumEdit*)(self + editX), d[0]);
+        rnv((CClxNumEdit*)(self + editY), d[1]);
     }
 
     /// <summary>The shapes page a shape dialog forwards to: +140 = the project's shape.</summary>
