@@ -6,7 +6,6 @@ internal unsafe partial class Module1
 {
     private static AFX_MSGMAP* s_mim, s_mjn, s_mkn, s_mlq, s_mmn, s_mmz, s_mns, s_mog, s_mou, s_mpj, s_ndt, s_nem, s_nfi;
 
-
     private static AFX_MSGMAP_ENTRY Cmd(uint code, uint id, void* pfn) => On(273, code, id, id, 1, pfn);
 
     /// <summary>An obstacle dialog's map: BN_CLICKED of the four radios, EN_KILLFOCUS of the

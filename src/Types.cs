@@ -69,7 +69,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 608)] internal struct CObtrusiveLightTIPage { }
 [StructLayout(LayoutKind.Sequential, Size = 440)] internal struct CObtrusiveLightULRPage { }
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct COpenLine { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CPolyLine { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CPolyLine { }
 [StructLayout(LayoutKind.Sequential, Size = 96)] internal struct CPreferences { }
 [StructLayout(LayoutKind.Sequential, Size = 2240)] internal struct CProfileOptPage { }
 [StructLayout(LayoutKind.Sequential, Size = 2964)] internal struct CProfileQualityFigPage { }

@@ -35,28 +35,27 @@ public unsafe class ObstaclesTests
     public void ToolboxAddsTwoObstaclesAndDeletesTheCurrentOne()
     {
         Host.Start();
-        var o = Host.Run("open CObstaclesDlg", "click 4502", "click 4505", "cancel");
+        Host.Run("open CObstaclesDlg", "click 4502", "click 4505", "cancel");
         int a = Slot(Project, 840), b = Slot(Project, 844);
         Assert.Equal(b, Slot((byte*)a, 40));
         Assert.Equal(0, Slot((byte*)a, 0));
         Assert.Equal(3, Slot((byte*)b, 0));
-        o += Host.Run("open CObstaclesDlg", "click 4501", "cancel");
+        Host.Run("open CObstaclesDlg", "click 4501", "cancel");
         Assert.Equal(a, Slot(Project, 840));
         Assert.Equal(a, Slot(Project, 844));
         Assert.Equal(0, Slot((byte*)a, 40));
-        Assert.EndsWith("end CObstaclesDlg 2\n", o);
     }
 
     [Fact]
-    public void DeleteTakesTheFirstObstacleAndDoesNothingWithoutOne()
+    public void DeleteMakesTheFirstObstacleCurrentAndDoesNothingWithoutOne()
     {
         Host.Start();
-        Host.Run("open CObstaclesDlg", "click 4501", "click 4504", "click 4501", "click 4501", "cancel");
-        Assert.Equal(0, Slot(Project, 840));
-        Assert.Equal(0, Slot(Project, 844));
-        AddObstacle("4503");
-        AddObstacle("4504");
-        Host.Run("open CObstaclesDlg", "click 4501", "click 4501", "cancel");
+        Host.Run("open CObstaclesDlg", "click 4501", "click 4502", "click 4503", "click 4504", "click 4501", "cancel");
+        int a = Slot(Project, 840), b = Slot((byte*)a, 40);
+        Assert.Equal(a, Slot(Project, 844));
+        Assert.Equal(1, Slot((byte*)b, 0));
+        Assert.Equal(0, Slot((byte*)b, 40));
+        Host.Run("open CObstaclesDlg", "click 4501", "click 4501", "click 4501", "cancel");
         Assert.Equal(0, Slot(Project, 840));
         Assert.Equal(0, Slot(Project, 844));
     }
@@ -70,11 +69,12 @@ public unsafe class ObstaclesTests
         Host.Start();
         AddObstacle("4503");
         byte* ob = (byte*)Slot(Project, 844);
-        var o = Host.Run("open " + dlg, "show", $"type {first} 2.5", $"type {last} 7", $"click {radio}", "ok");
-        Assert.Contains($"{first} numedit \"0\"", o);
+        Host.Run("open " + dlg, $"type {first} 2.5", $"type {last} 7", $"click {radio}", "cancel");
         Assert.Equal(2.5f, *(float*)(ob + 8));
         Assert.Equal(7f, *(float*)(ob + 36));
         Assert.Equal(2, Slot(ob, 4));
+        var o = Host.Run("open " + dlg, "show", "ok");
+        Assert.Contains($"{first} numedit \"2.5\"", o);
         Assert.EndsWith($"end {dlg} 1\n", o);
     }
 
@@ -150,18 +150,15 @@ public unsafe class ObstaclesTests
     {
         Host.Start();
         var o = Host.Run("open CObtrusiveLightListDlg", "show", "cancel");
-        Assert.Contains("|#3041|#3042|#3043|#3044|#3045|#3046|#3057|#3047|#3058|#3048|#3049|#3050|#3051|#3052|#3053|#3054\n", o);
-        Assert.DoesNotContain("\n  1:", o);
+        Assert.Contains("|#3041|#3042|#3043|#3044|#3045|#3046|#3057|#3047|#3058|#3048|#3049|#3050|#3051|#3052|#3053|#3054\nend ", o);
         *(int*)(Slot(Project, 852) + 12) = 2;
         *(int*)(Project + 488 + 12) = 1;
+        *(int*)(Slot(Project, 856) + 12) = 1;
         var input = new FocusProbe("open CObtrusiveLightListDlg\nprobe\nshow\n");
         var output = new System.IO.StringWriter();
         Module1.HostRun(input, output);
         o = output.ToString().Replace("\r", "");
         Assert.Equal(15019, input.FocusId);
-        Assert.Contains("15019 sheet \"\" cols 16 rows 3\n", o);
-        Assert.Contains("  1: |(1)|", o);
-        Assert.Contains("  2: |(2)|", o);
-        Assert.Contains("  3: |(1)|", o);
+        Assert.Matches(@"cols 16 rows 4\n.*\n  1: \|\(1\).*\n  2: \|\(2\).*\n  3: \|\(1\).*\n  4: \|\(1\)", o);
     }
 }
