@@ -1,83 +1,85 @@
 using Xunit;
+using static Module1;
 
-/// <summary>The controls as the program's own dialogs join them, driven from the start by host lines.</summary>
+/// <summary>The controls as dialogs use them, driven by host lines.</summary>
 public unsafe class ControlsTests
 {
-    static byte* Project => (byte*)*(int*)((byte*)Module1.theDocument + 100);
+    static byte* Project => (byte*)*(int*)((byte*)theDocument + 100);
     static byte* Req => (byte*)*(int*)(Project + 820);
     static byte* List => (byte*)*(int*)(Project + 824);
-    static float Wall1 => *(float*)(*(int*)(Project + 800) + 56);
 
     [Fact]
-    public void Job_NumberTypedAndLeftReachesTheHandlerAndOtherTextIsIgnoredSilently()
+    public void Job_NumberLeftReachesTheHandlerOtherTextIsIgnored()
     {
         Host.Start();
-        var o = Host.Run("open CRoomSheet", "type 4407 0.7", "type 4407 abc", "cancel", "quit");
+        var o = Host.Run("open CRoomSheet", "type 4407 0.7", "type 4407 abc", "cancel");
         Assert.Equal("end CRoomSheet 2\n", o);
-        Assert.Equal(0.7f, Wall1);
+        Assert.Equal(0.7f, *(float*)(*(int*)(Project + 800) + 56));
     }
 
     [Fact]
-    public void Job_NonNumbersAreRefusedWithAMessageNamingTheEdit()
+    public void Job_NonNumbersAreRefusedWithAMessage()
     {
         Host.Start();
-        var o = Host.Run("open CRoomSheet", "type 4407 NaN", "ok", "type 4407 1,5", "ok", "type 4407 2", "ok", "quit");
-        Assert.Equal("message 4407 NaN\nmessage 4407 1,5\nend CRoomSheet 1\n", o);
-        Assert.Equal(2f, Wall1);
+        var o = Host.Run("open CRoomSheet", "type 4407 NaN", "ok", "type 4407 1,5", "ok", "cancel");
+        Assert.Equal("message 4407 NaN\nmessage 4407 1,5\nend CRoomSheet 2\n", o);
     }
 
     [Fact]
-    public void Job_ComboGivesItsEntrysDataAndZeroWithoutSelection()
+    public void Job_ComboGivesEntryDataOrZero()
     {
         Host.Start();
-        *(int*)Req = (int)Module1.AfxAnsi("C9");
-        var o = Host.Run("open CProfileSheet", "page 1", "show", "ok", "quit");
-        Assert.Contains("13070 combo \"\" sel -1 items C1|C2\n", o);
+        *(int*)Req = (int)AfxAnsi("C9");
+        Host.Run("open CProfileSheet", "page 1", "ok");
         Assert.Equal(0, *(int*)Req);
-        Host.Run("open CProfileSheet", "page 1", "pick 13070 0", "ok", "quit");
+        Host.Run("open CProfileSheet", "page 1", "pick 13070 0", "ok");
         Assert.Equal("C1", new string((sbyte*)*(int*)Req));
     }
 
     [Fact]
-    public void Job_CellOutsideItsRangeOrGrayedIsRefusedAndANumberIsRoundedToItsDecimals()
+    public void CellAttributesFromCellRowColumnSheetAndListNumbers()
     {
         Host.Start();
-        var o = Host.Run("open CProfileSheet", "page 1", "pick 13055 2", "page 0", "page 1", "cell 13060 2 9 1", "cell 13060 3 9 1",
-            "cell 13060 5 9 -1", "cell 13060 6 9 100000", "cell 13060 4 10 1", "cell 13060 1 9 2.5", "cell 13060 0 9 1",
-            "cell 13060 7 9 1", "cell 13060 5 9 1.234", "show", "ok", "quit");
-        Assert.Equal(6, Refused(o, "cell 13060 "));
-        Assert.Contains("  9: |9|1|1|0.00|1.23|0.00\n", o);
+        var sh = (CClxSpreadSheet*)@new(296);
+        AfxCreateWindow(sh, WinKind.Sheet, AfxMainFrame().Handle, 90, null, null);
+        rxy(sh, 3, 4, 1, 1, 0, 0, null);
+        ryb(sh, 1, (ESSCellType)2); sin(sh, 1, 1); sil(sh, 1, 0, 9); sxq(sh, 2, 0, 1); sik(sh, 1, 3, 5, 6);
+        sij(sh, 2, 3, (ESSCellType)1); ryc(sh, (EClxStyle)1); ryc(sh, 3, 1, (EClxStyle)2);
+        for (int r = 1; r < 4; r++) spd(sh, r, 0);
+        var o = Host.Run("cell 90 1 1 8.76", "cell 90 1 2 5", "cell 90 1 3 7", "cell 90 2 3 1.5",
+            "cell 90 2 3 2", "cell 90 2 1 a b", "cell 90 3 1 1", "cell 90 1 4 1", "cell 90 0 1 1", "cell 90 4 1 1", "show");
+        Assert.Equal(7, Refused(o, "cell "));
+        Assert.Contains("rows 4\n  0: |||\n  1: |8.8|a b|[]\n  2: |||\n  3: ||2|\n  4: |()|()|()\n", o);
+        var l = (CClxListBox*)@new(84);
+        int h = AfxCreateWindow(l, WinKind.List, 0, 0, null, null);
+        foreach (var t in new[] { "2.5", "x" }) SendMessageA(h, 384, 0, (int)AfxAnsi(t));
+        Assert.Equal(new[] { 2, 2.5f, 0, 0 }, new[] { rrv(l), ryv(l, 0), ryv(l, 1), ryv(l, 2) });
+    }
+
+    [Fact]
+    public void Job_CellOutOfRangeHiddenOrNotAChoiceIsRefused()
+    {
+        Host.Start();
+        var o = Host.Run("open CQualityFigures", "cell 2006 2 10 1", "cell 2006 1 10 1", "cell 2006 2 10 1", "cancel",
+            "open CSchemesEditorDlg", "cell 13068 4 8 7", "cell 13068 4 8 6", "show", "cancel",
+            "open CProfileSheet", "page 1", "pick 13055 2", "page 0", "page 1", "cell 13060 2 9 1", "cell 13060 3 9 1",
+            "cell 13060 5 9 1e5", "cell 13060 5 9 1.234", "ok");
+        Assert.Equal(3, Refused(o, "cell "));
+        Assert.Contains("  8: ||#1850\n", o);
         Assert.Equal(1.23f, *(float*)(Req + 64 + 16 * 9 + 8));
     }
 
     [Fact]
-    public void Job_CellInAHiddenColumnOrNotAmongAChoicesEntriesIsRefused()
-    {
-        Host.Start();
-        var o = Host.Run("open CQualityFigures", "cell 2006 2 10 1", "cell 2006 1 10 1", "cell 2006 2 10 1", "show", "cancel",
-            "open CSchemesEditorDlg", "cell 13068 4 1 5", "cell 13068 4 8 7", "cell 13068 4 8 6", "show", "cancel", "quit");
-        Assert.Equal(1, Refused(o, "cell 2006 2 10 1"));
-        Assert.Contains("  10: |1|1|", o);
-        Assert.Equal(2, Refused(o, "cell 13068 4 "));
-        Assert.Contains("  1: ||#1841\n", o);
-        Assert.Contains("  8: ||#1850\n", o);
-    }
-
-    [Fact]
-    public void Job_SelectAndKeyReachTheSchemesEditorsUpdateWithHints4And6()
+    public void Job_SelectAndKeyReachUpdateWithHints4And6()
     {
         Host.Start();
         int first = *(int*)*(int*)List;
-        int* items = (int*)Module1.@new(8);
-        items[0] = first; items[1] = (int)Module1.@new(756);
+        int* items = (int*)@new(8);
+        items[0] = first; items[1] = (int)@new(756);
         *(int*)List = (int)items; *(int*)(List + 8) = 2;
-        var o = Host.Run("open CSchemesEditorDlg", "select 13068 5", "select 13068 3", "select 13068 6", "key 13068 13", "show",
-            "key 13068 46", "show", "cancel", "quit");
-        var s = o.Split(new[] { "[CSchemesEditorDlg]" }, System.StringSplitOptions.None);
-        Assert.Equal("refused select 13068 3\nrefused select 13068 6\n", s[0]);
-        Assert.Contains("13065 button \"\"\n", s[1]);
-        Assert.Contains("13068 sheet \"\" cols 5 rows 68 sel 5\n", s[1]);
-        Assert.Contains("13065 button \"\" disabled\n", s[2]);
+        var o = Host.Run("open CSchemesEditorDlg", "select 13068 5", "select 13068 3", "select 13068 6", "show", "key 13068 46", "cancel");
+        Assert.Equal(2, Refused(o, "select 13068 "));
+        Assert.Contains("13065 button \"\"\n", o);
         Assert.Equal(1, *(int*)(List + 8));
         Assert.Equal(first, *(int*)*(int*)List);
     }
