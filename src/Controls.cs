@@ -42,7 +42,7 @@ internal unsafe partial class Module1
         return 1;
     }
 
-    internal static bool ClxParse(string text, out double v) =>
+    private static bool ClxParse(string text, out double v) =>
         double.TryParse(text.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out v) && !double.IsNaN(v) && !double.IsInfinity(v);
 
     /// <summary>1 when the edit holds a number; else 0, first naming the control and the entry when asked.</summary>

@@ -166,14 +166,14 @@ internal unsafe partial class Module1
     private static T SheetGet<T>(Dictionary<int, Line> lines, int n, Func<Line, T> get, T none) =>
         lines.TryGetValue(n, out Line l) ? get(l) : none;
 
-    internal static int SheetType(CellStore s, int col, int row)
+    private static int SheetType(CellStore s, int col, int row)
     {
         int t = s.Cells.TryGetValue((col, row), out Cell c) ? c.Type : -1;
         if (t < 0) t = SheetGet(s.Cols, col, l => l.Type, -1);
         return t < 0 ? 0 : t;
     }
 
-    internal static int SheetStyle(CellStore s, int col, int row)
+    private static int SheetStyle(CellStore s, int col, int row)
     {
         int st = s.Cells.TryGetValue((col, row), out Cell c) ? c.Style : -1;
         if (st < 0) st = SheetGet(s.Rows, row, l => l.Style, -1);
@@ -181,14 +181,14 @@ internal unsafe partial class Module1
         return st < 0 ? 0 : st;
     }
 
-    internal static int SheetDecimals(CellStore s, int col, int row)
+    private static int SheetDecimals(CellStore s, int col, int row)
     {
         int d = s.Cells.TryGetValue((col, row), out Cell c) ? c.Decimals : -1;
         return d >= 0 ? d : SheetGet(s.Cols, col, l => l.Decimals, -1);
     }
 
     /// <summary>The cell's range, else its row's, else its column's; false when none.</summary>
-    internal static bool SheetRange(CellStore s, int col, int row, out double lo, out double hi)
+    private static bool SheetRange(CellStore s, int col, int row, out double lo, out double hi)
     {
         lo = hi = 0;
         if (s.Cells.TryGetValue((col, row), out Cell c) && c.HasRange) { lo = c.Lo; hi = c.Hi; return true; }
