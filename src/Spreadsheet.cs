@@ -284,6 +284,7 @@ internal unsafe partial class Module1
         string head = $"{sheet.Id} sheet \"{sheet.Text}\" cols {s.LastCol} rows {s.LastRow}";
         if (s.Selected.Count > 0) head += " sel " + string.Join(",", s.Selected);
         if (!sheet.Enabled) head += " disabled";
+        if (s_focus == sheet.Handle) head += " focus";
         if (!s.Redraw) head += " noredraw";
         output.WriteLine(head);
         var cols = Enumerable.Range(0, s.LastCol + 1).Where(x => !SheetHiddenCol(s, x)).ToList();

@@ -2,20 +2,6 @@ using Xunit;
 
 public unsafe class ObstaclesTests
 {
-    /// <summary>Reads the lines; at `probe` notes the id of the focused window.</summary>
-    sealed class FocusProbe : System.IO.StringReader
-    {
-        internal int FocusId;
-        internal FocusProbe(string s) : base(s) { }
-        public override string ReadLine()
-        {
-            string line = base.ReadLine();
-            if (line != "probe") return line;
-            FocusId = Module1.AfxWin(Module1.s_focus)?.Id ?? -1;
-            return "";
-        }
-    }
-
     static byte* Project => (byte*)*(int*)((byte*)Module1.theDocument + 100);
     static byte* Shape => (byte*)*(int*)(Project + 848);
     static int Slot(byte* p, int off) => *(int*)(p + off);
@@ -154,11 +140,7 @@ public unsafe class ObstaclesTests
         *(int*)(Slot(Project, 852) + 12) = 2;
         *(int*)(Project + 488 + 12) = 1;
         *(int*)(Slot(Project, 856) + 12) = 1;
-        var input = new FocusProbe("open CObtrusiveLightListDlg\nprobe\nshow\n");
-        var output = new System.IO.StringWriter();
-        Module1.HostRun(input, output);
-        o = output.ToString().Replace("\r", "");
-        Assert.Equal(15019, input.FocusId);
-        Assert.Matches(@"cols 16 rows 4\n.*\n  1: \|\(1\).*\n  2: \|\(2\).*\n  3: \|\(1\).*\n  4: \|\(1\)", o);
+        o = Host.Run("open CObtrusiveLightListDlg", "show");
+        Assert.Matches(@"cols 16 rows 4 focus\n.*\n  1: \|\(1\).*\n  2: \|\(2\).*\n  3: \|\(1\).*\n  4: \|\(1\)", o);
     }
 }
