@@ -196,7 +196,7 @@ internal unsafe partial class Module1
 
     private static CDrawObj* PlanObject(byte* project, int i) => (CDrawObj*)((int*)*(int*)(project + 880))[i];
 
-    private static byte* PlanProject(CPlanView* view) => (byte*)*(int*)(*(int*)((byte*)view + 84) + 100);
+    private static byte* PlanProject(CPlanView* view) => (byte*)DocumentGetProject((CCalculuxDocument*)*(int*)((byte*)view + 84));
 
     /// <summary>The plan view's constructor: document, draw manager with its camera, memory DC, client rect.</summary>
     internal static void PlanView_Construct(CPlanView* self, CCalculuxDocument* doc)
@@ -221,7 +221,7 @@ internal unsafe partial class Module1
     /// <summary>Opens the plan view: one per document, on draw objects made once from the project.</summary>
     internal static void qgx(CCalculuxDocument* doc, EViewType type, int aArg3, int aArg4)
     {
-        byte* project = (byte*)*(int*)((byte*)doc + 100);
+        byte* project = (byte*)DocumentGetProject(doc);
         if (type != EViewType.Plan || *(int*)(project + 896) != 0) return;
         if (*(int*)(project + 880) == 0)
         {

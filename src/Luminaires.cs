@@ -7,13 +7,11 @@ internal unsafe partial class Module1
     private static AFX_MSGMAP* s_oiu, s_ojj, s_ojn, s_ojz, s_okv, s_olf, s_olp, s_olw, s_omu, s_onj, s_onz,
         s_oop, s_opg, s_opr, s_oqi, s_oqq, s_orf, s_orn, s_orr, s_osf, s_qcc;
 
-    private static byte* ProjectOf(CCalculuxDocument* doc) => (byte*)*(int*)((byte*)doc + 100);
-
     // ---- luminaire details sheet ----
 
     internal static void LumDetailsSheet_Construct(CLumDetailsSheet* self, CCalculuxDocument* doc)
     {
-        byte* project = ProjectOf(doc);
+        byte* project = (byte*)DocumentGetProject(doc);
         *(int*)((byte*)self + 512) = *(int*)(project + 864);
         *(int*)((byte*)self + 516) = *(int*)(project + 860);
     }
@@ -25,7 +23,7 @@ internal unsafe partial class Module1
     }
 
     internal static void LumDimensionsPage_Construct(CLumDimensionsPage* self, CCalculuxDocument* doc) =>
-        *(int*)((byte*)self + 3460) = *(int*)(ProjectOf(doc) + 864);
+        *(int*)((byte*)self + 3460) = *(int*)((byte*)DocumentGetProject(doc) + 864);
 
     /// <summary>Adds an entry with TEXT and DATA to the combo bound at CTL.</summary>
     internal static void AddEntry(void* ctl, sbyte* text, int data)
@@ -91,7 +89,7 @@ internal unsafe partial class Module1
 
     internal static void ProjLum_Construct(CProjLum* self, CCalculuxDocument* doc)
     {
-        byte* project = ProjectOf(doc);
+        byte* project = (byte*)DocumentGetProject(doc);
         *(int*)((byte*)self + 876) = *(int*)(project + 800);
         *(int*)((byte*)self + 880) = *(int*)(project + 860);
     }
@@ -121,7 +119,7 @@ internal unsafe partial class Module1
 
     internal static void ReplaceProjLum_Construct(CReplaceProjLum* self, CCalculuxDocument* doc)
     {
-        byte* project = ProjectOf(doc);
+        byte* project = (byte*)DocumentGetProject(doc);
         *(int*)((byte*)self + 632) = *(int*)(project + 860);
         *(int*)((byte*)self + 636) = *(int*)(project + 864);
     }
