@@ -213,10 +213,9 @@ internal unsafe partial class Module1
         var sh = (CClxSpreadSheet*)sheet.Owner;
         if (sh == null) return false;
         CellStore s = SheetStore(sh);
-        var inv = CultureInfo.InvariantCulture;
         int[] n = new int[f.Length];
         for (int i = 2; i < f.Length && (f[0] != "cell" || i < 4); i++)
-            if (!int.TryParse(f[i], NumberStyles.Integer, inv, out n[i])) return false;
+            if (!TryInt(f[i], out n[i])) return false;
         switch (f[0])
         {
             case "cell":

@@ -43,7 +43,7 @@ internal unsafe partial class Module1
         }
     }
 
-    private static bool TryInt(string s, out int v)
+    internal static bool TryInt(string s, out int v)
     {
         if (s.StartsWith("0x", StringComparison.OrdinalIgnoreCase))
             return int.TryParse(s.Substring(2), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out v);
