@@ -77,10 +77,7 @@ internal unsafe partial class Module1
     internal static void AfxSetString(ATL.cf* s, string text)
     {
         delete(*(int*)s);
-        byte[] b = Encoding.Default.GetBytes(text ?? "");
-        byte* buf = (byte*)@new((uint)b.Length + 1);
-        Marshal.Copy(b, 0, (IntPtr)buf, b.Length);
-        *(int*)s = (int)buf;
+        *(int*)s = (int)AfxAnsi(text);
     }
 
     internal static string AfxGetString(ATL.cf* s) => *(int*)s == 0 ? "" : new string((sbyte*)*(int*)s);

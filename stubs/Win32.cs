@@ -133,13 +133,7 @@ internal unsafe partial class Module1
         return 1;
     }
 
-    internal static int DrawMenuBar(int hWnd) => AfxWin(hWnd)?.Menu != 0 && AfxWin(hWnd) != null ? 1 : 0;
-
-    internal static int GetWindowTextA(int hWnd, sbyte* buf, int max)
-    {
-        Win w = AfxWin(hWnd);
-        return w == null ? 0 : AfxCopyText(w.Text, buf, max);
-    }
+    internal static int DrawMenuBar(int hWnd) => (AfxWin(hWnd)?.Menu ?? 0) != 0 ? 1 : 0;
 
     internal static int AfxCopyText(string text, sbyte* buf, int max)
     {
@@ -149,14 +143,6 @@ internal unsafe partial class Module1
         for (int i = 0; i < n; i++) buf[i] = (sbyte)b[i];
         buf[n] = 0;
         return n;
-    }
-
-    internal static int SetWindowTextA(int hWnd, sbyte* text)
-    {
-        Win w = AfxWin(hWnd);
-        if (w == null) return 0;
-        w.Text = text == null ? "" : new string(text);
-        return 1;
     }
 
     internal static int SendMessageA(int hWnd, uint msg, uint wParam, int lParam)

@@ -29,8 +29,6 @@ internal sealed unsafe class Win
     internal void*[] Pages;
     internal int Active;
     internal readonly List<Win> Children = new List<Win>();
-    /// <summary>Spreadsheet cell store (controls), kept managed.</summary>
-    internal object Tag;
 }
 
 internal unsafe partial class Module1
