@@ -268,7 +268,7 @@ internal unsafe partial class Module1
         {
             if (!ClxParse(text, out v) || (type == 1 || type == 7) && v != Math.Floor(v)) return false;
             int d = SheetDecimals(s, col, row);
-            if (d >= 0) v = Math.Round(v, Math.Min(d, 15));
+            if (d >= 0) { double p = Math.Pow(10, Math.Min(d, 15)); v = Math.Floor(v * p + 0.5) / p; }
             if (SheetRange(s, col, row, out double lo, out double hi) && (v < lo || v > hi)) return false;
         }
         c = c ?? (s.Cells[(col, row)] = new Cell());

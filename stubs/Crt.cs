@@ -63,10 +63,10 @@ internal unsafe partial class Module1
     internal static _iobuf* fopen(sbyte* name, sbyte* mode)
     {
         string m = new string(mode);
-        FileMode fm = m.Contains("w") ? FileMode.Create : m.Contains("a") ? FileMode.Append : FileMode.Open;
+        FileMode fm = m.Contains("w") ? FileMode.Create : m.Contains("a") ? FileMode.OpenOrCreate : FileMode.Open;
         FileAccess fa = m.Contains("+") ? FileAccess.ReadWrite : m.Contains("r") ? FileAccess.Read : FileAccess.Write;
         FileStream fs;
-        try { fs = new FileStream(new string(name), fm, fa); }
+        try { fs = new FileStream(new string(name), fm, fa); if (m.Contains("a")) fs.Seek(0, SeekOrigin.End); }
         catch (Exception) { return null; }
         _iobuf* f = (_iobuf*)@new(16);
         *(int*)f = (int)GCHandle.ToIntPtr(GCHandle.Alloc(fs));

@@ -190,7 +190,7 @@ internal unsafe partial class Module1
     private static bool HostOpen(string name, string line)
     {
         ClassRecord rec = AfxFindRecord(name);
-        if (rec == null) return false;
+        if (rec == null || rec.Kind == 3) return false;
         if (rec.Kind == 4 && rec.Command != 0) { HostMenu((int)rec.Command, line); return true; }
         void* obj = @new(rec.Size);
         if (rec.Construct != null) rec.Construct(obj, theDocument);
@@ -209,13 +209,15 @@ internal unsafe partial class Module1
     private static MenuItem AfxMenuTreeItem(Win frame, int id) =>
         frame == null || frame.Menu == 0 ? null : AfxMenuItem(frame.Menu, (uint)id, 0, out _);
 
-    /// <summary>A menu command: update pass, then WM_COMMAND routed through the open views (newest
-    /// first), the document, the child frame, the main frame and the application.</summary>
+    /// <summary>A menu command: update pass, then WM_COMMAND routed through the top dialog when its
+    /// menu holds the command, the open views (newest first), the document, the child frame, the
+    /// main frame and the application.</summary>
     private static void HostMenu(int id, string line)
     {
-        Win frame = AfxMainFrame();
-        if (AfxMenuTreeItem(frame, id) is MenuItem it && it.State != 0) { s_out.WriteLine("refused " + line); return; }
+        Win frame = AfxMainFrame(), dlg = AfxMenuTreeItem(TopWindow(), id) != null ? TopWindow() : null;
+        if (AfxMenuTreeItem(dlg ?? frame, id) is MenuItem it && it.State != 0) { s_out.WriteLine("refused " + line); return; }
         var targets = new List<(IntPtr self, IntPtr map)>();
+        if (dlg != null && dlg.GetMap != null) targets.Add(((IntPtr)dlg.Owner, (IntPtr)dlg.GetMap((void*)dlg.Owner)));
         foreach (var v in s_windows.Values.Where(x => x.Kind == WinKind.View).OrderByDescending(x => x.Handle))
             targets.Add(((IntPtr)v.Owner, (IntPtr)(v.GetMap == null ? AfxBaseMap() : v.GetMap((void*)v.Owner))));
         if (theDocument != null) targets.Add(((IntPtr)theDocument, (IntPtr)DocumentGetMessageMap(theDocument)));

@@ -63,10 +63,10 @@ public unsafe class ControlsTests
         var o = Host.Run("open CQualityFigures", "cell 2006 2 10 1", "cell 2006 1 10 1", "cell 2006 2 10 1", "cancel",
             "open CSchemesEditorDlg", "cell 13068 4 8 7", "cell 13068 4 8 6", "show", "cancel",
             "open CProfileSheet", "page 1", "pick 13055 2", "page 0", "page 1", "cell 13060 2 9 1", "cell 13060 3 9 1",
-            "cell 13060 5 9 1e5", "cell 13060 5 9 1.234", "ok");
+            "cell 13060 5 9 1e5", "cell 13060 5 9 1.125", "ok");
         Assert.Equal(3, Refused(o, "cell "));
         Assert.Contains("  8: ||#1850\n", o);
-        Assert.Equal(1.23f, *(float*)(Req + 64 + 16 * 9 + 8));
+        Assert.Equal(1.13f, *(float*)(Req + 64 + 16 * 9 + 8));
     }
 
     [Fact]

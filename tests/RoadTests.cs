@@ -97,13 +97,7 @@ public unsafe class RoadTests
     [Fact]
     public void Job2_DeleteRemovesFlaggedSchemesButNeverAll()
     {
-        Host.Start();
-        int* items = (int*)Module1.@new(8);
-        items[0] = ((int*)*(int*)List)[0];
-        items[1] = (int)Module1.@new(756);
-        *(int*)List = (int)items;
-        *(int*)(List + 8) = 2;
-        int first = items[0];
+        int first = StartWithTwoSchemes();
         var o = Host.Run("open CSchemesEditorDlg", "select 13068 4 5", "key 13068 46", "msg 278 0 0", "show",
             "select 13068 5", "msg 278 0 0", "show", "key 13068 46", "show", "cancel", "quit");
         var s = o.Split(new[] { "[CSchemesEditorDlg]" }, System.StringSplitOptions.None);
@@ -115,6 +109,31 @@ public unsafe class RoadTests
         Assert.Equal(first, (int)Scheme(0));
         Assert.Equal(0, *(int*)(List + 4));
         Assert.Equal(first, *(int*)(Project + 828));
+    }
+
+    [Fact]
+    public void Job2_EditorsMenuDeletesOnlyWhenItsItemIsEnabled()
+    {
+        int first = StartWithTwoSchemes();
+        var o = Host.Run("open CSchemesEditorDlg", "select 13068 4 5", "msg 278 0 0", "menu 27609",
+            "select 13068 4", "msg 278 0 0", "menu 27609", "show", "cancel", "quit");
+        Assert.Contains("refused menu 27609\n", o);
+        Assert.Contains("cols 4 rows 68\n", o);
+        Assert.DoesNotContain("unhandled", o);
+        Assert.Equal(1, *(int*)(List + 8));
+        Assert.NotEqual(first, (int)Scheme(0));
+        Assert.Equal((int)Scheme(0), *(int*)(Project + 828));
+    }
+
+    static int StartWithTwoSchemes()
+    {
+        Host.Start();
+        int* items = (int*)Module1.@new(8);
+        items[0] = ((int*)*(int*)List)[0];
+        items[1] = (int)Module1.@new(756);
+        *(int*)List = (int)items;
+        *(int*)(List + 8) = 2;
+        return items[0];
     }
 
     [Fact]

@@ -173,6 +173,7 @@ public unsafe class ShellTests
         Assert.Equal(1, *((byte*)f + 8));
         Assert.False(CxIOFileOpen(f, AfxAnsi(path), AfxAnsi("rb")));
         Assert.Equal(fp, At(f, 4));
+        Assert.True(CxIOFileOpen((CxIOFile*)@new(12), AfxAnsi(path + ".a"), AfxAnsi("a+")));
         var g = (CxIOFile*)@new(12);
         Assert.False(CxIOFileOpen(g, AfxAnsi(path + ".missing"), AfxAnsi("rb")));
         Assert.Equal((0, 0), (At(g, 4), (int)*((byte*)g + 8)));
@@ -184,7 +185,7 @@ public unsafe class ShellTests
         for (int i = 4; i < 24; i += 4) Assert.Equal(i, At(a, i));
         var x = (CxFile*)@new(4);
         Assert.True(CxFileAssign(x, (CxFile*)b) == x);
-        File.Delete(path);
+        File.Delete(path); File.Delete(path + ".a");
     }
 
     static int[] Popped(uint size, int n) => Enumerable.Range(0, n).Select(_ => (int)@new(size)).OrderBy(q => q).ToArray();
