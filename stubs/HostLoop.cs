@@ -214,8 +214,10 @@ internal unsafe partial class Module1
     /// main frame and the application.</summary>
     private static void HostMenu(int id, string line)
     {
-        Win frame = AfxMainFrame(), dlg = AfxMenuTreeItem(TopWindow(), id) != null ? TopWindow() : null;
-        if (AfxMenuTreeItem(dlg ?? frame, id) is MenuItem it && it.State != 0) { s_out.WriteLine("refused " + line); return; }
+        Win frame = AfxMainFrame(), top = TopWindow();
+        MenuItem it = AfxMenuTreeItem(top, id);
+        Win dlg = it != null ? top : null;
+        if ((it ?? AfxMenuTreeItem(frame, id)) is MenuItem item && item.State != 0) { s_out.WriteLine("refused " + line); return; }
         var targets = new List<(IntPtr self, IntPtr map)>();
         if (dlg != null && dlg.GetMap != null) targets.Add(((IntPtr)dlg.Owner, (IntPtr)dlg.GetMap((void*)dlg.Owner)));
         foreach (var v in s_windows.Values.Where(x => x.Kind == WinKind.View).OrderByDescending(x => x.Handle))
