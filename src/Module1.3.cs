@@ -255,7 +255,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Each bound is computed in double with the radius applied and rounded to float only when
+    /// Each bound is computed in double with the radius applied outward and rounded to float only when
     /// stored. The comparison and the stored value use the same shifted coordinate.
     /// </summary>
     internal static unsafe void CDrawObj_ExtendBoxRadius(CDrawObj* obj, D3* topleftfront, D3* botrightback, D3* p, float radius)
@@ -265,42 +265,42 @@ internal partial class Module1
 
         float boxLeftX = *(float*)topleftfront;
         leftPointX = *(float*)p;
-        if (boxLeftX > (double)leftPointX + (double)radius)
+        if (boxLeftX > (double)leftPointX - (double)radius)
         {
             leftSourceX = *(float*)p;
-            *(float*)topleftfront = (float)((double)leftSourceX + (double)radius);
+            *(float*)topleftfront = (float)((double)leftSourceX - (double)radius);
         }
 
-        lowY = (double)(*(float*)((nint)p + 4)) - (double)radius;
-        if (*(float*)((nint)topleftfront + 4) < lowY)
+        highY = (double)radius + (double)(*(float*)((nint)p + 4));
+        if (*(float*)((nint)topleftfront + 4) < highY)
         {
-            *(float*)((nint)topleftfront + 4) = (float)lowY;
+            *(float*)((nint)topleftfront + 4) = (float)highY;
         }
 
-        lowZ = (double)(*(float*)((nint)p + 8)) - (double)radius;
-        if (*(float*)((nint)topleftfront + 8) < lowZ)
+        highZ = (double)radius + (double)(*(float*)((nint)p + 8));
+        if (*(float*)((nint)topleftfront + 8) < highZ)
         {
-            *(float*)((nint)topleftfront + 8) = (float)lowZ;
+            *(float*)((nint)topleftfront + 8) = (float)highZ;
         }
 
         boxRightX = *(float*)botrightback;
         rightPointX = *(float*)p;
-        if (boxRightX < (double)rightPointX - (double)radius)
+        if (boxRightX < (double)rightPointX + (double)radius)
         {
             rightSourceX = *(float*)p;
-            *(float*)botrightback = (float)((double)rightSourceX - (double)radius);
+            *(float*)botrightback = (float)((double)rightSourceX + (double)radius);
         }
 
-        highY = (double)radius + (double)(*(float*)((nint)p + 4));
-        if (*(float*)((nint)botrightback + 4) > highY)
+        lowY = (double)(*(float*)((nint)p + 4)) - (double)radius;
+        if (*(float*)((nint)botrightback + 4) > lowY)
         {
-            *(float*)((nint)botrightback + 4) = (float)highY;
+            *(float*)((nint)botrightback + 4) = (float)lowY;
         }
 
-        highZ = (double)radius + (double)(*(float*)((nint)p + 8));
-        if (*(float*)((nint)botrightback + 8) > highZ)
+        lowZ = (double)(*(float*)((nint)p + 8)) - (double)radius;
+        if (*(float*)((nint)botrightback + 8) > lowZ)
         {
-            *(float*)((nint)botrightback + 8) = (float)highZ;
+            *(float*)((nint)botrightback + 8) = (float)lowZ;
         }
     }
 

@@ -51,6 +51,12 @@ public unsafe class DrawingTests
         Assert.Equal(6.25f, F(Dm, 64));
         Assert.Contains(Blit + $"\n  SetDCPenColor {Mem} 0x662770\n  Ellipse {Mem} 196 154 204 146\n  Ellipse {Mem} 221 104 229 96\n  StretchBlt", o);
         Host.Start();
+        pos[0] = 30; pos[1] = -40; pos[2] = -5; pos[3] = -20; pos[4] = 40; pos[5] = 12;
+        *(int*)(Project + 888) = (int)list;
+        Host.Run("menu 32776");
+        Assert.Equal(new[] { -24f, 44f, 16f }, Doc(112));
+        Assert.Equal(new[] { 34f, -44f, -9f }, Doc(124));
+        Host.Start();
         Host.Run("open CRoomSheet", "type 4418 20", "type 4417 30", "type 4416 3", "ok", "menu 32776");
         Assert.Equal(new[] { -8.25f, 30f, 9f }, Doc(112));
         Assert.Equal(new[] { 20f, -24f, -0.9f }, Doc(124));
