@@ -255,7 +255,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Each bound is computed in double with the radius applied outward and rounded to float only when
+    /// Each bound is computed in double, radius applied outward, and rounded to float only when
     /// stored. The comparison and the stored value use the same shifted coordinate.
     /// </summary>
     internal static unsafe void CDrawObj_ExtendBoxRadius(CDrawObj* obj, D3* topleftfront, D3* botrightback, D3* p, float radius)
