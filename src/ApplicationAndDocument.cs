@@ -111,7 +111,7 @@ internal partial class Module1
     /// <summary>
     /// Returning nonzero from WM_SETCURSOR halts further processing. For the two children at
     /// offsets 252 and 372 the cursor held at 476 therefore stays in place. Every other window gets
-    /// the default handling from sbv.
+    /// the default handling from WndDefault.
     /// </summary>
     internal unsafe static int AboutDlgOnSetCursor(CAboutDlg* self, CWnd* pWnd, uint nHitTest, uint message)
     {
@@ -120,7 +120,7 @@ internal partial class Module1
             SetCursor(*(int*)((byte*)self + 476));
             return 1;
         }
-        return sbv((CWnd*)self);
+        return WndDefault((CWnd*)self);
     }
 
     internal unsafe static int GetAppValue224(CCalculuxApp* self)
@@ -294,7 +294,7 @@ internal partial class Module1
 
     /// <summary>
     /// Follows a C++ new-expression: 220 bytes are allocated and the constructor qeu runs only on a
-    /// non-null block. If qeu throws, the finally block frees the block through kel before the
+    /// non-null block. If qeu throws, the finally block frees the block through OperatorDelete before the
     /// exception propagates. A null block yields a null result.
     /// </summary>
     internal unsafe static CObject* CreateChildWindowObject()
@@ -320,7 +320,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)&kel, (void*)memory);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)&OperatorDelete, (void*)memory);
             }
         }
         return (CObject*)result;
@@ -328,7 +328,7 @@ internal partial class Module1
 
     internal unsafe static CRuntimeClass* GetChildWindowBaseClass()
     {
-        return ttw();
+        return CMDIChildWndRuntimeClass();
     }
 
     internal unsafe static AFX_MSGMAP* ChildWindowGetMessageMap(CCalculuxChildWindow* self)
@@ -338,7 +338,7 @@ internal partial class Module1
 
     internal unsafe static void MDIChildWndForwardToFrame(CMDIChildWnd* self)
     {
-        tuc((CFrameWnd*)self);
+        FrameWndDestructor((CFrameWnd*)self);
     }
 
     /// <summary>
@@ -346,7 +346,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static int ChildWindowGetToolTipText(CCalculuxChildWindow* self, uint aID, ATL.cf* aTipText)
     {
-        CCalculuxMainFrame* mainFrame = (CCalculuxMainFrame*)tty((CMDIChildWnd*)self);
+        CCalculuxMainFrame* mainFrame = (CCalculuxMainFrame*)MDIChildWndGetMDIFrame((CMDIChildWnd*)self);
         if (mainFrame == null)
         {
             return 0;
@@ -388,7 +388,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)&kel, (void*)memory);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)&OperatorDelete, (void*)memory);
             }
         }
         return (CObject*)result;
@@ -396,7 +396,7 @@ internal partial class Module1
 
     internal unsafe static CRuntimeClass* GetDocumentBaseClass()
     {
-        return tuj();
+        return CDocumentRuntimeClass();
     }
 
     internal unsafe static AFX_MSGMAP* DocumentGetMessageMap(CCalculuxDocument* self)
@@ -583,7 +583,7 @@ internal partial class Module1
 
     internal unsafe static CMenu* MenuGetSubMenu(CMenu* self, int nPos)
     {
-        return tvr(GetSubMenu(*(int*)((byte*)self + 4), nPos));
+        return MenuFromHandle(GetSubMenu(*(int*)((byte*)self + 4), nPos));
     }
 
     internal unsafe static int MenuModifyMenu(CMenu* self, uint nPosition, uint nFlags, uint nIDNewItem, sbyte* lpszNewItem)
@@ -593,7 +593,7 @@ internal partial class Module1
 
     internal unsafe static CMenu* WndGetMenu(CWnd* self)
     {
-        return tvr(GetMenu(*(int*)((byte*)self + 32)));
+        return MenuFromHandle(GetMenu(*(int*)((byte*)self + 32)));
     }
 
     internal unsafe static void WndDrawMenuBar(CWnd* self)
@@ -1014,7 +1014,7 @@ internal partial class Module1
 
     internal unsafe static CRuntimeClass* GetMainFrameBaseClass()
     {
-        return tvs();
+        return CMDIFrameWndRuntimeClass();
     }
 
     internal unsafe static AFX_MSGMAP* MainFrameGetMessageMap(CCalculuxMainFrame* self)
@@ -1024,17 +1024,17 @@ internal partial class Module1
 
     internal unsafe static void MDIFrameWndForwardToFrame(CMDIFrameWnd* self)
     {
-        tuc((CFrameWnd*)self);
+        FrameWndDestructor((CFrameWnd*)self);
     }
 
     internal unsafe static void MainFrameForwardToMDIFrame(CCalculuxMainFrame* self)
     {
-        tvv((CMDIFrameWnd*)self);
+        MDIFrameWndDestructor((CMDIFrameWnd*)self);
     }
 
     internal unsafe static int BitmapCreateCompatibleBitmap(CBitmap* self, CDC* pDC, int nWidth, int nHeight)
     {
-        return sca((CGdiObject*)self, (void*)CreateCompatibleBitmap(*(int*)((byte*)pDC + 4), nWidth, nHeight));
+        return GdiObjectAttach((CGdiObject*)self, (void*)CreateCompatibleBitmap(*(int*)((byte*)pDC + 4), nWidth, nHeight));
     }
 
     /// <summary>
@@ -1052,7 +1052,7 @@ internal partial class Module1
         {
             hdc = (HDC__*)*(int*)((byte*)pDC + 4);
         }
-        return txb(self, CreateCompatibleDC(hdc));
+        return DCAttach(self, CreateCompatibleDC(hdc));
     }
 
     internal unsafe static CBitmap* DCSelectBitmap(CDC* self, CBitmap* pBitmap)
@@ -1066,7 +1066,7 @@ internal partial class Module1
         {
             hgdiobj = (void*)*(int*)((byte*)pBitmap + 4);
         }
-        return (CBitmap*)txh(*(int*)((byte*)self + 4), hgdiobj);
+        return (CBitmap*)DCSelectGdiObject(*(int*)((byte*)self + 4), hgdiobj);
     }
 
     /// <summary>
@@ -1111,7 +1111,7 @@ internal partial class Module1
 
     internal unsafe static void WndCallDefault(CWnd* self)
     {
-        sbv(self);
+        WndDefault(self);
     }
 
     /// <summary>
@@ -1119,7 +1119,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void WndMouseCallDefault(CWnd* self, uint nFlags, CPoint point)
     {
-        sbv(self);
+        WndDefault(self);
     }
 
     internal unsafe static CFrameWnd* IPFrameGetDocFrame(COleIPFrameWnd* self)

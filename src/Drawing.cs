@@ -334,7 +334,7 @@ internal unsafe partial class Module1
         CDrawManager* dm = (CDrawManager*)*(int*)(v + 88);
         int* ci = (int*)(v + 132);
         int w = ci[2] - ci[0], h = ci[3] - ci[1], hdc = *(int*)((byte*)mem + 4);
-        txb(screen, (HDC__*)wParam);
+        DCAttach(screen, (HDC__*)wParam);
         if (*(int*)((byte*)bmp + 4) == 0) BitmapCreateCompatibleBitmap(bmp, screen, w, h);
         CBitmap* old = DCSelectBitmap(mem, bmp);
         DCBitBlt(mem, 0, 0, w, h, null, 0, 0, 0x00FF0062);

@@ -102,13 +102,13 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// oma runs before omb, which then acts on control 14003, bound at offset 540 in
+    /// oma runs before WndSetDlgItemInt, which then acts on control 14003, bound at offset 540 in
     /// ProjLum_DoDataExchange.
     /// </summary>
     internal static unsafe void ProjLum_OnFirstInputChanged(CProjLum* dialog)
     {
         oma(dialog);
-        omb(dialog, 14003, 0, 1);
+        WndSetDlgItemInt(dialog, 14003, 0, 1);
     }
 
     /// <summary>
@@ -117,7 +117,7 @@ internal unsafe partial class Module1
     internal static unsafe void ProjLum_OnSecondInputChanged(CProjLum* dialog)
     {
         oma(dialog);
-        omb(dialog, 14003, 0, 1);
+        WndSetDlgItemInt(dialog, 14003, 0, 1);
     }
 
     internal static unsafe void ProjLum_OnCommand(CProjLum* dialog)

@@ -46,7 +46,7 @@ internal unsafe partial class Module1
 
     internal static int LumDimensionsPage_OnSetActive(CLumDimensionsPage* self)
     {
-        int r = rso((CPropertyPage*)self);
+        int r = PropertyPageOnSetActive((CPropertyPage*)self);
         if (r != 0)
         {
             CLumDat* lumDat = (CLumDat*)*(int*)((byte*)self + 3460);
@@ -72,9 +72,9 @@ internal unsafe partial class Module1
     private static void EnableShapeEdits(byte* page, int first, int second, int third, ELumShape shape)
     {
         int s = (int)shape;
-        sui((CWnd*)(page + first), s >= 1 && s <= 3 ? 1 : 0);
-        sui((CWnd*)(page + second), s == 2 || s == 3 ? 1 : 0);
-        sui((CWnd*)(page + third), s == 3 ? 1 : 0);
+        WndEnableWindow((CWnd*)(page + first), s >= 1 && s <= 3 ? 1 : 0);
+        WndEnableWindow((CWnd*)(page + second), s == 2 || s == 3 ? 1 : 0);
+        WndEnableWindow((CWnd*)(page + third), s == 3 ? 1 : 0);
     }
 
     internal static void okf(CLumDimensionsPage* page, ELumShape shape) => EnableShapeEdits((byte*)page, 700, 560, 840, shape);
@@ -111,11 +111,11 @@ internal unsafe partial class Module1
         *(int*)(p + 884) = nw;
         *(int*)(p + 888) = nl;
         *(float*)(p + 892) = rot;
-        omb(self, 14013, nw, 1);
-        omb(self, 14014, nl, 1);
+        WndSetDlgItemInt(self, 14013, nw, 1);
+        WndSetDlgItemInt(self, 14014, nl, 1);
     }
 
-    internal static void ome(CProjLum* self) => roo((CDialog*)self, 1);
+    internal static void ome(CProjLum* self) => DialogEndDialog((CDialog*)self, 1);
 
     internal static void ReplaceProjLum_Construct(CReplaceProjLum* self, CCalculuxDocument* doc)
     {
@@ -127,7 +127,7 @@ internal unsafe partial class Module1
     internal static void ond(CReplaceProjLum* self)
     {
         tik((CLumType*)*(int*)((byte*)self + 632), *(int*)((byte*)self + 636));
-        roo((CDialog*)self, 1);
+        DialogEndDialog((CDialog*)self, 1);
     }
 
     // ---- application fields and calculation presentation ----

@@ -395,7 +395,7 @@ internal partial class Module1
 
     internal static unsafe CRuntimeClass* mms()
     {
-        return Module1.sql();
+        return CWndRuntimeClass();
     }
 
     internal static unsafe void mmx(CObtrusiveLightMIPage* pThis, CDataExchange* pDX)
@@ -420,7 +420,7 @@ internal partial class Module1
 
     internal static unsafe CRuntimeClass* mnl()
     {
-        return Module1.sql();
+        return CWndRuntimeClass();
     }
 
     internal static unsafe void mnq(CObtrusiveLightMLPage* pThis, CDataExchange* pDX)
@@ -451,17 +451,17 @@ internal partial class Module1
 
     internal static unsafe void mol(CObtrusiveLightSheet* pThis)
     {
-        rwm((CPropertySheet*)pThis, 1);
+        PropertySheetPressButton((CPropertySheet*)pThis, 1);
     }
 
     internal static unsafe void mom(CObtrusiveLightSheet* pThis)
     {
-        rwm((CPropertySheet*)pThis, 2);
+        PropertySheetPressButton((CPropertySheet*)pThis, 2);
     }
 
     internal static unsafe CRuntimeClass* mon()
     {
-        return Module1.sql();
+        return CWndRuntimeClass();
     }
 
     internal static unsafe void mos(CObtrusiveLightTIPage* pThis, CDataExchange* pDX)
@@ -484,7 +484,7 @@ internal partial class Module1
 
     internal static unsafe CRuntimeClass* mpc()
     {
-        return Module1.sql();
+        return CWndRuntimeClass();
     }
 
     internal static unsafe void mph(CObtrusiveLightULRPage* pThis, CDataExchange* pDX)
@@ -587,11 +587,11 @@ internal partial class Module1
 
     /// <summary>
     /// Refreshes columns 3 to 6 of the spreadsheet at offset 1704 for the current usage type. If
-    /// rso gives 0, the page returns 0 at once and the sheet is left as it was.
+    /// PropertyPageOnSetActive gives 0, the page returns 0 at once and the sheet is left as it was.
     /// </summary>
     internal static unsafe int mqp(CProfileQualityFigPage* pThis)
     {
-        if (rso((CPropertyPage*)pThis) == 0)
+        if (PropertyPageOnSetActive((CPropertyPage*)pThis) == 0)
         {
             return 0;
         }

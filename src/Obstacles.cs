@@ -92,7 +92,7 @@ internal unsafe partial class Module1
             if (rnu((CClxNumEdit*)((byte*)self + 688 + 140 * i), 1) == 0) return;
         mia(self);
         mhz(self);
-        roo((CDialog*)self, 1);
+        DialogEndDialog((CDialog*)self, 1);
     }
 
     internal static void ObstacleDlg_Construct(CObstacleDlg* self, CCalculuxDocument* doc) =>

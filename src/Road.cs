@@ -279,8 +279,8 @@ internal unsafe partial class Module1
     internal static void mry(CQualityFigures* self)
     {
         int e = sot((CClxSpreadSheet*)((byte*)self + 376)) != 0 ? 1 : 0;
-        sui((CWnd*)((byte*)self + 208), e);
-        sui((CWnd*)((byte*)self + 292), e);
+        WndEnableWindow((CWnd*)((byte*)self + 208), e);
+        WndEnableWindow((CWnd*)((byte*)self + 292), e);
     }
 
     // ---- CSchemesEditorDlg and its sheet ----
@@ -357,7 +357,7 @@ internal unsafe partial class Module1
         sir(sh, c, r, v);
     }
 
-    internal static void mxn(CSchemesEditorDlg* self, int aEnable) => sui((CWnd*)((byte*)self + 692), aEnable);
+    internal static void mxn(CSchemesEditorDlg* self, int aEnable) => WndEnableWindow((CWnd*)((byte*)self + 692), aEnable);
 
     /// <summary>Deletes the flagged schemes (myk keeps at least one) and rebuilds the sheet.</summary>
     internal static void myl(CSchemesEditorDlg* self)
@@ -393,7 +393,7 @@ internal unsafe partial class Module1
             nbj((CSchemesSpreadSheet*)((byte*)openSchemesEditor + 776));
             openSchemesEditor = null;
         }
-        rri(*(int*)(aRoadLayer + 4), 0, 0, 0);
+        DocumentUpdateAllViews(*(int*)(aRoadLayer + 4), 0, 0, 0);
     }
 
     internal static void nbd(CSchemesSpreadSheet* self)

@@ -312,9 +312,9 @@ internal partial class Module1 {
     /// General error procedure for Road Layer optimization
     /// </summary>
     internal static unsafe void msl(CRoadLayer* pThis, int aErr, CCalc* apCalc) {
-        // rri runs with the value at offset 4 before any message is shown, including for code 3,
+        // DocumentUpdateAllViews runs with the value at offset 4 before any message is shown, including for code 3,
         // which shows none.
-        rri(*(int*)((nint)pThis + 4), 0, 0, 0);
+        DocumentUpdateAllViews(*(int*)((nint)pThis + 4), 0, 0, 0);
         sbyte* calcName;
         calcName = rww(*(int*)((nint)apCalc + 20));
         switch (aErr) {
@@ -365,7 +365,7 @@ internal partial class Module1 {
     /// Shows modeless progress dialog box for Road Layer optimization
     /// </summary>
     internal static unsafe void mst(CRoadLayer* pThis, CWnd* apParent) {
-        sui(apParent, 0);
+        WndEnableWindow(apParent, 0);
         /* Lock space for the progress monitor. */
         if (dlp == null) {
             CProgressMonitor* monitor;
@@ -392,8 +392,8 @@ internal partial class Module1 {
     /// Hides modeless progress dialog box. Deallocates the Progress monitor
     /// </summary>
     internal static unsafe void msu(CRoadLayer* pThis, CWnd* apParent) {
-        // sui gets 1 here where mst passed 0, so the two are called as a pair.
-        sui(apParent, 1);
+        // WndEnableWindow gets 1 here where mst passed 0, so the two are called as a pair.
+        WndEnableWindow(apParent, 1);
         if (dlp != null) {
             // qaq runs before qak and the delete. dlp is reset to null afterwards, so msg and msh
             // fall back to doing nothing and the next mst builds a new monitor.
@@ -688,9 +688,9 @@ internal partial class Module1 {
     }
 
     internal static unsafe int muu(CRoomAdvancedPage* pThis) {
-        // mtk runs only when rso returns nonzero. A zero result is passed on and nothing is
+        // mtk runs only when PropertyPageOnSetActive returns nonzero. A zero result is passed on and nothing is
         // refreshed.
-        if (rso((CPropertyPage*)pThis) != 0) {
+        if (PropertyPageOnSetActive((CPropertyPage*)pThis) != 0) {
             mtk(pThis);
             return 1;
         }
@@ -794,9 +794,9 @@ internal partial class Module1 {
     internal static unsafe int mvl(CRoomDefinitionPage* pThis) {
         /* Locals */
         int result;
-        result = rso((CPropertyPage*)pThis);
+        result = PropertyPageOnSetActive((CPropertyPage*)pThis);
         if (result != 0) {
-            // mvn runs with 0 before mwb, and both run only when rso returns nonzero.
+            // mvn runs with 0 before mwb, and both run only when PropertyPageOnSetActive returns nonzero.
             mvn(pThis, 0);
             mwb(pThis);
         }

@@ -73,10 +73,10 @@ internal unsafe partial class Module1 {
         OffsetRect((tagRECT*)self, x, y);
     }
     internal static unsafe void mxo(CSchemesEditorDlg* self) {
-        rto((CCmdTarget*)self);
+        CmdTargetBeginWaitCursor((CCmdTarget*)self);
     }
     internal static unsafe void mxp(CSchemesEditorDlg* self) {
-        rtp((CCmdTarget*)self);
+        CmdTargetEndWaitCursor((CCmdTarget*)self);
     }
     /// <summary>
     /// Control ids 1 and 2 are the standard OK and Cancel buttons. The control at +776 is the
@@ -95,20 +95,20 @@ internal unsafe partial class Module1 {
         return mxs();
     }
     internal static unsafe void mxv(CSchemesEditorDlg* self) {
-        // msr runs before roo ends the dialog.
+        // msr runs before DialogEndDialog ends the dialog.
         msr(*(int*)((nint)self + 1236));
-        roo((CDialog*)self, 2);
+        DialogEndDialog((CDialog*)self, 2);
     }
     internal static unsafe void mxw(CSchemesEditorDlg* self) {
     }
     internal static unsafe void myd(CSchemesEditorDlg* self) {
     }
     /// <summary>
-    /// In Win32, hit-test value 2 is HTCAPTION. A press on the caption therefore skips sbv.
+    /// In Win32, hit-test value 2 is HTCAPTION. A press on the caption therefore skips WndDefault.
     /// </summary>
     internal static unsafe void myg(CSchemesEditorDlg* self, uint aHitTest, CPoint aPoint) {
         if (aHitTest != 2u) {
-            sbv((CWnd*)self);
+            WndDefault((CWnd*)self);
         }
     }
     /// <summary>
@@ -121,25 +121,25 @@ internal unsafe partial class Module1 {
         // Command 27608 gets 0 only while one more column still stays under 500. sly 498 gives 499
         // and so 0, while sly 499 gives 500 and so 1.
         if (sly((CClxSpreadSheet*)((nint)self + 776)) + 1 >= 500) {
-            sxe(*(int*)((CSchemesEditorDlg*)((nint)self + 124)), 27608u, 1u);
+            EnableMenuItem(*(int*)((CSchemesEditorDlg*)((nint)self + 124)), 27608u, 1u);
         } else {
-            sxe(*(int*)((CSchemesEditorDlg*)((nint)self + 124)), 27608u, 0u);
+            EnableMenuItem(*(int*)((CSchemesEditorDlg*)((nint)self + 124)), 27608u, 0u);
         }
         // Command 27610 gets 0 only when at least one column is flagged and adding that many
         // columns stays under 500. With sly 497, two flagged columns give 499 and so 0, while
         // three give 500 and so 1.
         if (selectedCount >= 1
             && sly((CClxSpreadSheet*)((nint)self + 776)) + selectedCount < 500) {
-            sxe(*(int*)((CSchemesEditorDlg*)((nint)self + 124)), 27610u, 0u);
+            EnableMenuItem(*(int*)((CSchemesEditorDlg*)((nint)self + 124)), 27610u, 0u);
         } else {
-            sxe(*(int*)((CSchemesEditorDlg*)((nint)self + 124)), 27610u, 1u);
+            EnableMenuItem(*(int*)((CSchemesEditorDlg*)((nint)self + 124)), 27610u, 1u);
         }
         // Command 27609 gets 0 only when some, but not all, schemes are flagged and more than one
         // scheme exists. An action under it can therefore never take away every scheme.
         if (selectedCount != 0 && schemeCount != selectedCount && schemeCount != 1) {
-            sxe(*(int*)((CSchemesEditorDlg*)((nint)self + 124)), 27609u, 0u);
+            EnableMenuItem(*(int*)((CSchemesEditorDlg*)((nint)self + 124)), 27609u, 0u);
         } else {
-            sxe(*(int*)((CSchemesEditorDlg*)((nint)self + 124)), 27609u, 1u);
+            EnableMenuItem(*(int*)((CSchemesEditorDlg*)((nint)self + 124)), 27609u, 1u);
         }
     }
     /// <summary>

@@ -138,14 +138,14 @@ internal unsafe partial class Module1
     internal static void mue(CRoomAdvancedPage* self, EClxStyle aStyle)
     {
         foreach (int off in new[] { 1492, 1772, 2052 })
-            sui((CWnd*)((byte*)self + off), aStyle == (EClxStyle)2 ? 0 : 1);
+            WndEnableWindow((CWnd*)((byte*)self + off), aStyle == (EClxStyle)2 ? 0 : 1);
     }
 
     /// <summary>The same for the zone edits.</summary>
     internal static void muf(CRoomAdvancedPage* self, EClxStyle aStyle)
     {
         foreach (int off in new[] { 1632, 1912, 2192, 2332 })
-            sui((CWnd*)((byte*)self + off), aStyle == (EClxStyle)2 ? 0 : 1);
+            WndEnableWindow((CWnd*)((byte*)self + off), aStyle == (EClxStyle)2 ? 0 : 1);
     }
 
     // ---- the room ----

@@ -123,7 +123,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Every view of the document redraws (CDocument::UpdateAllViews).</summary>
-    internal static void qgo(CCalculuxDocument* self, int aHint) => rri((int)self, 0, aHint, 0);
+    internal static void qgo(CCalculuxDocument* self, int aHint) => DocumentUpdateAllViews((int)self, 0, aHint, 0);
 
     /// <summary>The licensed run: of the calculation the first commit holds the preparation only.</summary>
     internal static void qik(CCalculuxDocument* self)

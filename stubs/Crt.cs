@@ -52,7 +52,7 @@ internal unsafe partial class Module1
     internal static void delete(int p) => delete((void*)p);
 
     /// <summary>The operator delete that the unwind path calls.</summary>
-    internal static void kel(void* p) => delete(p);
+    internal static void OperatorDelete(void* p) => delete(p);
 
     internal static void ___CxxCallUnwindDelDtor(delegate*<void*, void> pDtor, void* p) => pDtor(p);
 

@@ -175,7 +175,7 @@ internal unsafe partial class Module1
                 AfxDispatch(top.Handle, 273, f[0] == "ok" ? 1u : 2u, AfxFindChild(top, f[0] == "ok" ? 1 : 2)?.Handle ?? 0, out bool handled);
                 if (!handled && !top.Ended)
                 {
-                    if (f[0] == "ok") AfxDefaultOK(top); else roo((CDialog*)top.Owner, 2);
+                    if (f[0] == "ok") AfxDefaultOK(top); else DialogEndDialog((CDialog*)top.Owner, 2);
                 }
                 return true;
             }

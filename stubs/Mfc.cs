@@ -1,6 +1,6 @@
 // Stand-in for the MFC library: module state, DDX, message maps and their dispatch, dialogs and
-// property sheets run modally over the window table, and the MFC members the program calls under
-// short names (rso, roo, sbv, rwm, sui, sxe, tvr, txb, txh, sca, tty, ...).
+// property sheets run modally over the window table, and the MFC members the program calls
+// (PropertyPageOnSetActive, DialogEndDialog, WndDefault, PropertySheetPressButton, ...).
 using System;
 using System.Collections.Generic;
 
@@ -76,7 +76,7 @@ internal unsafe partial class Module1
     {
         AFX_MSGMAP_ENTRY* e = AfxFindEntry(map, msg, wParam, false);
         handled = e != null;
-        if (e == null) return msg == 32 ? sbv(null) : 0;
+        if (e == null) return msg == 32 ? WndDefault(null) : 0;
         void* f = e->pfn;
         short x = (short)(lParam & 0xFFFF), y = (short)((lParam >> 16) & 0xFFFF);
         switch (e->nSig)
@@ -239,7 +239,7 @@ internal unsafe partial class Module1
         {
             if (first && pr.OnInitDialog != null) pr.OnInitDialog(p);
             else if (first) AfxUpdateData((CWnd*)p, 0);
-            if (pr.OnSetActive != null) pr.OnSetActive(p); else rso((CPropertyPage*)p);
+            if (pr.OnSetActive != null) pr.OnSetActive(p); else PropertyPageOnSetActive((CPropertyPage*)p);
         }
         finally { s_curHwnd = saved; }
         return true;
@@ -259,7 +259,7 @@ internal unsafe partial class Module1
         if (w.Kind == WinKind.Dialog)
         {
             int ok = w.Rec.OnOK != null ? w.Rec.OnOK(obj) : AfxUpdateData((CWnd*)obj, 1);
-            if (ok != 0 && !w.Ended) roo((CDialog*)obj, 1);
+            if (ok != 0 && !w.Ended) DialogEndDialog((CDialog*)obj, 1);
             return;
         }
         if (!AfxKillActive(w)) return;
@@ -270,13 +270,13 @@ internal unsafe partial class Module1
             if (pr.OnOK(w.Pages[i]) == 0) { w.Active = i; return; }
         }
         if (w.Rec.OnOK != null && w.Rec.OnOK(obj) == 0) return;
-        if (!w.Ended) roo((CDialog*)obj, 1);
+        if (!w.Ended) DialogEndDialog((CDialog*)obj, 1);
     }
 
     // ---- MFC members under short names ----
 
     /// <summary>CPropertyPage::OnSetActive.</summary>
-    internal static int rso(CPropertyPage* p)
+    internal static int PropertyPageOnSetActive(CPropertyPage* p)
     {
         Win w = AfxWin(*(int*)((byte*)p + 32));
         if (w != null && !w.Activated) w.Activated = true;
@@ -285,7 +285,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>CDialog::EndDialog.</summary>
-    internal static void roo(CDialog* d, int nResult)
+    internal static void DialogEndDialog(CDialog* d, int nResult)
     {
         Win w = AfxWin(*(int*)((byte*)d + 32));
         if (w == null) return;
@@ -293,14 +293,14 @@ internal unsafe partial class Module1
     }
 
     /// <summary>CWnd::Default: WM_SETCURSOR sets the arrow cursor.</summary>
-    internal static int sbv(CWnd* w)
+    internal static int WndDefault(CWnd* w)
     {
         if (s_curMsg == 32) s_cursor = s_arrowCursor;
         return 0;
     }
 
     /// <summary>CPropertySheet::PressButton: 1 next page, 2 finish.</summary>
-    internal static int rwm(CPropertySheet* s, int nButton)
+    internal static int PropertySheetPressButton(CPropertySheet* s, int nButton)
     {
         Win w = AfxWin(*(int*)((byte*)s + 32));
         if (w == null) return 0;
@@ -311,7 +311,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>CWnd::EnableWindow.</summary>
-    internal static int sui(CWnd* w, int bEnable)
+    internal static int WndEnableWindow(CWnd* w, int bEnable)
     {
         Win win = AfxWin(*(int*)((byte*)w + 32));
         if (win == null) return 0;
@@ -321,7 +321,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>EnableMenuItem; a missing command is appended (the menu template is absent).</summary>
-    internal static int sxe(int hMenu, uint nID, uint nEnable)
+    internal static int EnableMenuItem(int hMenu, uint nID, uint nEnable)
     {
         if (!s_menus.ContainsKey(hMenu)) return -1;
         MenuItem it = AfxMenuItem(hMenu, nID, nEnable, out _);
@@ -336,9 +336,9 @@ internal unsafe partial class Module1
     }
 
     /// <summary>BeginWaitCursor / EndWaitCursor.</summary>
-    internal static void rto(CCmdTarget* t) => s_waitCount++;
+    internal static void CmdTargetBeginWaitCursor(CCmdTarget* t) => s_waitCount++;
 
-    internal static void rtp(CCmdTarget* t) { if (s_waitCount > 0) s_waitCount--; }
+    internal static void CmdTargetEndWaitCursor(CCmdTarget* t) { if (s_waitCount > 0) s_waitCount--; }
 
     private static int AfxWrapper(int handle)
     {
@@ -353,17 +353,17 @@ internal unsafe partial class Module1
     }
 
     /// <summary>CMenu::FromHandle.</summary>
-    internal static CMenu* tvr(int hMenu) => (CMenu*)AfxWrapper(hMenu);
+    internal static CMenu* MenuFromHandle(int hMenu) => (CMenu*)AfxWrapper(hMenu);
 
     /// <summary>CDC::Attach.</summary>
-    internal static int txb(CDC* dc, HDC__* h)
+    internal static int DCAttach(CDC* dc, HDC__* h)
     {
         *(int*)((byte*)dc + 4) = (int)h; *(int*)((byte*)dc + 8) = (int)h;
         return h != null ? 1 : 0;
     }
 
     /// <summary>CDC::SelectGdiObject: the wrapper of the object it replaces.</summary>
-    internal static CGdiObject* txh(int hdc, void* hObj)
+    internal static CGdiObject* DCSelectGdiObject(int hdc, void* hObj)
     {
         s_dcSelected.TryGetValue(hdc, out int old);
         s_dcSelected[hdc] = (int)hObj;
@@ -371,14 +371,14 @@ internal unsafe partial class Module1
     }
 
     /// <summary>CGdiObject::Attach.</summary>
-    internal static int sca(CGdiObject* o, void* h)
+    internal static int GdiObjectAttach(CGdiObject* o, void* h)
     {
         *(int*)((byte*)o + 4) = (int)h;
         return h != null ? 1 : 0;
     }
 
     /// <summary>CMDIChildWnd::GetMDIFrame: the owner of the child frame's parent window.</summary>
-    internal static CMDIFrameWnd* tty(CMDIChildWnd* c)
+    internal static CMDIFrameWnd* MDIChildWndGetMDIFrame(CMDIChildWnd* c)
     {
         Win w = AfxWin(*(int*)((byte*)c + 32));
         Win p = w == null ? null : AfxWin(w.Parent);
@@ -386,9 +386,9 @@ internal unsafe partial class Module1
     }
 
     /// <summary>CFrameWnd::~CFrameWnd: destroys the frame's window.</summary>
-    internal static void tuc(CFrameWnd* f) => AfxDestroyWindow(*(int*)((byte*)f + 32));
+    internal static void FrameWndDestructor(CFrameWnd* f) => AfxDestroyWindow(*(int*)((byte*)f + 32));
 
-    internal static void tvv(CMDIFrameWnd* f) => tuc((CFrameWnd*)f);
+    internal static void MDIFrameWndDestructor(CMDIFrameWnd* f) => FrameWndDestructor((CFrameWnd*)f);
 
     private static CRuntimeClass* AfxRuntimeClass(string name, int size)
     {
@@ -402,16 +402,16 @@ internal unsafe partial class Module1
         return (CRuntimeClass*)p;
     }
 
-    internal static CRuntimeClass* ttw() => AfxRuntimeClass("CMDIChildWnd", 220);
+    internal static CRuntimeClass* CMDIChildWndRuntimeClass() => AfxRuntimeClass("CMDIChildWnd", 220);
 
-    internal static CRuntimeClass* tuj() => AfxRuntimeClass("CDocument", 100);
+    internal static CRuntimeClass* CDocumentRuntimeClass() => AfxRuntimeClass("CDocument", 100);
 
-    internal static CRuntimeClass* tvs() => AfxRuntimeClass("CMDIFrameWnd", 84);
+    internal static CRuntimeClass* CMDIFrameWndRuntimeClass() => AfxRuntimeClass("CMDIFrameWnd", 84);
 
-    internal static CRuntimeClass* sql() => AfxRuntimeClass("CWnd", 84);
+    internal static CRuntimeClass* CWndRuntimeClass() => AfxRuntimeClass("CWnd", 84);
 
     /// <summary>CDocument::UpdateAllViews: every view window but the sender's repaints.</summary>
-    internal static void rri(int pDoc, int pSender, int lHint, int pHint)
+    internal static void DocumentUpdateAllViews(int pDoc, int pSender, int lHint, int pHint)
     {
         foreach (var w in new List<Win>(s_windows.Values))
             if (w.Kind == WinKind.View && (pSender == 0 || w.Owner != pSender)) AfxPaint(w);

@@ -1,5 +1,5 @@
 // Stand-in for MFC's inline dialog-item members the program calls: CWnd::GetDlgItemInt,
-// CWnd::SetDlgItemInt (emitted as omb beside CProjLum) and CPropertyPage::SetModified.
+// CWnd::SetDlgItemInt (called on CProjLum) and CPropertyPage::SetModified.
 using System.Globalization;
 using System.Text.RegularExpressions;
 
@@ -15,7 +15,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>CWnd::SetDlgItemInt: the child's text, without EN_CHANGE.</summary>
-    internal static void omb(CProjLum* self, int nID, int nValue, int bSigned)
+    internal static void WndSetDlgItemInt(CProjLum* self, int nID, int nValue, int bSigned)
     {
         Win w = AfxDlgItem((CWnd*)self, nID);
         if (w != null) w.Text = bSigned != 0 ? nValue.ToString(CultureInfo.InvariantCulture) : ((uint)nValue).ToString(CultureInfo.InvariantCulture);
