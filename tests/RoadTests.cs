@@ -14,7 +14,7 @@ public unsafe class RoadTests
     }
 
     [Fact]
-    public void Job1_RequirementIsEditedRowByRowAndStoredOnOk()
+    public void RequirementIsEditedRowByRowAndStoredOnOk()
     {
         Host.Start();
         var o = Host.Run("open CProfileSheet", "page 1", "show", "pick 13055 2", "pick 13070 1", "show", "page 0", "page 1",
@@ -40,7 +40,7 @@ public unsafe class RoadTests
     }
 
     [Fact]
-    public void Job1_FrequencyOtherThanZeroOrOneKeepsTheSheetOpen()
+    public void FrequencyOtherThanZeroOrOneKeepsTheSheetOpen()
     {
         Host.Start();
         var o = Host.Run("open CProfileSheet", "page 1", "cell 13060 2 9 1", "cell 13060 2 12 2", "ok", "show", "quit");
@@ -51,7 +51,7 @@ public unsafe class RoadTests
     }
 
     [Fact]
-    public void Job1_UsageOneShowsOneValuePerRow()
+    public void UsageOneShowsOneValuePerRow()
     {
         Host.Start();
         var o = Host.Run("open CProfileSheet", "page 1", "pick 13055 1", "page 0", "page 1", "show", "quit");
@@ -60,7 +60,7 @@ public unsafe class RoadTests
     }
 
     [Fact]
-    public void Job1_ProductRowsNeedRowNineOrTen()
+    public void ProductRowsNeedRowNineOrTen()
     {
         byte* app = (byte*)Host.Start();
         var h = System.Runtime.InteropServices.GCHandle.FromIntPtr((System.IntPtr)(*(int*)(app + 168)));
@@ -74,7 +74,7 @@ public unsafe class RoadTests
     }
 
     [Fact]
-    public void Job2_SchemesAreEditedAndStoredOnCancel()
+    public void SchemesAreEditedAndStoredOnCancel()
     {
         Host.Start();
         var o = Host.Run("open CSchemesEditorDlg", "show", "cell 13068 4 9 30", "cell 13068 4 8 3", "select 13068 4",
@@ -95,7 +95,7 @@ public unsafe class RoadTests
     }
 
     [Fact]
-    public void Job2_DeleteRemovesFlaggedSchemesButNeverAll()
+    public void DeleteRemovesFlaggedSchemesButNeverAll()
     {
         int first = StartWithTwoSchemes();
         var o = Host.Run("open CSchemesEditorDlg", "select 13068 4 5", "key 13068 46", "msg 278 0 0", "show",
@@ -112,7 +112,7 @@ public unsafe class RoadTests
     }
 
     [Fact]
-    public void Job2_EditorsMenuDeletesOnlyWhenItsItemIsEnabled()
+    public void EditorsMenuDeletesOnlyWhenItsItemIsEnabled()
     {
         int first = StartWithTwoSchemes();
         var o = Host.Run("open CSchemesEditorDlg", "select 13068 4 5", "msg 278 0 0", "menu 27609",
@@ -137,7 +137,7 @@ public unsafe class RoadTests
     }
 
     [Fact]
-    public void Job2_TwoLevelUsageOffersTheLevelAndShowsTheFlags()
+    public void TwoLevelUsageOffersTheLevelAndShowsTheFlags()
     {
         Host.Start();
         *(short*)(Req + 62) = 2;
@@ -148,7 +148,7 @@ public unsafe class RoadTests
     }
 
     [Fact]
-    public void Job3_QualityFiguresShowColumnsAsFiguresAreSwitchedOn()
+    public void QualityFiguresShowColumnsAsFiguresAreSwitchedOn()
     {
         Host.Start();
         var o = Host.Run("open CQualityFigures", "show", "cell 2006 1 10 1", "show", "cell 2006 2 10 1", "select 2006 1",
@@ -164,7 +164,7 @@ public unsafe class RoadTests
     }
 
     [Fact]
-    public void Job4_CalculationShowsAndClosesTheProgressMonitor()
+    public void CalculationShowsAndClosesTheProgressMonitor()
     {
         byte* app = (byte*)Host.Start();
         *(int*)(app + 172) = 4;
@@ -175,7 +175,7 @@ public unsafe class RoadTests
     }
 
     [Fact]
-    public void Job4_MonitorShowsTitleNameAndClampedPosition()
+    public void MonitorShowsTitleNameAndClampedPosition()
     {
         byte* app = (byte*)Host.Start();
         var frame = (CWnd*)*(int*)(app + 32);
@@ -193,7 +193,7 @@ public unsafe class RoadTests
     }
 
     [Fact]
-    public void Job4_ACancelledCalculationStopsSilentlyThroughMsl()
+    public void ACancelledCalculationStopsSilentlyThroughMsl()
     {
         byte* app = (byte*)Host.Start();
         *(int*)(app + 172) = 4;

@@ -9,7 +9,7 @@ public unsafe class RoomTests
     static int Count(string s, string part) => s.Split('\n').Count(l => l == part);
 
     [Fact]
-    public void Job1_DefineTheRoomAndReopenShowsIt()
+    public void DefineTheRoomAndReopenShowsIt()
     {
         Host.Start();
         var o = Host.Run("open CRoomSheet", "type 4418 10", "type 4417 6", "type 4416 3", "type 4415 0.5",
@@ -26,7 +26,7 @@ public unsafe class RoomTests
     }
 
     [Fact]
-    public void Job1_WidthNotANumberKeepsTheRoomAndTheSheetOpen()
+    public void WidthNotANumberKeepsTheRoomAndTheSheetOpen()
     {
         Host.Start();
         // Kill-focus handlers store these; the refused ok stops at the width, before them.
@@ -39,7 +39,7 @@ public unsafe class RoomTests
     }
 
     [Fact]
-    public void Job2_AdvancedSettingsEnableAndGrayTheirEdits()
+    public void AdvancedSettingsEnableAndGrayTheirEdits()
     {
         Host.Start();
         var o = Host.Run("open CRoomSheet", "page 1", "click 4454", "type 4453 0.8", "click 4444",
@@ -60,7 +60,7 @@ public unsafe class RoomTests
     }
 
     [Fact]
-    public void Job2_NonNumberInAnEnabledEditKeepsTheSheetOpen()
+    public void NonNumberInAnEnabledEditKeepsTheSheetOpen()
     {
         Host.Start();
         var o = Host.Run("open CRoomSheet", "page 1", "type 4450 1", "click 4444", "type 4450 2", "type 4452 5",
@@ -80,7 +80,7 @@ public unsafe class RoomTests
     }
 
     [Fact]
-    public void Job3_LuminaireBlockInARoomFromTheSheet()
+    public void LuminaireBlockInARoomFromTheSheet()
     {
         Host.Start();
         Host.Run("open CRoomSheet", "type 4418 10", "type 4417 6", "type 4416 3", "type 4415 0.5", "ok", "quit");

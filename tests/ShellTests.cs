@@ -22,7 +22,7 @@ public unsafe class ShellTests
     static bool Redrawn(Win v) => v.Drawing.Last().StartsWith("StretchBlt");
 
     [Fact]
-    public void Job1_LicenceStateRefusesWithItsMessageAndRunsNothing()
+    public void LicenceStateRefusesWithItsMessageAndRunsNothing()
     {
         foreach (var (state, id) in new[] { (0, "#364"), (1, "#366"), (2, "#365") })
         {
@@ -48,7 +48,7 @@ public unsafe class ShellTests
     }
 
     [Fact]
-    public void Job2_ProductAnswersFollowTheSelectorAndTheAppFields()
+    public void ProductAnswersFollowTheSelectorAndTheAppFields()
     {
         var app = Host.Start();
         var sel = GetProductSelector(app);
@@ -71,7 +71,7 @@ public unsafe class ShellTests
     }
 
     [Fact]
-    public void Job3_PreparationAsksWhenTheListIsEmptyAndRunsBothPassesOnYes()
+    public void PreparationAsksWhenTheListIsEmptyAndRunsBothPassesOnYes()
     {
         var app = Host.Start();
         At(app, 172) = 4; At(app, 244) = 1;
@@ -96,7 +96,7 @@ public unsafe class ShellTests
     }
 
     [Fact]
-    public void Job4_DocumentCommandsOpenThePlanViewRedrawAndShowResultsClearsTheFlag()
+    public void DocumentCommandsOpenThePlanViewRedrawAndShowResultsClearsTheFlag()
     {
         Host.Start();
         string o = Host.Run("menu 32776", "show", "quit");
@@ -112,7 +112,7 @@ public unsafe class ShellTests
     }
 
     [Fact]
-    public void Job5_ToolTipGoesThroughTheMainFrame()
+    public void ToolTipGoesThroughTheMainFrame()
     {
         var app = Host.Start();
         var child = (CCalculuxChildWindow*)CreateChildWindowObject();
@@ -127,7 +127,7 @@ public unsafe class ShellTests
     }
 
     [Fact]
-    public void Job6_FrameMenusToolbarAndWindowCalls()
+    public void FrameMenusToolbarAndWindowCalls()
     {
         var app = Host.Start();
         var frame = (CWnd*)At(app, 32);
@@ -163,7 +163,7 @@ public unsafe class ShellTests
     }
 
     [Fact]
-    public void Job7_FileOpenOnRealAndMissingFilesAndAssignHelpers()
+    public void FileOpenOnRealAndMissingFilesAndAssignHelpers()
     {
         string path = Path.GetTempFileName();
         var f = (CxIOFile*)@new(12);
@@ -191,7 +191,7 @@ public unsafe class ShellTests
     static int[] Popped(uint size, int n) => Enumerable.Range(0, n).Select(_ => (int)@new(size)).OrderBy(q => q).ToArray();
 
     [Fact]
-    public void Job8_ListReleasesFreeEveryNode()
+    public void ListReleasesFreeEveryNode()
     {
         Host.Start();
         foreach (var release in new Action<IntPtr>[] {
