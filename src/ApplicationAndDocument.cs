@@ -15,19 +15,21 @@ internal partial class Module1
         float width = *(float*)((byte*)pR + 24);
         float length = *(float*)((byte*)pR + 28);
         float workPlane = *(float*)((byte*)pR + 36);
-        // The spacing limits scale with this height, so klb(pR) must lie above the work plane. A
+        // The spacing limits scale with this height, so Room_GetHeight(pR) must lie above the work
+        // plane. A
         // height at or below zero makes the upper spacing limits zero or negative.
-        float height = (float)((double)klb(pR) - (double)workPlane);
+        float height = (float)((double)Room_GetHeight(pR) - (double)workPlane);
 
-        // A zero from tjf or tjd means no upper spacing limit. float.MaxValue then makes ceil(size
+        // A zero from LumSpacing_HasMaxSpacingA or LumSpacing_HasMaxSpacingB means no upper spacing
+        // limit. float.MaxValue then makes ceil(size
         // / MaxValue) = 1 for any positive side. Example: a ratio of 1.5 at height 2.5 gives 3.75,
         // so a width of 6 needs ceil(1.6) = 2 across.
-        float maxSpacingA = tjf(kla(pLt)) != 0 ? (float)((double)tje(kla(pLt)) * (double)height) : float.MaxValue;
-        float maxSpacingB = tjd(kla(pLt)) != 0 ? (float)((double)tjc(kla(pLt)) * (double)height) : float.MaxValue;
+        float maxSpacingA = LumSpacing_HasMaxSpacingA(CLumType_GetSpacing(pLt)) != 0 ? (float)((double)LumSpacing_GetMaxRatioA(CLumType_GetSpacing(pLt)) * (double)height) : float.MaxValue;
+        float maxSpacingB = LumSpacing_HasMaxSpacingB(CLumType_GetSpacing(pLt)) != 0 ? (float)((double)LumSpacing_GetMaxRatioB(CLumType_GetSpacing(pLt)) * (double)height) : float.MaxValue;
         // A non-positive minimum spacing is replaced by the smallest normal float so the divisor
         // stays positive. The quotient is then huge and the cap of 100 per axis decides.
-        float minSpacingA = tsn(kla(pLt)) > 0f ? tsn(kla(pLt)) : 1.17549435E-38f;
-        float minSpacingB = tso(kla(pLt)) > 0f ? tso(kla(pLt)) : 1.17549435E-38f;
+        float minSpacingA = LumSpacing_GetMinSpacingA(CLumType_GetSpacing(pLt)) > 0f ? LumSpacing_GetMinSpacingA(CLumType_GetSpacing(pLt)) : 1.17549435E-38f;
+        float minSpacingB = LumSpacing_GetMinSpacingB(CLumType_GetSpacing(pLt)) > 0f ? LumSpacing_GetMinSpacingB(CLumType_GetSpacing(pLt)) : 1.17549435E-38f;
 
         // Orientation 0 uses spacing A across the width and B along the length; the rotated set
         // swaps A and B. Minimum counts round up so that count times the maximum spacing covers
@@ -105,7 +107,7 @@ internal partial class Module1
 
     internal unsafe static AFX_MSGMAP* AboutDlgGetMessageMap(CAboutDlg* self)
     {
-        return qcc();
+        return AboutDlgMessageMap();
     }
 
     /// <summary>
@@ -143,7 +145,7 @@ internal partial class Module1
 
     internal unsafe static AFX_MSGMAP* AppGetMessageMap(CCalculuxApp* self)
     {
-        return qcu();
+        return AppMessageMap();
     }
 
     /// <summary>
@@ -333,7 +335,7 @@ internal partial class Module1
 
     internal unsafe static AFX_MSGMAP* ChildWindowGetMessageMap(CCalculuxChildWindow* self)
     {
-        return qet();
+        return ChildWindowMessageMap();
     }
 
     internal unsafe static void MDIChildWndForwardToFrame(CMDIChildWnd* self)
@@ -351,7 +353,7 @@ internal partial class Module1
         {
             return 0;
         }
-        return qpa(mainFrame, aID, aTipText);
+        return MainFrameGetToolTipText(mainFrame, aID, aTipText);
     }
 
     internal unsafe static CCalculuxProject* DocumentGetProject(CCalculuxDocument* self)
@@ -361,7 +363,7 @@ internal partial class Module1
 
     internal unsafe static int ProjectGetListSize(CCalculuxProject* self)
     {
-        return mod((db*)((byte*)self + 488));
+        return ListMLCalculation_GetCount((db*)((byte*)self + 488));
     }
 
     /// <summary>
@@ -401,7 +403,7 @@ internal partial class Module1
 
     internal unsafe static AFX_MSGMAP* DocumentGetMessageMap(CCalculuxDocument* self)
     {
-        return qfx();
+        return DocumentMessageMap();
     }
 
     /// <summary>
@@ -472,17 +474,17 @@ internal partial class Module1
 
     internal unsafe static void ListGROnFreePointRelease(CListGROnFreePointCalculation* self)
     {
-        qjr((cr*)self);
+        ListGROnFreePointCalculation_DeleteAll((cr*)self);
     }
 
     internal unsafe static void DocumentShowPlanView(CCalculuxDocument* self)
     {
-        qgx(self, EViewType.Plan, 0, 0);
+        OpenDocumentView(self, EViewType.Plan, 0, 0);
     }
 
     internal unsafe static void DocumentRefresh(CCalculuxDocument* self)
     {
-        qgo(self, 0);
+        DocumentRedrawViews(self, 0);
     }
 
     /// <summary>
@@ -499,17 +501,17 @@ internal partial class Module1
 
     internal unsafe static void ListMICalculationRelease(CListMICalculation* self)
     {
-        qju((da*)self);
+        ListMICalculation_DeleteAll((da*)self);
     }
 
     internal unsafe static void ListTICalculationRelease(CListTICalculation* self)
     {
-        qkb((df*)self);
+        ListTICalculation_DeleteAll((df*)self);
     }
 
     internal unsafe static void ListMLCalculationRelease(CListMLCalculation* self)
     {
-        qjx((db*)self);
+        ListMLCalculation_DeleteAll((db*)self);
     }
 
     internal unsafe static int DocumentGetState(CCalculuxDocument* self)
@@ -519,8 +521,8 @@ internal partial class Module1
 
     internal unsafe static void DocumentGetBounds(CCalculuxDocument* self, D3* aTopLeft, D3* aBotRight)
     {
-        rtw(aTopLeft, (D3*)((byte*)self + 112));
-        rtw(aBotRight, (D3*)((byte*)self + 124));
+        D3_Assign(aTopLeft, (D3*)((byte*)self + 112));
+        D3_Assign(aBotRight, (D3*)((byte*)self + 124));
     }
 
     internal unsafe static void SetCalcHasBeenAddedSinceLastShowResults(CCalculuxDocument* self, int aCalcHasBeenAddedSinceLastShowResults)
@@ -535,22 +537,22 @@ internal partial class Module1
 
     internal unsafe static void ReleaseList(std.bi* self)
     {
-        qkq(self);
+        StdListBi_Tidy(self);
     }
 
     internal unsafe static void ReleaseList(std.bo* self)
     {
-        qkt(self);
+        StdListBo_Tidy(self);
     }
 
     internal unsafe static void ReleaseList(std.bq* self)
     {
-        qkw(self);
+        StdListBq_Tidy(self);
     }
 
     internal unsafe static void ReleaseList(std.bz* self)
     {
-        qkz(self);
+        StdListBz_Tidy(self);
     }
 
     /// <summary>
@@ -1019,7 +1021,7 @@ internal partial class Module1
 
     internal unsafe static AFX_MSGMAP* MainFrameGetMessageMap(CCalculuxMainFrame* self)
     {
-        return qoq();
+        return MainFrameMessageMap();
     }
 
     internal unsafe static void MDIFrameWndForwardToFrame(CMDIFrameWnd* self)

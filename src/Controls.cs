@@ -36,7 +36,7 @@ internal unsafe partial class Module1
     internal static void rsy(CClxPropertyPage* self, CDataExchange* pDX) => *(int*)((byte*)pDX + 4) = (int)self;
 
     /// <summary>CClxDialog::OnInitDialog: binds everything through the record's exchange.</summary>
-    internal static int rpj(CClxDialog* self)
+    internal static int ClxDialog_OnInitDialog(CClxDialog* self)
     {
         AfxUpdateData((CWnd*)self, 0);
         return 1;
@@ -61,11 +61,11 @@ internal unsafe partial class Module1
 
     internal static void rnv(CClxNumEdit* e, float v) { if (ClxWin(e) is Win w) w.Text = v.ToString("G7", CultureInfo.InvariantCulture); }
 
-    internal static void rtz(CClxNumEdit* e, double v) { if (ClxWin(e) is Win w) w.Text = v.ToString("G7", CultureInfo.InvariantCulture); }
+    internal static void ClxNumEdit_SetDouble(CClxNumEdit* e, double v) { if (ClxWin(e) is Win w) w.Text = v.ToString("G7", CultureInfo.InvariantCulture); }
 
     internal static int ryr(CClxCheckBox* c) => SendMessageA(*(int*)((byte*)c + 32), 240, 0, 0);
 
-    internal static int rqa(CClxRadioButton* r) => SendMessageA(*(int*)((byte*)r + 32), 240, 0, 0);
+    internal static int ClxRadioButton_GetCheck(CClxRadioButton* r) => SendMessageA(*(int*)((byte*)r + 32), 240, 0, 0);
 
     /// <summary>Selects the first entry whose data is VALUE; none when no entry has it.</summary>
     internal static void rqw(CClxComboBox* c, int value)
@@ -84,10 +84,10 @@ internal unsafe partial class Module1
 
     internal static void rru(CClxListBox* l) => SendMessageA(*(int*)((byte*)l + 32), 388, 0, 0);
 
-    internal static int rrv(CClxListBox* l) => SendMessageA(*(int*)((byte*)l + 32), 395, 0, 0);
+    internal static int ClxListBox_GetCount(CClxListBox* l) => SendMessageA(*(int*)((byte*)l + 32), 395, 0, 0);
 
     /// <summary>Entry I of the list as a number; 0 when out of range or not a number.</summary>
-    internal static float ryv(CClxListBox* l, int i)
+    internal static float ClxListBox_GetItemFloat(CClxListBox* l, int i)
     {
         int h = *(int*)((byte*)l + 32), len = SendMessageA(h, 394, (uint)i, 0);
         if (len < 0 || ClxWin(l) == null) return 0;
@@ -99,7 +99,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Gives the monitor its window on first use, clears its drawing and marks it for repaint.</summary>
-    internal static void lcv(CClxMonitor* m)
+    internal static void ClxMonitor_Clear(CClxMonitor* m)
     {
         if (*(int*)((byte*)m + 32) == 0) AfxCreateWindow(m, WinKind.Monitor, AfxCurrentWindow()?.Handle ?? 0, 0, null, null);
         Win w = ClxWin(m);

@@ -23,7 +23,7 @@ internal partial class Module1
 
     internal static unsafe void CDrawLumObj_ResetBase(CDrawLumObj* obj)
     {
-        ock((CDrawObj*)obj);
+        CDrawObj_ResetBase((CDrawObj*)obj);
     }
 
     internal static unsafe void CDrawLumObj_ExtendRect(CDrawLumObj* obj, CRect* rect, CDrawManager* pDrawman)
@@ -38,7 +38,7 @@ internal partial class Module1
             {
                 do
                 {
-                    oam(obj, index, rect, pDrawman);
+                    CDrawLumObj_ExtendRectByLum(obj, index, rect, pDrawman);
                     index = index + 1;
                 } while (index < tda(*(int*)((nint)obj + 24)));
             }
@@ -116,8 +116,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void CDrawManager_SetCamera(CDrawManager* drawMan, Pos* pCamera)
     {
-        rvb(*(int*)((nint)drawMan + 4), pCamera);
-        tet(*(int*)((nint)drawMan + 4));
+        DrawCamera_SetPosition(*(int*)((nint)drawMan + 4), pCamera);
+        DrawCamera_UpdateCosSin(*(int*)((nint)drawMan + 4));
         *(int*)((nint)drawMan + 48) = 0;
     }
 
@@ -432,7 +432,7 @@ internal partial class Module1
         {
             if (memory != null)
             {
-                copy = oec(memory, polar);
+                copy = CDrawPolar_CopyConstruct(memory, polar);
             }
 
             constructed = true;
@@ -544,14 +544,14 @@ internal partial class Module1
         CDrawManager* pDrawman)
     {
         // Only the left and bottom views draw anything. Every other view direction draws nothing.
-        EViewDir viewDir = obi(pDrawman);
+        EViewDir viewDir = CDrawManager_GetViewDir(pDrawman);
         if (viewDir == EViewDir.eLeft)
         {
-            ogb(obj, pDC, pDrawman);
+            CDrawRoadSchemeObj_DrawLeftView(obj, pDC, pDrawman);
         }
         else if (viewDir == EViewDir.eBottom)
         {
-            ogc(obj, pDC, pDrawman);
+            CDrawRoadSchemeObj_DrawBottomView(obj, pDC, pDrawman);
         }
     }
 
@@ -744,7 +744,7 @@ internal partial class Module1
 
     internal static unsafe void
       CDrawTextualTableObj_ResetSheet(CDrawTextualTableObj* table) =>
-        smb((CClxSpreadSheet*)((nint)table + 24));
+        ClxSpreadSheet_Clear((CClxSpreadSheet*)((nint)table + 24));
 
     internal static unsafe short
       COpenLine_Load(COpenLine* line, CClxArchive* pArch)
@@ -767,7 +767,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP*
       CLumCartesianPage_GetMessageMap(CLumCartesianPage* page) =>
-        oiu();
+        LumCartesianPage_MessageMap();
 
     /// <summary>
     /// These return pointers into the object's inline buffers, not copies, and stay valid only
@@ -889,15 +889,15 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP*
       CLumDescriptionPage_GetMessageMap(CLumDescriptionPage* page) =>
-        ojj();
+        LumDescriptionPage_MessageMap();
 
     internal static unsafe AFX_MSGMAP*
       CLumDetailsSheet_GetMessageMap(CLumDetailsSheet* sheet) =>
-        ojn();
+        LumDetailsSheet_MessageMap();
 
     internal static unsafe void
       CLumDetailsSheet_StoreLumType(CLumDetailsSheet* sheet, CLumType* lumType) =>
-        tik(lumType, *(int*)((nint)sheet + 512));
+        CLumType_SetLumDat(lumType, *(int*)((nint)sheet + 512));
 
     internal static unsafe void
       CLumDimensionsPage_DoDataExchange(CLumDimensionsPage* page, CDataExchange* pDX)
@@ -958,7 +958,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP*
       CLumDimensionsPage_GetMessageMap(CLumDimensionsPage* page) =>
-        ojz();
+        LumDimensionsPage_MessageMap();
 
     /// <summary>
     /// The combo's value goes straight to ELumShape. The combo's values must match the shape codes
@@ -966,11 +966,11 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void
       CLumDimensionsPage_OnOuterShapeChange(CLumDimensionsPage* page) =>
-        okf(page, (ELumShape)rra((CClxComboBox*)((nint)page + 2676)));
+        LumDimensionsPage_EnableOuterShapeEdits(page, (ELumShape)rra((CClxComboBox*)((nint)page + 2676)));
 
     internal static unsafe void
       CLumDimensionsPage_OnLitShapeChange(CLumDimensionsPage* page) =>
-        oke(page, (ELumShape)rra((CClxComboBox*)((nint)page + 3068)));
+        LumDimensionsPage_EnableLitShapeEdits(page, (ELumShape)rra((CClxComboBox*)((nint)page + 3068)));
 
     internal static unsafe int
       CLumDimensionsPage_ValidateLitShape(CLumDimensionsPage* page, int aGiveMsg)
@@ -1166,7 +1166,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void
       CLumDimensionsPage_LoadAngle(CLumDimensionsPage* page, CLumDat* apLumDat) =>
-        rtz(
+        ClxNumEdit_SetDouble(
           (CClxNumEdit*)((nint)page + 980),
           *(double*)((nint)apLumDat + 848) * 57.29577951308232);
 
@@ -1175,7 +1175,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void
       CLumDimensionsPage_StoreAngle(CLumDimensionsPage* page, CLumDat* apLumDat) =>
-        tfs(apLumDat, srt((CClxNumEdit*)((nint)page + 980)) / 57.29577951308232);
+        CLumDat_SetAngle(apLumDat, srt((CClxNumEdit*)((nint)page + 980)) / 57.29577951308232);
 
     internal static unsafe int
       CLumDimensionsPage_ValidateAngle(CLumDimensionsPage* page, int aGiveMsg) =>
@@ -1194,7 +1194,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP*
       CLumIsoCandelaPage_GetMessageMap(CLumIsoCandelaPage* page) =>
-        okv();
+        LumIsoCandelaPage_MessageMap();
 
     internal static unsafe void
       CLumPolarPage_DoDataExchange(
@@ -1209,5 +1209,5 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP*
       CLumPolarPage_GetMessageMap(CLumPolarPage* page) =>
-        olf();
+        LumPolarPage_MessageMap();
 }

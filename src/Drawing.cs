@@ -14,31 +14,31 @@ internal unsafe partial class Module1
     {
         double* p = (double*)camera;
         p[0] = a; p[1] = b; p[2] = c; p[3] = d;
-        tet(camera);
+        DrawCamera_UpdateCosSin(camera);
     }
 
-    internal static void rvb(int camera, Pos* p)
+    internal static void DrawCamera_SetPosition(int camera, Pos* p)
     {
         float* c = (float*)(camera + 32);
         c[0] = *(float*)p; c[1] = *(float*)((byte*)p + 4); c[2] = *(float*)((byte*)p + 8);
     }
 
-    internal static void tet(int camera)
+    internal static void DrawCamera_UpdateCosSin(int camera)
     {
         double* a = (double*)camera;
         float* t = (float*)(camera + 44);
         for (int i = 0; i < 4; i++) { t[2 * i] = (float)Math.Cos(a[i]); t[2 * i + 1] = (float)Math.Sin(a[i]); }
     }
 
-    internal static EViewDir obi(CDrawManager* dm) => (EViewDir)(*(int*)((byte*)dm + 48));
+    internal static EViewDir CDrawManager_GetViewDir(CDrawManager* dm) => (EViewDir)(*(int*)((byte*)dm + 48));
 
     internal static int rvr(int list) => *(int*)list;
 
     internal static int tda(int list) => *(int*)list;
 
-    internal static void ock(CDrawObj* obj) => *(int*)((byte*)obj + 8) = 0;
+    internal static void CDrawObj_ResetBase(CDrawObj* obj) => *(int*)((byte*)obj + 8) = 0;
 
-    internal static CDrawPolar* oec(CDrawPolar* memory, CDrawPolar* src)
+    internal static CDrawPolar* CDrawPolar_CopyConstruct(CDrawPolar* memory, CDrawPolar* src)
     {
         Buffer.MemoryCopy(src, memory, 248, 248);
         return memory;
@@ -51,21 +51,21 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Left view: the x = -halfWidth face.</summary>
-    internal static void ogb(CDrawRoadSchemeObj* obj, CDC* dc, CDrawManager* dm) => CDrawRoadSchemeObj_DrawFace(obj, dc, dm, 0, 4, 7, 3);
+    internal static void CDrawRoadSchemeObj_DrawLeftView(CDrawRoadSchemeObj* obj, CDC* dc, CDrawManager* dm) => CDrawRoadSchemeObj_DrawFace(obj, dc, dm, 0, 4, 7, 3);
 
     /// <summary>Bottom view: the z = -0.9 face.</summary>
-    internal static void ogc(CDrawRoadSchemeObj* obj, CDC* dc, CDrawManager* dm) => CDrawRoadSchemeObj_DrawFace(obj, dc, dm, 0, 1, 5, 4);
+    internal static void CDrawRoadSchemeObj_DrawBottomView(CDrawRoadSchemeObj* obj, CDC* dc, CDrawManager* dm) => CDrawRoadSchemeObj_DrawFace(obj, dc, dm, 0, 1, 5, 4);
 
     private static D3* DrawLumPosition(int list, int index) => (D3*)(*(int*)(list + 4) + 12 * index);
 
-    internal static void oam(CDrawLumObj* obj, int index, CRect* rect, CDrawManager* dm)
+    internal static void CDrawLumObj_ExtendRectByLum(CDrawLumObj* obj, int index, CRect* rect, CDrawManager* dm)
     {
         CPoint pt;
         CRect s;
         CDrawManager_Project(dm, DrawLumPosition(*(int*)((byte*)obj + 24), index), &pt);
         int rad = (int)Math.Round(*(float*)((byte*)dm + 56) * *(float*)((byte*)dm + 8));
-        lbx(&s, -rad, -rad, rad, rad);
-        mwy(&s, *(int*)&pt, *((int*)&pt + 1));
+        CRect_SetRect(&s, -rad, -rad, rad, rad);
+        CRect_OffsetRect(&s, *(int*)&pt, *((int*)&pt + 1));
         CRect_ExtendToPoint(rect, (CPoint*)&s);
         CRect_ExtendToPoint(rect, (CPoint*)((nint)(&s) + 8));
     }
@@ -191,7 +191,7 @@ internal unsafe partial class Module1
     private static void DrawRoadType(byte* project, CDrawObj* o)
     {
         int scheme = *(int*)(project + 828);
-        *(int*)((byte*)o + 24) = scheme == 0 ? 0 : (int)myo((CRoadScheme*)scheme);
+        *(int*)((byte*)o + 24) = scheme == 0 ? 0 : (int)RoadScheme_GetFieldType((CRoadScheme*)scheme);
     }
 
     private static CDrawObj* PlanObject(byte* project, int i) => (CDrawObj*)((int*)*(int*)(project + 880))[i];
@@ -205,7 +205,7 @@ internal unsafe partial class Module1
         *(int*)(v + 84) = (int)doc;
         byte* dm = (byte*)@new(68);
         int camera = (int)@new(76);
-        tet(camera);
+        DrawCamera_UpdateCosSin(camera);
         *(int*)(dm + 4) = camera;
         CDrawManager_SetProjMethod((CDrawManager*)dm, EProjMethod.eParallel);
         *(float*)(dm + 8) = *(float*)(dm + 12) = 1f;
@@ -213,13 +213,13 @@ internal unsafe partial class Module1
         *(float*)(dm + 64) = 1f;
         *(int*)(v + 88) = (int)dm;
         DCCreateCompatibleDC((CDC*)(v + 108), null);
-        lbx((CRect*)(v + 132), 0, 0, 400, 300);
+        CRect_SetRect((CRect*)(v + 132), 0, 0, 400, 300);
         *(int*)(dm + 16) = 200;
         *(int*)(dm + 20) = 150;
     }
 
     /// <summary>Opens the plan view: one per document, on draw objects made once from the project.</summary>
-    internal static void qgx(CCalculuxDocument* doc, EViewType type, int aArg3, int aArg4)
+    internal static void OpenDocumentView(CCalculuxDocument* doc, EViewType type, int aArg3, int aArg4)
     {
         byte* project = (byte*)DocumentGetProject(doc);
         if (type != EViewType.Plan || *(int*)(project + 896) != 0) return;
@@ -259,7 +259,7 @@ internal unsafe partial class Module1
             {
                 case EDrawObjType.eRoom when room != 0:
                     sog(&a, 0, 0, 0);
-                    sog(&b, *(float*)(room + 24), *(float*)(room + 28), klb((CRoom*)room));
+                    sog(&b, *(float*)(room + 24), *(float*)(room + 28), Room_GetHeight((CRoom*)room));
                     D3_ExtendBox(&tlf, &brb, &a);
                     D3_ExtendBox(&tlf, &brb, &b);
                     break;
@@ -275,8 +275,8 @@ internal unsafe partial class Module1
             }
             CDrawObj_GetBox(o, &tlf, &brb, dm);
         }
-        rtw((D3*)((byte*)doc + 112), &tlf);
-        rtw((D3*)((byte*)doc + 124), &brb);
+        D3_Assign((D3*)((byte*)doc + 112), &tlf);
+        D3_Assign((D3*)((byte*)doc + 124), &brb);
         DocumentGetBounds(doc, &a, &b);
         float* fa = (float*)&a, fb = (float*)&b;
         Pos c;
@@ -352,7 +352,7 @@ internal unsafe partial class Module1
                     for (int k = 0; k < tda(list); k++)
                     {
                         CDrawManager_InitExtentRect(dm, &r);
-                        oam((CDrawLumObj*)o, k, &r, dm);
+                        CDrawLumObj_ExtendRectByLum((CDrawLumObj*)o, k, &r, dm);
                         CDC_Ellipse(mem, ri[0], ri[1], ri[2], ri[3]);
                     }
                     break;
@@ -380,7 +380,7 @@ internal unsafe partial class Module1
         CDrawManager* dm = (CDrawManager*)*(int*)((byte*)view + 88);
         CRect r;
         int x = *(int*)&point, y = *((int*)&point + 1);
-        lbx(&r, x, y, x, y);
+        CRect_SetRect(&r, x, y, x, y);
         CDC_DPtoLP((CDC*)((byte*)view + 108), (tagRECT*)&r);
         CDrawObj* best = null;
         float bestD = float.MaxValue;
@@ -388,7 +388,7 @@ internal unsafe partial class Module1
         {
             CDrawObj* o = PlanObject(project, i);
             if (CDrawObj_GetType(o) == EDrawObjType.eLum) CDrawLumObj_ResetBase((CDrawLumObj*)o);
-            else ock(o);
+            else CDrawObj_ResetBase(o);
             float d = CDrawObj_GetDistance(o, (CPoint*)&r, dm);
             if (d < bestD) { bestD = d; best = o; }
         }

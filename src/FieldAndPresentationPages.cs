@@ -62,7 +62,7 @@ internal unsafe partial class Module1
 
     internal static unsafe AFX_MSGMAP* LumQualityFigPage_GetMessageMap(CLumQualityFigPage* page)
     {
-        return olp();
+        return LumQualityFigPage_MessageMap();
     }
 
     internal static unsafe void ProjLum_DoDataExchange(CProjLum* dialog, CDataExchange* pDX)
@@ -85,7 +85,7 @@ internal unsafe partial class Module1
 
     internal static unsafe AFX_MSGMAP* ProjLum_GetMessageMap(CProjLum* dialog)
     {
-        return olw();
+        return ProjLum_MessageMap();
     }
 
     /// <summary>
@@ -102,12 +102,13 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// oma runs before WndSetDlgItemInt, which then acts on control 14003, bound at offset 540 in
+    /// ProjLum_ReadBlockCounts runs before WndSetDlgItemInt, which then acts on control 14003,
+    /// bound at offset 540 in
     /// ProjLum_DoDataExchange.
     /// </summary>
     internal static unsafe void ProjLum_OnFirstInputChanged(CProjLum* dialog)
     {
-        oma(dialog);
+        ProjLum_ReadBlockCounts(dialog);
         WndSetDlgItemInt(dialog, 14003, 0, 1);
     }
 
@@ -116,13 +117,13 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe void ProjLum_OnSecondInputChanged(CProjLum* dialog)
     {
-        oma(dialog);
+        ProjLum_ReadBlockCounts(dialog);
         WndSetDlgItemInt(dialog, 14003, 0, 1);
     }
 
     internal static unsafe void ProjLum_OnCommand(CProjLum* dialog)
     {
-        omf(dialog);
+        ProjLum_GenerateBlock(dialog);
     }
 
     internal static unsafe void ReplaceProjLum_DoDataExchange(CReplaceProjLum* dialog, CDataExchange* pDX)
@@ -140,7 +141,7 @@ internal unsafe partial class Module1
 
     internal static unsafe AFX_MSGMAP* ReplaceProjLum_GetMessageMap(CReplaceProjLum* dialog)
     {
-        return omu();
+        return ReplaceProjLum_MessageMap();
     }
 
     /// <summary>
@@ -188,7 +189,7 @@ internal unsafe partial class Module1
 
     internal static unsafe AFX_MSGMAP* ApplFieldDefAthleticPage_GetMessageMap(CApplFieldDefAthleticPage* page)
     {
-        return onj();
+        return ApplFieldDefAthleticPage_MessageMap();
     }
 
     /// <summary>
@@ -242,7 +243,7 @@ internal unsafe partial class Module1
 
     internal static unsafe AFX_MSGMAP* ApplFieldDefBaseballPage_GetMessageMap(CApplFieldDefBaseballPage* page)
     {
-        return onz();
+        return ApplFieldDefBaseballPage_MessageMap();
     }
 
     /// <summary>
@@ -311,7 +312,7 @@ internal unsafe partial class Module1
 
     internal static unsafe AFX_MSGMAP* ApplFieldDefPage_GetMessageMap(CApplFieldDefPage* page)
     {
-        return oop();
+        return ApplFieldDefPage_MessageMap();
     }
 
     /// <summary>
@@ -369,7 +370,7 @@ internal unsafe partial class Module1
 
     internal static unsafe AFX_MSGMAP* ApplFieldDefSheet_GetMessageMap(CApplFieldDefSheet* sheet)
     {
-        return opg();
+        return ApplFieldDefSheet_MessageMap();
     }
 
     internal static unsafe void ApplFieldDefSoftballPage_DoDataExchange(CApplFieldDefSoftballPage* page, CDataExchange* apDX)
@@ -408,7 +409,7 @@ internal unsafe partial class Module1
 
     internal static unsafe AFX_MSGMAP* ApplFieldDefSoftballPage_GetMessageMap(CApplFieldDefSoftballPage* page)
     {
-        return opr();
+        return ApplFieldDefSoftballPage_MessageMap();
     }
 
     /// <summary>
@@ -453,7 +454,7 @@ internal unsafe partial class Module1
 
     internal static unsafe AFX_MSGMAP* CalcPresDefGeneralPage_GetMessageMap(CCalcPresDefGeneralPage* page)
     {
-        return oqi();
+        return CalcPresDefGeneralPage_MessageMap();
     }
 
     /// <summary>
@@ -478,7 +479,7 @@ internal unsafe partial class Module1
 
     internal static unsafe AFX_MSGMAP* CalcPresDefIsoValuePage_GetMessageMap(CCalcPresDefIsoValuePage* page)
     {
-        return oqq();
+        return CalcPresDefIsoValuePage_MessageMap();
     }
 
     /// <summary>
@@ -497,24 +498,24 @@ internal unsafe partial class Module1
         // The count is written before the loop, so the loop bound is the stored count. An empty
         // list stores 0 and copies nothing.
         int* valueCount = (int*)(p + 220);
-        *valueCount = rrv(valuesList);
+        *valueCount = ClxListBox_GetCount(valuesList);
 
         // The float array runs from byte 140 up to the count at 220, which is 80 bytes or 20
         // floats. The list must therefore hold no more than 20 entries.
         float* values = (float*)(p + 140);
         for (int index = 0; index < *valueCount; index++)
         {
-            values[index] = ryv(valuesList, index);
+            values[index] = ClxListBox_GetItemFloat(valuesList, index);
         }
 
         // Radio 8026 at 312 gives 3 and radio 8028 at 396 gives 5. Anything else, including no
         // radio checked, gives 8.
         short* selection = (short*)(p + 224);
-        if (rqa((CClxRadioButton*)(p + 312)) != 0)
+        if (ClxRadioButton_GetCheck((CClxRadioButton*)(p + 312)) != 0)
         {
             *selection = 3;
         }
-        else if (rqa((CClxRadioButton*)(p + 396)) != 0)
+        else if (ClxRadioButton_GetCheck((CClxRadioButton*)(p + 396)) != 0)
         {
             *selection = 5;
         }
@@ -547,7 +548,7 @@ internal unsafe partial class Module1
 
     internal static unsafe AFX_MSGMAP* CalcPresDefPresFormsPage_GetMessageMap(CCalcPresDefPresFormsPage* page)
     {
-        return orf();
+        return CalcPresDefPresFormsPage_MessageMap();
     }
 
     /// <summary>
@@ -583,7 +584,7 @@ internal unsafe partial class Module1
 
     internal static unsafe AFX_MSGMAP* CalcPresDefQualityFigPage_GetMessageMap(CCalcPresDefQualityFigPage* page)
     {
-        return orn();
+        return CalcPresDefQualityFigPage_MessageMap();
     }
 
     /// <summary>
@@ -607,7 +608,7 @@ internal unsafe partial class Module1
 
     internal static unsafe AFX_MSGMAP* CalcPresDefSheet_GetMessageMap(CCalcPresDefSheet* sheet)
     {
-        return orr();
+        return CalcPresDefSheet_MessageMap();
     }
 
     /// <summary>
@@ -621,7 +622,7 @@ internal unsafe partial class Module1
         CPreferences* previous = (CPreferences*)*preferencesSlot;
         if (previous != null)
         {
-            tjq(previous);
+            Preferences_Destruct(previous);
             delete((void*)previous);
         }
 
@@ -713,6 +714,6 @@ internal unsafe partial class Module1
 
     internal static unsafe AFX_MSGMAP* CostCalcDlg_GetMessageMap(CCostCalcDlg* dialog)
     {
-        return osf();
+        return CostCalcDlg_MessageMap();
     }
 }

@@ -53,8 +53,8 @@ internal unsafe partial class Module1
             CLumDimensionsPage_LoadOuterShape(self, lumDat);
             CLumDimensionsPage_LoadLitShape(self, lumDat);
             CLumDimensionsPage_LoadAngle(self, lumDat);
-            okf(self, (ELumShape)(*(short*)((byte*)lumDat + 572)));
-            oke(self, (ELumShape)(*(short*)((byte*)lumDat + 556)));
+            LumDimensionsPage_EnableOuterShapeEdits(self, (ELumShape)(*(short*)((byte*)lumDat + 572)));
+            LumDimensionsPage_EnableLitShapeEdits(self, (ELumShape)(*(short*)((byte*)lumDat + 556)));
         }
         return r;
     }
@@ -77,13 +77,13 @@ internal unsafe partial class Module1
         WndEnableWindow((CWnd*)(page + third), s == 3 ? 1 : 0);
     }
 
-    internal static void okf(CLumDimensionsPage* page, ELumShape shape) => EnableShapeEdits((byte*)page, 700, 560, 840, shape);
+    internal static void LumDimensionsPage_EnableOuterShapeEdits(CLumDimensionsPage* page, ELumShape shape) => EnableShapeEdits((byte*)page, 700, 560, 840, shape);
 
-    internal static void oke(CLumDimensionsPage* page, ELumShape shape) => EnableShapeEdits((byte*)page, 1388, 1248, 1528, shape);
+    internal static void LumDimensionsPage_EnableLitShapeEdits(CLumDimensionsPage* page, ELumShape shape) => EnableShapeEdits((byte*)page, 1388, 1248, 1528, shape);
 
-    internal static void tfs(CLumDat* lumDat, double angle) => *(double*)((byte*)lumDat + 848) = angle;
+    internal static void CLumDat_SetAngle(CLumDat* lumDat, double angle) => *(double*)((byte*)lumDat + 848) = angle;
 
-    internal static void tik(CLumType* lumType, int lumDat) => *(int*)((byte*)lumType + 140) = lumDat;
+    internal static void CLumType_SetLumDat(CLumType* lumType, int lumDat) => *(int*)((byte*)lumType + 140) = lumDat;
 
     // ---- project luminaire dialogs ----
 
@@ -94,13 +94,13 @@ internal unsafe partial class Module1
         *(int*)((byte*)self + 880) = *(int*)(project + 860);
     }
 
-    internal static void oma(CProjLum* self)
+    internal static void ProjLum_ReadBlockCounts(CProjLum* self)
     {
         *(int*)((byte*)self + 884) = WndGetDlgItemInt((CWnd*)self, 14013);
         *(int*)((byte*)self + 888) = WndGetDlgItemInt((CWnd*)self, 14014);
     }
 
-    internal static void omf(CProjLum* self)
+    internal static void ProjLum_GenerateBlock(CProjLum* self)
     {
         int nw, nl;
         float rot;
@@ -126,7 +126,7 @@ internal unsafe partial class Module1
 
     internal static void ond(CReplaceProjLum* self)
     {
-        tik((CLumType*)*(int*)((byte*)self + 632), *(int*)((byte*)self + 636));
+        CLumType_SetLumDat((CLumType*)*(int*)((byte*)self + 632), *(int*)((byte*)self + 636));
         DialogEndDialog((CDialog*)self, 1);
     }
 
@@ -171,7 +171,7 @@ internal unsafe partial class Module1
         return self;
     }
 
-    internal static void tjq(CPreferences* self)
+    internal static void Preferences_Destruct(CPreferences* self)
     {
         if (*(int*)((byte*)self + 76) != 0) delete(*(int*)((byte*)self + 76));
     }
@@ -194,33 +194,33 @@ internal unsafe partial class Module1
 
     // ---- message maps ----
 
-    internal static AFX_MSGMAP* oiu() => AfxMakeMap(ref s_oiu, AfxBase);
-    internal static AFX_MSGMAP* ojj() => AfxMakeMap(ref s_ojj, AfxBase);
-    internal static AFX_MSGMAP* ojn() => AfxMakeMap(ref s_ojn, AfxBase);
-    internal static AFX_MSGMAP* okv() => AfxMakeMap(ref s_okv, AfxBase);
-    internal static AFX_MSGMAP* olf() => AfxMakeMap(ref s_olf, AfxBase);
-    internal static AFX_MSGMAP* olp() => AfxMakeMap(ref s_olp, AfxBase);
-    internal static AFX_MSGMAP* opg() => AfxMakeMap(ref s_opg, AfxBase);
-    internal static AFX_MSGMAP* oqi() => AfxMakeMap(ref s_oqi, AfxBase);
-    internal static AFX_MSGMAP* orf() => AfxMakeMap(ref s_orf, AfxBase);
-    internal static AFX_MSGMAP* orn() => AfxMakeMap(ref s_orn, AfxBase);
-    internal static AFX_MSGMAP* orr() => AfxMakeMap(ref s_orr, AfxBase);
-    internal static AFX_MSGMAP* osf() => AfxMakeMap(ref s_osf, AfxBase);
+    internal static AFX_MSGMAP* LumCartesianPage_MessageMap() => AfxMakeMap(ref s_oiu, AfxBase);
+    internal static AFX_MSGMAP* LumDescriptionPage_MessageMap() => AfxMakeMap(ref s_ojj, AfxBase);
+    internal static AFX_MSGMAP* LumDetailsSheet_MessageMap() => AfxMakeMap(ref s_ojn, AfxBase);
+    internal static AFX_MSGMAP* LumIsoCandelaPage_MessageMap() => AfxMakeMap(ref s_okv, AfxBase);
+    internal static AFX_MSGMAP* LumPolarPage_MessageMap() => AfxMakeMap(ref s_olf, AfxBase);
+    internal static AFX_MSGMAP* LumQualityFigPage_MessageMap() => AfxMakeMap(ref s_olp, AfxBase);
+    internal static AFX_MSGMAP* ApplFieldDefSheet_MessageMap() => AfxMakeMap(ref s_opg, AfxBase);
+    internal static AFX_MSGMAP* CalcPresDefGeneralPage_MessageMap() => AfxMakeMap(ref s_oqi, AfxBase);
+    internal static AFX_MSGMAP* CalcPresDefPresFormsPage_MessageMap() => AfxMakeMap(ref s_orf, AfxBase);
+    internal static AFX_MSGMAP* CalcPresDefQualityFigPage_MessageMap() => AfxMakeMap(ref s_orn, AfxBase);
+    internal static AFX_MSGMAP* CalcPresDefSheet_MessageMap() => AfxMakeMap(ref s_orr, AfxBase);
+    internal static AFX_MSGMAP* CostCalcDlg_MessageMap() => AfxMakeMap(ref s_osf, AfxBase);
 
-    internal static AFX_MSGMAP* ojz() => AfxMakeMap(ref s_ojz, AfxBase,
+    internal static AFX_MSGMAP* LumDimensionsPage_MessageMap() => AfxMakeMap(ref s_ojz, AfxBase,
         On(273, 1, 7007, 7007, 1, (void*)(delegate*<CLumDimensionsPage*, void>)&CLumDimensionsPage_OnOuterShapeChange),
         On(273, 1, 7006, 7006, 1, (void*)(delegate*<CLumDimensionsPage*, void>)&CLumDimensionsPage_OnLitShapeChange));
 
-    internal static AFX_MSGMAP* olw() => AfxMakeMap(ref s_olw, AfxBase,
+    internal static AFX_MSGMAP* ProjLum_MessageMap() => AfxMakeMap(ref s_olw, AfxBase,
         On(273, 768, 14013, 14013, 1, (void*)(delegate*<CProjLum*, void>)&ProjLum_OnFirstInputChanged),
         On(273, 768, 14014, 14014, 1, (void*)(delegate*<CProjLum*, void>)&ProjLum_OnSecondInputChanged),
         On(273, 0, 14002, 14002, 1, (void*)(delegate*<CProjLum*, void>)&ProjLum_OnCommand),
         On(273, 0, 1, 1, 1, (void*)(delegate*<CProjLum*, void>)&ProjLum_RunIfApplicationActive));
 
-    internal static AFX_MSGMAP* omu() => AfxMakeMap(ref s_omu, AfxBase,
+    internal static AFX_MSGMAP* ReplaceProjLum_MessageMap() => AfxMakeMap(ref s_omu, AfxBase,
         On(273, 0, 1, 1, 1, (void*)(delegate*<CReplaceProjLum*, void>)&ReplaceProjLum_RunIfApplicationActive));
 
-    internal static AFX_MSGMAP* oop() => AfxMakeMap(ref s_oop, AfxBase,
+    internal static AFX_MSGMAP* ApplFieldDefPage_MessageMap() => AfxMakeMap(ref s_oop, AfxBase,
         On(273, 0, 8074, 8074, 1, (void*)(delegate*<CApplFieldDefPage*, void>)&ApplFieldDefPage_OnChange1),
         On(273, 0, 8075, 8075, 1, (void*)(delegate*<CApplFieldDefPage*, void>)&ApplFieldDefPage_OnChange2),
         On(273, 0, 8076, 8076, 1, (void*)(delegate*<CApplFieldDefPage*, void>)&ApplFieldDefPage_OnChange3),
@@ -228,27 +228,27 @@ internal unsafe partial class Module1
         On(273, 0, 8078, 8078, 1, (void*)(delegate*<CApplFieldDefPage*, void>)&ApplFieldDefPage_OnChange5),
         On(273, 1, 8252, 8252, 1, (void*)(delegate*<CApplFieldDefPage*, void>)&ApplFieldDefPage_OnTableSelected));
 
-    internal static AFX_MSGMAP* onj() => AfxMakeMap(ref s_onj, AfxBase,
+    internal static AFX_MSGMAP* ApplFieldDefAthleticPage_MessageMap() => AfxMakeMap(ref s_onj, AfxBase,
         On(273, 0, 8231, 8231, 1, (void*)(delegate*<CApplFieldDefAthleticPage*, void>)&ApplFieldDefAthleticPage_OnChange1),
         On(273, 0, 8230, 8230, 1, (void*)(delegate*<CApplFieldDefAthleticPage*, void>)&ApplFieldDefAthleticPage_OnChange2),
         On(273, 0, 8229, 8229, 1, (void*)(delegate*<CApplFieldDefAthleticPage*, void>)&ApplFieldDefAthleticPage_OnChange3));
 
-    internal static AFX_MSGMAP* onz() => AfxMakeMap(ref s_onz, AfxBase,
+    internal static AFX_MSGMAP* ApplFieldDefBaseballPage_MessageMap() => AfxMakeMap(ref s_onz, AfxBase,
         On(273, 0, 8208, 8208, 1, (void*)(delegate*<CApplFieldDefBaseballPage*, void>)&ApplFieldDefBaseballPage_OnChange1),
         On(273, 0, 8207, 8207, 1, (void*)(delegate*<CApplFieldDefBaseballPage*, void>)&ApplFieldDefBaseballPage_OnChange2),
         On(273, 0, 8206, 8206, 1, (void*)(delegate*<CApplFieldDefBaseballPage*, void>)&ApplFieldDefBaseballPage_OnChange3));
 
-    internal static AFX_MSGMAP* opr() => AfxMakeMap(ref s_opr, AfxBase,
+    internal static AFX_MSGMAP* ApplFieldDefSoftballPage_MessageMap() => AfxMakeMap(ref s_opr, AfxBase,
         On(273, 0, 8184, 8184, 1, (void*)(delegate*<CApplFieldDefSoftballPage*, void>)&ApplFieldDefSoftballPage_OnChange1),
         On(273, 0, 8183, 8183, 1, (void*)(delegate*<CApplFieldDefSoftballPage*, void>)&ApplFieldDefSoftballPage_OnChange2),
         On(273, 0, 8182, 8182, 1, (void*)(delegate*<CApplFieldDefSoftballPage*, void>)&ApplFieldDefSoftballPage_OnChange3));
 
-    internal static AFX_MSGMAP* oqq() => AfxMakeMap(ref s_oqq, AfxBase,
+    internal static AFX_MSGMAP* CalcPresDefIsoValuePage_MessageMap() => AfxMakeMap(ref s_oqq, AfxBase,
         On(273, 0, 8026, 8026, 1, (void*)(delegate*<CCalcPresDefIsoValuePage*, void>)&CalcPresDefIsoValuePage_OnChange),
         On(273, 0, 8027, 8027, 1, (void*)(delegate*<CCalcPresDefIsoValuePage*, void>)&CalcPresDefIsoValuePage_OnChange),
         On(273, 0, 8028, 8028, 1, (void*)(delegate*<CCalcPresDefIsoValuePage*, void>)&CalcPresDefIsoValuePage_OnChange),
         On(273, 768, 8022, 8022, 1, (void*)(delegate*<CCalcPresDefIsoValuePage*, void>)&CalcPresDefIsoValuePage_OnChange));
 
-    internal static AFX_MSGMAP* qcc() => AfxMakeMap(ref s_qcc, AfxBase,
+    internal static AFX_MSGMAP* AboutDlgMessageMap() => AfxMakeMap(ref s_qcc, AfxBase,
         On(32, 0, 0, 0, 3, (void*)(delegate*<CAboutDlg*, CWnd*, uint, uint, int>)&AboutDlgOnSetCursor));
 }

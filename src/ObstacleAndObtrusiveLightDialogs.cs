@@ -10,7 +10,7 @@ internal partial class Module1
     /// text edit at 560, number edits at 688 to 1668, radio buttons at 1808 to 2060, and plain
     /// controls from 2544. A change to that shared layout must be made in all three routines.
     /// </summary>
-    internal static unsafe void mik(CObstacleHalfPillarDlg* pThis, CDataExchange* pDX)
+    internal static unsafe void ObstacleHalfPillarDlg_DoDataExchange(CObstacleHalfPillarDlg* pThis, CDataExchange* pDX)
     {
         rpi((CClxDialog*)pThis, pDX);
         // Ids 1 and 2 are the standard Windows OK and Cancel identifiers.
@@ -64,30 +64,31 @@ internal partial class Module1
         kbi((CClxDialog*)pThis, pDX, 4646, (CClxComboBox*)((IntPtr)pThis + 168));
     }
 
-    internal static unsafe AFX_MSGMAP* mil(CObstacleHalfPillarDlg* pThis)
+    internal static unsafe AFX_MSGMAP* ObstacleHalfPillarDlg_GetMessageMap(CObstacleHalfPillarDlg* pThis)
     {
-        return mim();
+        return ObstacleHalfPillarDlg_MessageMap();
     }
 
-    internal static unsafe void mjf(CObstacleHalfPillarDlg* pThis)
+    internal static unsafe void ObstacleHalfPillarDlg_OnClickedRadio(CObstacleHalfPillarDlg* pThis)
     {
         mhz((CObstacleDlg*)pThis);
     }
 
-    internal static unsafe void mjg(CObstacleHalfPillarDlg* pThis)
+    internal static unsafe void ObstacleHalfPillarDlg_OnKillFocusValue(CObstacleHalfPillarDlg* pThis)
     {
         mia((CObstacleDlg*)pThis);
     }
 
-    internal static unsafe void mjh(CObstacleHalfPillarDlg* pThis)
+    internal static unsafe void ObstacleHalfPillarDlg_OnOK(CObstacleHalfPillarDlg* pThis)
     {
         mif((CObstacleDlg*)pThis);
     }
 
     /// <summary>
-    /// Same pattern as mik, for the pillar dialog. Its own number edits are at 4560 and 4700.
+    /// Same pattern as ObstacleHalfPillarDlg_DoDataExchange, for the pillar dialog. Its own number
+    /// edits are at 4560 and 4700.
     /// </summary>
-    internal static unsafe void mjl(CObstaclePillarDlg* pThis, CDataExchange* pDX)
+    internal static unsafe void ObstaclePillarDlg_DoDataExchange(CObstaclePillarDlg* pThis, CDataExchange* pDX)
     {
         rpi((CClxDialog*)pThis, pDX);
         DDX_Control(pDX, 1, (CWnd*)((IntPtr)pThis + 2544));
@@ -132,27 +133,27 @@ internal partial class Module1
         kbi((CClxDialog*)pThis, pDX, 4599, (CClxComboBox*)((IntPtr)pThis + 168));
     }
 
-    internal static unsafe AFX_MSGMAP* mjm(CObstaclePillarDlg* pThis)
+    internal static unsafe AFX_MSGMAP* ObstaclePillarDlg_GetMessageMap(CObstaclePillarDlg* pThis)
     {
-        return mjn();
+        return ObstaclePillarDlg_MessageMap();
     }
 
-    internal static unsafe void mke(CObstaclePillarDlg* pThis)
+    internal static unsafe void ObstaclePillarDlg_OnClickedRadio(CObstaclePillarDlg* pThis)
     {
         mhz((CObstacleDlg*)pThis);
     }
 
-    internal static unsafe void mkf(CObstaclePillarDlg* pThis)
+    internal static unsafe void ObstaclePillarDlg_OnKillFocusValue(CObstaclePillarDlg* pThis)
     {
         mia((CObstacleDlg*)pThis);
     }
 
-    internal static unsafe void mkg(CObstaclePillarDlg* pThis)
+    internal static unsafe void ObstaclePillarDlg_OnOK(CObstaclePillarDlg* pThis)
     {
         mif((CObstacleDlg*)pThis);
     }
 
-    internal static unsafe CPolyLine* mkh(CObstacle* pThis)
+    internal static unsafe CPolyLine* Obstacle_GetPolyLine(CObstacle* pThis)
     {
         return (CPolyLine*)*(int*)((IntPtr)pThis + 272);
     }
@@ -161,7 +162,7 @@ internal partial class Module1
     /// Same pattern for the poly-block dialog. It adds nine statics from 4308 to 4980, number edits
     /// from 5064 to 5484, and a list box at 5624.
     /// </summary>
-    internal static unsafe void mkl(CObstaclePolyBlockDlg* pThis, CDataExchange* pDX)
+    internal static unsafe void ObstaclePolyBlockDlg_DoDataExchange(CObstaclePolyBlockDlg* pThis, CDataExchange* pDX)
     {
         rpi((CClxDialog*)pThis, pDX);
         DDX_Control(pDX, 1, (CWnd*)((IntPtr)pThis + 2544));
@@ -215,27 +216,27 @@ internal partial class Module1
         kbi((CClxDialog*)pThis, pDX, 4692, (CClxComboBox*)((IntPtr)pThis + 168));
     }
 
-    internal static unsafe AFX_MSGMAP* mkm(CObstaclePolyBlockDlg* pThis)
+    internal static unsafe AFX_MSGMAP* ObstaclePolyBlockDlg_GetMessageMap(CObstaclePolyBlockDlg* pThis)
     {
-        return mkn();
+        return ObstaclePolyBlockDlg_MessageMap();
     }
 
-    internal static unsafe void mli(CObstaclePolyBlockDlg* pThis)
+    internal static unsafe void ObstaclePolyBlockDlg_OnClickedRadio(CObstaclePolyBlockDlg* pThis)
     {
         mhz((CObstacleDlg*)pThis);
     }
 
-    internal static unsafe void mlj(CObstaclePolyBlockDlg* pThis)
+    internal static unsafe void ObstaclePolyBlockDlg_OnKillFocusValue(CObstaclePolyBlockDlg* pThis)
     {
         mia((CObstacleDlg*)pThis);
     }
 
-    internal static unsafe void mlk(CObstaclePolyBlockDlg* pThis)
+    internal static unsafe void ObstaclePolyBlockDlg_OnOK(CObstaclePolyBlockDlg* pThis)
     {
         mif((CObstacleDlg*)pThis);
     }
 
-    internal static unsafe void mlo(CObstaclesDlg* pThis, CDataExchange* pDX)
+    internal static unsafe void ObstaclesDlg_DoDataExchange(CObstaclesDlg* pThis, CDataExchange* pDX)
     {
         DDX_Control(pDX, 2, (CWnd*)((IntPtr)pThis + 120));
         DDX_Control(pDX, 4504, (CWnd*)((IntPtr)pThis + 400));
@@ -245,64 +246,65 @@ internal partial class Module1
         DDX_Control(pDX, 4501, (CWnd*)((IntPtr)pThis + 652));
     }
 
-    internal static unsafe AFX_MSGMAP* mlp(CObstaclesDlg* pThis)
+    internal static unsafe AFX_MSGMAP* ObstaclesDlg_GetMessageMap(CObstaclesDlg* pThis)
     {
-        return mlq();
+        return ObstaclesDlg_MessageMap();
     }
 
-    internal static unsafe void mlt(CObstaclesDlg* pThis)
+    internal static unsafe void ObstaclesDlg_OnClickedDelete(CObstaclesDlg* pThis)
     {
-        mmc(pThis);
+        ObstaclesDlg_DeleteCurrentObstacle(pThis);
     }
 
     /// <summary>
     /// Each of these four handlers passes a fixed EObstacleType from 0 to 3 to mlw. The casts
     /// depend on the enum keeping those values.
     /// </summary>
-    internal static unsafe void mlu(CObstaclesDlg* pThis)
+    internal static unsafe void ObstaclesDlg_OnClickedAddType0(CObstaclesDlg* pThis)
     {
         mlw(pThis, (EObstacleType)0);
     }
 
-    internal static unsafe void mlx(CObstaclesDlg* pThis)
+    internal static unsafe void ObstaclesDlg_OnClickedAddType1(CObstaclesDlg* pThis)
     {
         mlw(pThis, (EObstacleType)1);
     }
 
-    internal static unsafe void mly(CObstaclesDlg* pThis)
+    internal static unsafe void ObstaclesDlg_OnClickedAddType2(CObstaclesDlg* pThis)
     {
         mlw(pThis, (EObstacleType)2);
     }
 
-    internal static unsafe void mlz(CObstaclesDlg* pThis)
+    internal static unsafe void ObstaclesDlg_OnClickedAddType3(CObstaclesDlg* pThis)
     {
         mlw(pThis, (EObstacleType)3);
     }
 
-    internal static unsafe void mml(CObtrusiveLightListDlg* pThis, CDataExchange* pDX)
+    internal static unsafe void ObtrusiveLightListDlg_DoDataExchange(CObtrusiveLightListDlg* pThis, CDataExchange* pDX)
     {
         rpi((CClxDialog*)pThis, pDX);
         DDX_Control(pDX, 1, (CWnd*)((IntPtr)pThis + 120));
         DDX_Control(pDX, 15019, (CWnd*)((IntPtr)pThis + 208));
     }
 
-    internal static unsafe AFX_MSGMAP* mmm(CObtrusiveLightListDlg* pThis)
+    internal static unsafe AFX_MSGMAP* ObtrusiveLightListDlg_GetMessageMap(CObtrusiveLightListDlg* pThis)
     {
-        return mmn();
+        return ObtrusiveLightListDlg_MessageMap();
     }
 
     /// <summary>
-    /// The sheet at offset 208 is the control bound to 15019 in mml. rpj runs before any call on
+    /// The sheet at offset 208 is the control bound to 15019 in
+    /// ObtrusiveLightListDlg_DoDataExchange. ClxDialog_OnInitDialog runs before any call on
     /// it.
     /// </summary>
-    internal static unsafe int mmo(CObtrusiveLightListDlg* pThis)
+    internal static unsafe int ObtrusiveLightListDlg_OnInitDialog(CObtrusiveLightListDlg* pThis)
     {
-        Module1.rpj((CClxDialog*)pThis);
+        Module1.ClxDialog_OnInitDialog((CClxDialog*)pThis);
         CObtrusiveLightListDlg* sheet = (CObtrusiveLightListDlg*)((IntPtr)pThis + 208);
         // Columns 1 to 16 are each set with the same sequence. siq gives a string id, ryb a cell
         // type and rye a width. Then comes an optional sin, and sil with a lower and an upper
         // bound. Columns 1, 2, 3 and 10 get no sin call.
-        rxy((CClxSpreadSheet*)sheet, 16, 0, 1, 1, (ESSSelectionType)3, (ESSResizeType)1, (CWnd*)pThis);
+        ClxSpreadSheet_Create((CClxSpreadSheet*)sheet, 16, 0, 1, 1, (ESSSelectionType)3, (ESSResizeType)1, (CWnd*)pThis);
         ryc((CClxSpreadSheet*)sheet, (EClxStyle)1);
         siq((CClxSpreadSheet*)sheet, 1, 0, 3041);
         ryb((CClxSpreadSheet*)sheet, 1, (ESSCellType)1);
@@ -393,12 +395,12 @@ internal partial class Module1
         return 0;
     }
 
-    internal static unsafe CRuntimeClass* mms()
+    internal static unsafe CRuntimeClass* ObtrusiveLightMIPage_GetBaseClass()
     {
         return CWndRuntimeClass();
     }
 
-    internal static unsafe void mmx(CObtrusiveLightMIPage* pThis, CDataExchange* pDX)
+    internal static unsafe void ObtrusiveLightMIPage_DoDataExchange(CObtrusiveLightMIPage* pThis, CDataExchange* pDX)
     {
         Module1.rsy((CClxPropertyPage*)pThis, pDX);
         DDX_Control(pDX, 15001, (CWnd*)((IntPtr)pThis + 144));
@@ -408,22 +410,22 @@ internal partial class Module1
         DDX_Control(pDX, 15004, (CWnd*)((IntPtr)pThis + 904));
     }
 
-    internal static unsafe AFX_MSGMAP* mmy(CObtrusiveLightMIPage* pThis)
+    internal static unsafe AFX_MSGMAP* ObtrusiveLightMIPage_GetMessageMap(CObtrusiveLightMIPage* pThis)
     {
-        return mmz();
+        return ObtrusiveLightMIPage_MessageMap();
     }
 
-    internal static unsafe int mnj(da* pThis)
+    internal static unsafe int ListMICalculation_GetCount(da* pThis)
     {
         return *(int*)((IntPtr)pThis + 12);
     }
 
-    internal static unsafe CRuntimeClass* mnl()
+    internal static unsafe CRuntimeClass* ObtrusiveLightMLPage_GetBaseClass()
     {
         return CWndRuntimeClass();
     }
 
-    internal static unsafe void mnq(CObtrusiveLightMLPage* pThis, CDataExchange* pDX)
+    internal static unsafe void ObtrusiveLightMLPage_DoDataExchange(CObtrusiveLightMLPage* pThis, CDataExchange* pDX)
     {
         Module1.rsy((CClxPropertyPage*)pThis, pDX);
         DDX_Control(pDX, 15013, (CWnd*)((IntPtr)pThis + 144));
@@ -434,37 +436,37 @@ internal partial class Module1
         DDX_Control(pDX, 15016, (CWnd*)((IntPtr)pThis + 988));
     }
 
-    internal static unsafe AFX_MSGMAP* mnr(CObtrusiveLightMLPage* pThis)
+    internal static unsafe AFX_MSGMAP* ObtrusiveLightMLPage_GetMessageMap(CObtrusiveLightMLPage* pThis)
     {
-        return mns();
+        return ObtrusiveLightMLPage_MessageMap();
     }
 
-    internal static unsafe int mod(db* pThis)
+    internal static unsafe int ListMLCalculation_GetCount(db* pThis)
     {
         return *(int*)((IntPtr)pThis + 12);
     }
 
-    internal static unsafe AFX_MSGMAP* mof(CObtrusiveLightSheet* pThis)
+    internal static unsafe AFX_MSGMAP* ObtrusiveLightSheet_GetMessageMap(CObtrusiveLightSheet* pThis)
     {
-        return mog();
+        return ObtrusiveLightSheet_MessageMap();
     }
 
-    internal static unsafe void mol(CObtrusiveLightSheet* pThis)
+    internal static unsafe void ObtrusiveLightSheet_OnClickedNext(CObtrusiveLightSheet* pThis)
     {
         PropertySheetPressButton((CPropertySheet*)pThis, 1);
     }
 
-    internal static unsafe void mom(CObtrusiveLightSheet* pThis)
+    internal static unsafe void ObtrusiveLightSheet_OnClickedFinish(CObtrusiveLightSheet* pThis)
     {
         PropertySheetPressButton((CPropertySheet*)pThis, 2);
     }
 
-    internal static unsafe CRuntimeClass* mon()
+    internal static unsafe CRuntimeClass* ObtrusiveLightTIPage_GetBaseClass()
     {
         return CWndRuntimeClass();
     }
 
-    internal static unsafe void mos(CObtrusiveLightTIPage* pThis, CDataExchange* pDX)
+    internal static unsafe void ObtrusiveLightTIPage_DoDataExchange(CObtrusiveLightTIPage* pThis, CDataExchange* pDX)
     {
         Module1.rsy((CClxPropertyPage*)pThis, pDX);
         DDX_Control(pDX, 15007, (CWnd*)((IntPtr)pThis + 144));
@@ -472,37 +474,37 @@ internal partial class Module1
         DDX_Control(pDX, 15009, (CWnd*)((IntPtr)pThis + 524));
     }
 
-    internal static unsafe AFX_MSGMAP* mot(CObtrusiveLightTIPage* pThis)
+    internal static unsafe AFX_MSGMAP* ObtrusiveLightTIPage_GetMessageMap(CObtrusiveLightTIPage* pThis)
     {
-        return mou();
+        return ObtrusiveLightTIPage_MessageMap();
     }
 
-    internal static unsafe int mpa(df* pThis)
+    internal static unsafe int ListTICalculation_GetCount(df* pThis)
     {
         return *(int*)((IntPtr)pThis + 12);
     }
 
-    internal static unsafe CRuntimeClass* mpc()
+    internal static unsafe CRuntimeClass* ObtrusiveLightULRPage_GetBaseClass()
     {
         return CWndRuntimeClass();
     }
 
-    internal static unsafe void mph(CObtrusiveLightULRPage* pThis, CDataExchange* pDX)
+    internal static unsafe void ObtrusiveLightULRPage_DoDataExchange(CObtrusiveLightULRPage* pThis, CDataExchange* pDX)
     {
         Module1.rsy((CClxPropertyPage*)pThis, pDX);
         DDX_Control(pDX, 15011, (CWnd*)((IntPtr)pThis + 144));
     }
 
-    internal static unsafe AFX_MSGMAP* mpi(CObtrusiveLightULRPage* pThis)
+    internal static unsafe AFX_MSGMAP* ObtrusiveLightULRPage_GetMessageMap(CObtrusiveLightULRPage* pThis)
     {
-        return mpj();
+        return ObtrusiveLightULRPage_MessageMap();
     }
 
-    internal static unsafe void mpl(CObtrusiveLightULRPage* pThis, int aSubject, int aHint, int aData1, int aData2)
+    internal static unsafe void ObtrusiveLightULRPage_Update(CObtrusiveLightULRPage* pThis, int aSubject, int aHint, int aData1, int aData2)
     {
     }
 
-    internal static unsafe void mpq(CProfileOptPage* pThis, CDataExchange* pDX)
+    internal static unsafe void ProfileOptPage_DoDataExchange(CProfileOptPage* pThis, CDataExchange* pDX)
     {
         Module1.rsy((CClxPropertyPage*)pThis, pDX);
         DDX_Control(pDX, 13040, (CWnd*)((IntPtr)pThis + 140));
@@ -529,32 +531,32 @@ internal partial class Module1
         khj((CClxPropertyPage*)pThis, pDX, 13076, (CClxNumEdit*)((IntPtr)pThis + 2100));
     }
 
-    internal static unsafe AFX_MSGMAP* mpr(CProfileOptPage* pThis)
+    internal static unsafe AFX_MSGMAP* ProfileOptPage_GetMessageMap(CProfileOptPage* pThis)
     {
-        return mps();
+        return ProfileOptPage_MessageMap();
     }
 
-    internal static unsafe void mpw(CListFloat* pThis)
+    internal static unsafe void ListFloat_Destruct(CListFloat* pThis)
     {
-        Module1.kce((cw*)pThis);
+        Module1.ListFloatBase_RemoveAll((cw*)pThis);
     }
 
-    internal static unsafe short mqd(CRequirement* pThis)
+    internal static unsafe short Requirement_GetFrequency(CRequirement* pThis)
     {
         return *(short*)pThis;
     }
 
-    internal static unsafe int mqe(CQualityFigurePres* pThis)
+    internal static unsafe int QualityFigurePres_GetValue124(CQualityFigurePres* pThis)
     {
         return *(int*)((IntPtr)pThis + 124);
     }
 
-    internal static unsafe int mqf(CQualityFigurePres* pThis)
+    internal static unsafe int QualityFigurePres_GetValue140(CQualityFigurePres* pThis)
     {
         return *(int*)((IntPtr)pThis + 140);
     }
 
-    internal static unsafe int mqg(CQualityFigurePres* pThis)
+    internal static unsafe int QualityFigurePres_GetValue156(CQualityFigurePres* pThis)
     {
         return *(int*)((IntPtr)pThis + 156);
     }
@@ -564,7 +566,7 @@ internal partial class Module1
     /// spreadsheet at 1704 (13060), the combos at 648 (13055) and 1040 (13070), and the edit at
     /// 1432 (13072). Their offsets must stay in step with those methods.
     /// </summary>
-    internal static unsafe void mqk(CProfileQualityFigPage* pThis, CDataExchange* apDX)
+    internal static unsafe void ProfileQualityFigPage_DoDataExchange(CProfileQualityFigPage* pThis, CDataExchange* apDX)
     {
         Module1.rsy((CClxPropertyPage*)pThis, apDX);
         DDX_Control(apDX, 13062, (CWnd*)((IntPtr)pThis + 144));
@@ -580,16 +582,16 @@ internal partial class Module1
         DDX_Control(apDX, 13060, (CWnd*)((IntPtr)pThis + 1704));
     }
 
-    internal static unsafe AFX_MSGMAP* mql(CProfileQualityFigPage* pThis)
+    internal static unsafe AFX_MSGMAP* ProfileQualityFigPage_GetMessageMap(CProfileQualityFigPage* pThis)
     {
-        return mqm();
+        return ProfileQualityFigPage_MessageMap();
     }
 
     /// <summary>
     /// Refreshes columns 3 to 6 of the spreadsheet at offset 1704 for the current usage type. If
     /// PropertyPageOnSetActive gives 0, the page returns 0 at once and the sheet is left as it was.
     /// </summary>
-    internal static unsafe int mqp(CProfileQualityFigPage* pThis)
+    internal static unsafe int ProfileQualityFigPage_OnSetActive(CProfileQualityFigPage* pThis)
     {
         if (PropertyPageOnSetActive((CPropertyPage*)pThis) == 0)
         {
@@ -599,7 +601,8 @@ internal partial class Module1
         // rya is called with 0 here and with 1 after the switch. Keep every column change between
         // the two calls, and keep both calls on every path that reaches the switch.
         rya((CClxSpreadSheet*)sheet, 0);
-        // The int at offset 2000 is the same field mqq passes to stl, so the columns chosen here
+        // The int at offset 2000 is the same field ProfileQualityFigPage_OnKillActive passes to
+        // stl, so the columns chosen here
         // follow whatever that field holds.
         EReqUsageType eReqUsageType = srv(*(int*)((IntPtr)pThis + 2000));
         switch (eReqUsageType)
@@ -642,7 +645,7 @@ internal partial class Module1
     /// zero: if mqu returns 0, then mqw, mqy and mrc are never called. Reordering the chain
     /// therefore changes which checks run.
     /// </summary>
-    internal static unsafe int mqq(CProfileQualityFigPage* pThis)
+    internal static unsafe int ProfileQualityFigPage_OnKillActive(CProfileQualityFigPage* pThis)
     {
         int result = ((Module1.mqu((CProfileQualityFigPage*)pThis, 1) != 0 && Module1.mqw((CProfileQualityFigPage*)pThis, 1) != 0 && Module1.mqy((CProfileQualityFigPage*)pThis, 1) != 0 && Module1.mrc((CProfileQualityFigPage*)pThis, 1) != 0) ? 1 : 0);
         // This runs whether or not the checks passed. The requirement at offset 2004 is handed to
@@ -651,9 +654,10 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void mqv(CProfileQualityFigPage* pThis)
+    internal static unsafe void ProfileQualityFigPage_ShowUsageType(CProfileQualityFigPage* pThis)
     {
-        // Selects in the combo at offset 648, bound to control 13055 in mqk, using the short
+        // Selects in the combo at offset 648, bound to control 13055 in
+        // ProfileQualityFigPage_DoDataExchange, using the short
         // stored at offset 2066.
         rqw((CClxComboBox*)((IntPtr)pThis + 648), *(short*)((IntPtr)pThis + 2066));
     }
@@ -662,7 +666,7 @@ internal partial class Module1
     /// Copies the float at offset 28 of the table chosen in the combo at offset 1040 (control
     /// 13070) into the number edit at offset 1432 (control 13072).
     /// </summary>
-    internal static unsafe void mqz(CProfileQualityFigPage* pThis)
+    internal static unsafe void ProfileQualityFigPage_OnSelChangeRTable(CProfileQualityFigPage* pThis)
     {
         CRTable* ptr = (CRTable*)rra((CClxComboBox*)((IntPtr)pThis + 1040));
         // When rra gives null, the edit keeps its previous value.

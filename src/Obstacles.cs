@@ -20,40 +20,40 @@ internal unsafe partial class Module1
         return AfxMakeMap(ref cache, AfxBase, e);
     }
 
-    internal static AFX_MSGMAP* mim() => ObstacleDlgMap(ref s_mim, 4635, new[] { 4606, 4609, 4612, 4615, 4622, 4625, 4641, 4642 },
-        (void*)(delegate*<CObstacleHalfPillarDlg*, void>)&mjf, (void*)(delegate*<CObstacleHalfPillarDlg*, void>)&mjg, (void*)(delegate*<CObstacleHalfPillarDlg*, void>)&mjh);
+    internal static AFX_MSGMAP* ObstacleHalfPillarDlg_MessageMap() => ObstacleDlgMap(ref s_mim, 4635, new[] { 4606, 4609, 4612, 4615, 4622, 4625, 4641, 4642 },
+        (void*)(delegate*<CObstacleHalfPillarDlg*, void>)&ObstacleHalfPillarDlg_OnClickedRadio, (void*)(delegate*<CObstacleHalfPillarDlg*, void>)&ObstacleHalfPillarDlg_OnKillFocusValue, (void*)(delegate*<CObstacleHalfPillarDlg*, void>)&ObstacleHalfPillarDlg_OnOK);
 
-    internal static AFX_MSGMAP* mjn() => ObstacleDlgMap(ref s_mjn, 4587, new[] { 4558, 4561, 4567, 4570, 4573, 4577, 4593, 4595 },
-        (void*)(delegate*<CObstaclePillarDlg*, void>)&mke, (void*)(delegate*<CObstaclePillarDlg*, void>)&mkf, (void*)(delegate*<CObstaclePillarDlg*, void>)&mkg);
+    internal static AFX_MSGMAP* ObstaclePillarDlg_MessageMap() => ObstacleDlgMap(ref s_mjn, 4587, new[] { 4558, 4561, 4567, 4570, 4573, 4577, 4593, 4595 },
+        (void*)(delegate*<CObstaclePillarDlg*, void>)&ObstaclePillarDlg_OnClickedRadio, (void*)(delegate*<CObstaclePillarDlg*, void>)&ObstaclePillarDlg_OnKillFocusValue, (void*)(delegate*<CObstaclePillarDlg*, void>)&ObstaclePillarDlg_OnOK);
 
-    internal static AFX_MSGMAP* mkn() => ObstacleDlgMap(ref s_mkn, 4680, new[] { 4654, 4657, 4660, 4663, 4670, 4673, 4686, 4687 },
-        (void*)(delegate*<CObstaclePolyBlockDlg*, void>)&mli, (void*)(delegate*<CObstaclePolyBlockDlg*, void>)&mlj, (void*)(delegate*<CObstaclePolyBlockDlg*, void>)&mlk);
+    internal static AFX_MSGMAP* ObstaclePolyBlockDlg_MessageMap() => ObstacleDlgMap(ref s_mkn, 4680, new[] { 4654, 4657, 4660, 4663, 4670, 4673, 4686, 4687 },
+        (void*)(delegate*<CObstaclePolyBlockDlg*, void>)&ObstaclePolyBlockDlg_OnClickedRadio, (void*)(delegate*<CObstaclePolyBlockDlg*, void>)&ObstaclePolyBlockDlg_OnKillFocusValue, (void*)(delegate*<CObstaclePolyBlockDlg*, void>)&ObstaclePolyBlockDlg_OnOK);
 
-    internal static AFX_MSGMAP* mlq() => AfxMakeMap(ref s_mlq, AfxBase,
-        Cmd(0, 4501, (void*)(delegate*<CObstaclesDlg*, void>)&mlt), Cmd(0, 4502, (void*)(delegate*<CObstaclesDlg*, void>)&mlu),
-        Cmd(0, 4503, (void*)(delegate*<CObstaclesDlg*, void>)&mlx), Cmd(0, 4504, (void*)(delegate*<CObstaclesDlg*, void>)&mly),
-        Cmd(0, 4505, (void*)(delegate*<CObstaclesDlg*, void>)&mlz));
+    internal static AFX_MSGMAP* ObstaclesDlg_MessageMap() => AfxMakeMap(ref s_mlq, AfxBase,
+        Cmd(0, 4501, (void*)(delegate*<CObstaclesDlg*, void>)&ObstaclesDlg_OnClickedDelete), Cmd(0, 4502, (void*)(delegate*<CObstaclesDlg*, void>)&ObstaclesDlg_OnClickedAddType0),
+        Cmd(0, 4503, (void*)(delegate*<CObstaclesDlg*, void>)&ObstaclesDlg_OnClickedAddType1), Cmd(0, 4504, (void*)(delegate*<CObstaclesDlg*, void>)&ObstaclesDlg_OnClickedAddType2),
+        Cmd(0, 4505, (void*)(delegate*<CObstaclesDlg*, void>)&ObstaclesDlg_OnClickedAddType3));
 
-    internal static AFX_MSGMAP* mmn() => AfxMakeMap(ref s_mmn, AfxBase);
-    internal static AFX_MSGMAP* mmz() => AfxMakeMap(ref s_mmz, AfxBase);
-    internal static AFX_MSGMAP* mns() => AfxMakeMap(ref s_mns, AfxBase);
-    internal static AFX_MSGMAP* mou() => AfxMakeMap(ref s_mou, AfxBase);
-    internal static AFX_MSGMAP* mpj() => AfxMakeMap(ref s_mpj, AfxBase);
+    internal static AFX_MSGMAP* ObtrusiveLightListDlg_MessageMap() => AfxMakeMap(ref s_mmn, AfxBase);
+    internal static AFX_MSGMAP* ObtrusiveLightMIPage_MessageMap() => AfxMakeMap(ref s_mmz, AfxBase);
+    internal static AFX_MSGMAP* ObtrusiveLightMLPage_MessageMap() => AfxMakeMap(ref s_mns, AfxBase);
+    internal static AFX_MSGMAP* ObtrusiveLightTIPage_MessageMap() => AfxMakeMap(ref s_mou, AfxBase);
+    internal static AFX_MSGMAP* ObtrusiveLightULRPage_MessageMap() => AfxMakeMap(ref s_mpj, AfxBase);
 
-    internal static AFX_MSGMAP* mog() => AfxMakeMap(ref s_mog, AfxBase,
-        Cmd(0, 1, (void*)(delegate*<CObtrusiveLightSheet*, void>)&mol), Cmd(0, 2, (void*)(delegate*<CObtrusiveLightSheet*, void>)&mom));
+    internal static AFX_MSGMAP* ObtrusiveLightSheet_MessageMap() => AfxMakeMap(ref s_mog, AfxBase,
+        Cmd(0, 1, (void*)(delegate*<CObtrusiveLightSheet*, void>)&ObtrusiveLightSheet_OnClickedNext), Cmd(0, 2, (void*)(delegate*<CObtrusiveLightSheet*, void>)&ObtrusiveLightSheet_OnClickedFinish));
 
-    internal static AFX_MSGMAP* ndt() => AfxMakeMap(ref s_ndt, AfxBase,
-        Cmd(512, 4207, (void*)(delegate*<CShapeArcDlg*, void>)&ndy), Cmd(512, 4203, (void*)(delegate*<CShapeArcDlg*, void>)&ndz),
-        Cmd(512, 4199, (void*)(delegate*<CShapeArcDlg*, void>)&nea), Cmd(512, 4193, (void*)(delegate*<CShapeArcDlg*, void>)&neb),
-        Cmd(512, 4196, (void*)(delegate*<CShapeArcDlg*, void>)&nec), Cmd(0, 4205, (void*)(delegate*<CShapeArcDlg*, void>)&ned));
+    internal static AFX_MSGMAP* ShapeArcDlg_MessageMap() => AfxMakeMap(ref s_ndt, AfxBase,
+        Cmd(512, 4207, (void*)(delegate*<CShapeArcDlg*, void>)&ShapeArcDlg_OnKillFocusValue72), Cmd(512, 4203, (void*)(delegate*<CShapeArcDlg*, void>)&ShapeArcDlg_OnKillFocusValue56),
+        Cmd(512, 4199, (void*)(delegate*<CShapeArcDlg*, void>)&ShapeArcDlg_OnKillFocusValue40), Cmd(512, 4193, (void*)(delegate*<CShapeArcDlg*, void>)&ShapeArcDlg_OnKillFocusX),
+        Cmd(512, 4196, (void*)(delegate*<CShapeArcDlg*, void>)&ShapeArcDlg_OnKillFocusY), Cmd(0, 4205, (void*)(delegate*<CShapeArcDlg*, void>)&ShapeArcDlg_OnClickedFlag80));
 
-    internal static AFX_MSGMAP* nem() => AfxMakeMap(ref s_nem, AfxBase,
-        Cmd(1, 4170, (void*)(delegate*<CShapePointsDlg*, void>)&nez), Cmd(0, 4226, (void*)(delegate*<CShapePointsDlg*, void>)&nfa));
+    internal static AFX_MSGMAP* ShapePointsDlg_MessageMap() => AfxMakeMap(ref s_nem, AfxBase,
+        Cmd(1, 4170, (void*)(delegate*<CShapePointsDlg*, void>)&ShapePointsDlg_OnSelChangePointList), Cmd(0, 4226, (void*)(delegate*<CShapePointsDlg*, void>)&ShapePointsDlg_OnClickedFlag84));
 
-    internal static AFX_MSGMAP* nfi() => AfxMakeMap(ref s_nfi, AfxBase,
-        Cmd(1, 4215, (void*)(delegate*<CShapePolygonDlg*, void>)&nfu), Cmd(512, 4217, (void*)(delegate*<CShapePolygonDlg*, void>)&nfv),
-        Cmd(0, 4219, (void*)(delegate*<CShapePolygonDlg*, void>)&nfw), Cmd(0, 4232, (void*)(delegate*<CShapePolygonDlg*, void>)&nfz));
+    internal static AFX_MSGMAP* ShapePolygonDlg_MessageMap() => AfxMakeMap(ref s_nfi, AfxBase,
+        Cmd(1, 4215, (void*)(delegate*<CShapePolygonDlg*, void>)&ShapePolygonDlg_OnSelChangePointList), Cmd(512, 4217, (void*)(delegate*<CShapePolygonDlg*, void>)&ShapePolygonDlg_OnKillFocusValue40),
+        Cmd(0, 4219, (void*)(delegate*<CShapePolygonDlg*, void>)&ShapePolygonDlg_OnClickedFlag84), Cmd(0, 4232, (void*)(delegate*<CShapePolygonDlg*, void>)&ShapePolygonDlg_OnClickedFlag80));
 
     /// <summary>The record of an obstacle dialog: they share their constructor and OnInitDialog.</summary>
     private static ClassRecord ObstacleDlgRecord(string name, uint size, delegate*<void*, CDataExchange*, void> ddx, delegate*<void*, AFX_MSGMAP*> map) =>
@@ -70,7 +70,7 @@ internal unsafe partial class Module1
         int o = *(int*)((byte*)self + 120);
         if (o == 0) return;
         for (int i = 0; i < 4; i++)
-            if (rqa((CClxRadioButton*)((byte*)self + 1808 + 84 * i)) != 0) { *(int*)(o + 4) = i; return; }
+            if (ClxRadioButton_GetCheck((CClxRadioButton*)((byte*)self + 1808 + 84 * i)) != 0) { *(int*)(o + 4) = i; return; }
     }
 
     /// <summary>Stores each edit that holds a number; the others are skipped silently.</summary>
@@ -100,7 +100,7 @@ internal unsafe partial class Module1
 
     internal static int ObstacleDlg_OnInitDialog(CObstacleDlg* self)
     {
-        rpj((CClxDialog*)self);
+        ClxDialog_OnInitDialog((CClxDialog*)self);
         int o = *(int*)((byte*)self + 120);
         if (o != 0)
             for (int i = 0; i < 8; i++) rnv((CClxNumEdit*)((byte*)self + 688 + 140 * i), *(float*)(o + 8 + 4 * i));
@@ -125,7 +125,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Deletes the current obstacle (none: nothing); the first one becomes current.</summary>
-    internal static void mmc(CObstaclesDlg* self)
+    internal static void ObstaclesDlg_DeleteCurrentObstacle(CObstaclesDlg* self)
     {
         int p = *(int*)((byte*)self + 736);
         int cur = *(int*)(p + 844);
@@ -133,7 +133,7 @@ internal unsafe partial class Module1
         int* link = (int*)(p + 840);
         while (*link != 0 && *link != cur) link = (int*)(*link + 40);
         if (*link == cur) *link = *(int*)(cur + 40);
-        CPolyLine* line = mkh((CObstacle*)cur);
+        CPolyLine* line = Obstacle_GetPolyLine((CObstacle*)cur);
         if (line != null) delete(line);
         delete(cur);
         *(int*)(p + 844) = *(int*)(p + 840);
@@ -149,7 +149,7 @@ internal unsafe partial class Module1
     {
         var sheet = (CClxSpreadSheet*)((byte*)self + 208);
         int p = *(int*)((byte*)self + 504);
-        int[] counts = { mnj((da*)*(int*)(p + 852)), mod((db*)(p + 488)), mpa((df*)*(int*)(p + 856)) };
+        int[] counts = { ListMICalculation_GetCount((da*)*(int*)(p + 852)), ListMLCalculation_GetCount((db*)(p + 488)), ListTICalculation_GetCount((df*)*(int*)(p + 856)) };
         int row = 0;
         foreach (int count in counts)
             for (int n = 1; n <= count; n++) ryh(sheet, 1, ++row, n);
@@ -159,15 +159,15 @@ internal unsafe partial class Module1
 
     // ---- shapes (the dialogs' CListD3 at +120, its count at +124) ----
 
-    internal static D3* scq(CListD3* self, int aIndex) => (D3*)(*(int*)self + 12 * aIndex);
+    internal static D3* ListD3_GetAt(CListD3* self, int aIndex) => (D3*)(*(int*)self + 12 * aIndex);
 
-    internal static void neq(CShapePointsDlg* self, D3* aPoint) => ShapeListAdd((byte*)self + 1176, aPoint);
+    internal static void ShapePointsDlg_AddPointToList(CShapePointsDlg* self, D3* aPoint) => ShapeListAdd((byte*)self + 1176, aPoint);
 
     internal static void ner(CShapePointsDlg* self) => ShapeListShow((byte*)self, 1176, 896, 1036);
 
-    internal static void nfm(CShapePolygonDlg* self, D3* aPoint) => ShapeListAdd((byte*)self + 1568, aPoint);
+    internal static void ShapePolygonDlg_AddPointToList(CShapePolygonDlg* self, D3* aPoint) => ShapeListAdd((byte*)self + 1568, aPoint);
 
-    internal static void nfn(CShapePolygonDlg* self) => ShapeListShow((byte*)self, 1568, 1148, 1288);
+    internal static void ShapePolygonDlg_ShowSelectedPoint(CShapePolygonDlg* self) => ShapeListShow((byte*)self, 1568, 1148, 1288);
 
     /// <summary>Adds a point's coordinates as a line of the list box at LIST.</summary>
     private static void ShapeListAdd(byte* list, D3* aPoint)
@@ -183,7 +183,7 @@ internal unsafe partial class Module1
     {
         int sel = SendMessageA(*(int*)(self + list + 32), 392, 0, 0);
         if (sel < 0 || sel >= *(int*)(self + 124)) return;
-        float* d = (float*)scq((CListD3*)(self + 120), sel);
+        float* d = (float*)ListD3_GetAt((CListD3*)(self + 120), sel);
         rnv((CClxNumEdit*)(self + editX), d[0]);
         rnv((CClxNumEdit*)(self + editY), d[1]);
     }
@@ -197,36 +197,36 @@ internal unsafe partial class Module1
     }
 
     internal static void ShapeArcDlg_Construct(CShapeArcDlg* self, CCalculuxDocument* doc) =>
-        ndu(self, ShapesPage_Create(DocumentGetProject(doc)));
+        ShapeArcDlg_SetParentPage(self, ShapesPage_Create(DocumentGetProject(doc)));
 
     /// <summary>The page, and the shape's point list (the dialog shares its array).</summary>
     internal static void ShapePointsDlg_Construct(CShapePointsDlg* self, CCalculuxDocument* doc)
     {
         CShapesPage* page = ShapesPage_Create(DocumentGetProject(doc));
-        neo(self, page);
+        ShapePointsDlg_SetParentPage(self, page);
         System.Buffer.MemoryCopy((byte*)*(int*)((byte*)page + 140) + 88, (byte*)self + 120, 16, 16);
     }
 
     internal static void ShapePolygonDlg_Construct(CShapePolygonDlg* self, CCalculuxDocument* doc)
     {
         CShapesPage* page = ShapesPage_Create(DocumentGetProject(doc));
-        nfk(self, page);
+        ShapePolygonDlg_SetParentPage(self, page);
         System.Buffer.MemoryCopy((byte*)*(int*)((byte*)page + 140) + 88, (byte*)self + 120, 16, 16);
     }
 
-    internal static int ShapePointsDlg_OnInitDialog(CShapePointsDlg* self) { rpj((CClxDialog*)self); nes(self); return 1; }
+    internal static int ShapePointsDlg_OnInitDialog(CShapePointsDlg* self) { ClxDialog_OnInitDialog((CClxDialog*)self); ShapePointsDlg_FillPointList(self); return 1; }
 
-    internal static int ShapePolygonDlg_OnInitDialog(CShapePolygonDlg* self) { rpj((CClxDialog*)self); nfo(self); return 1; }
+    internal static int ShapePolygonDlg_OnInitDialog(CShapePolygonDlg* self) { ClxDialog_OnInitDialog((CClxDialog*)self); ShapePolygonDlg_FillPointList(self); return 1; }
 
     // ---- CShapesPage setters (s = the page's shape at +140) ----
 
     private static byte* PageShape(int aPage) => (byte*)*(int*)(aPage + 140);
 
-    internal static void nho(int aPage, double aValue) => *(double*)(PageShape(aPage) + 72) = aValue;
+    internal static void ShapesPage_SetShapeValue72(int aPage, double aValue) => *(double*)(PageShape(aPage) + 72) = aValue;
     internal static void nhu(int aPage, double aValue) => *(double*)(PageShape(aPage) + 40) = aValue;
-    internal static void nht(int aPage, float aValue) => *(float*)(PageShape(aPage) + 56) = aValue;
-    internal static void nhw(int aPage, float aValue) => *(float*)(PageShape(aPage) + 28) = aValue;
-    internal static void nhx(int aPage, float aValue) => *(float*)(PageShape(aPage) + 32) = aValue;
+    internal static void ShapesPage_SetShapeValue56(int aPage, float aValue) => *(float*)(PageShape(aPage) + 56) = aValue;
+    internal static void ShapesPage_SetShapePointX(int aPage, float aValue) => *(float*)(PageShape(aPage) + 28) = aValue;
+    internal static void ShapesPage_SetShapePointY(int aPage, float aValue) => *(float*)(PageShape(aPage) + 32) = aValue;
     internal static void nhr(int aPage, int aState) => *(short*)(PageShape(aPage) + 80) = (short)aState;
     internal static void nhp(int aPage, int aState) => *(int*)(PageShape(aPage) + 84) = aState;
 }

@@ -6,7 +6,8 @@ using PPS.Spreadsheet;
 internal unsafe partial class Module1
 {
     internal static CProgressMonitor* dlp;
-    /// <summary>The schemes editor whose Cancel must store its sheet (msr); 0 when none is open.</summary>
+    /// <summary>The schemes editor whose Cancel must store its sheet
+    /// (RoadLayer_StoreSchemesAndUpdateViews); 0 when none is open.</summary>
     internal static CSchemesEditorDlg* openSchemesEditor;
 
     private static AFX_MSGMAP* s_mps, s_mqm, s_mri, s_mrt, s_mxs;
@@ -36,38 +37,38 @@ internal unsafe partial class Module1
     internal static int srx(int aProfile)
     {
         for (int i = 48; i <= 55; i++)
-            if (mqd((CRequirement*)(RoadReq(aProfile) + 64 + 16 * i)) != 0) return 1;
+            if (Requirement_GetFrequency((CRequirement*)(RoadReq(aProfile) + 64 + 16 * i)) != 0) return 1;
         return 0;
     }
 
     internal static void stl(int aProfile, CRoadReq* aReq) => Buffer.MemoryCopy(aReq, RoadReq(aProfile), 960, 960);
-    internal static int svd(int p) => *(short*)(p + 4);
-    internal static int ssd(int p) => *(short*)(p + 6);
-    internal static int ssf(int p) => *(short*)(p + 8);
-    internal static int ssh(int p) => *(short*)(p + 10);
-    internal static int ssj(int p) => *(short*)(p + 12);
-    internal static int sst(int p) => *(short*)(p + 14);
-    internal static void sxn(int p, short v) => *(short*)(p + 4) = v;
-    internal static void ssc(int p, short v) => *(short*)(p + 6) = v;
-    internal static void sse(int p, short v) => *(short*)(p + 8) = v;
-    internal static void ssg(int p, short v) => *(short*)(p + 10) = v;
-    internal static void ssi(int p, short v) => *(short*)(p + 12) = v;
-    internal static void sss(int p, short v) => *(short*)(p + 14) = v;
-    internal static CListFloat* ssl(int p) => (CListFloat*)(p + 16);
-    internal static CListFloat* ssn(int p) => (CListFloat*)(p + 28);
-    internal static CListFloat* ssp(int p) => (CListFloat*)(p + 40);
-    internal static CListFloat* ssr(int p) => (CListFloat*)(p + 52);
-    internal static CListLumType* sve(int p) => (CListLumType*)(p + 64);
-    internal static void ssk(int p, CListFloat* l) => kcf((cw*)ssl(p), (cw*)l);
-    internal static void ssm(int p, CListFloat* l) => kcf((cw*)ssn(p), (cw*)l);
-    internal static void sso(int p, CListFloat* l) => kcf((cw*)ssp(p), (cw*)l);
-    internal static void ssq(int p, CListFloat* l) => kcf((cw*)ssr(p), (cw*)l);
-    internal static void sxo(int p, CListLumType* l) => ncz((cv*)sve(p), (cv*)l);
-    internal static int syb(int aProject) => msd((CCalculuxProject*)aProject) > 0 ? 1 : 0;
+    internal static int RoadProfile_GetOptimiseLumType(int p) => *(short*)(p + 4);
+    internal static int RoadProfile_GetOptimiseRow9(int p) => *(short*)(p + 6);
+    internal static int RoadProfile_GetOptimiseRow10(int p) => *(short*)(p + 8);
+    internal static int RoadProfile_GetOptimiseRow11(int p) => *(short*)(p + 10);
+    internal static int RoadProfile_GetOptimiseRow12(int p) => *(short*)(p + 12);
+    internal static int RoadProfile_GetValue14(int p) => *(short*)(p + 14);
+    internal static void RoadProfile_SetOptimiseLumType(int p, short v) => *(short*)(p + 4) = v;
+    internal static void RoadProfile_SetOptimiseRow9(int p, short v) => *(short*)(p + 6) = v;
+    internal static void RoadProfile_SetOptimiseRow10(int p, short v) => *(short*)(p + 8) = v;
+    internal static void RoadProfile_SetOptimiseRow11(int p, short v) => *(short*)(p + 10) = v;
+    internal static void RoadProfile_SetOptimiseRow12(int p, short v) => *(short*)(p + 12) = v;
+    internal static void RoadProfile_SetValue14(int p, short v) => *(short*)(p + 14) = v;
+    internal static CListFloat* RoadProfile_GetRow9Candidates(int p) => (CListFloat*)(p + 16);
+    internal static CListFloat* RoadProfile_GetRow10Candidates(int p) => (CListFloat*)(p + 28);
+    internal static CListFloat* RoadProfile_GetRow11Candidates(int p) => (CListFloat*)(p + 40);
+    internal static CListFloat* RoadProfile_GetRow12Candidates(int p) => (CListFloat*)(p + 52);
+    internal static CListLumType* RoadProfile_GetLumTypeCandidates(int p) => (CListLumType*)(p + 64);
+    internal static void RoadProfile_SetRow9Candidates(int p, CListFloat* l) => kcf((cw*)RoadProfile_GetRow9Candidates(p), (cw*)l);
+    internal static void RoadProfile_SetRow10Candidates(int p, CListFloat* l) => kcf((cw*)RoadProfile_GetRow10Candidates(p), (cw*)l);
+    internal static void RoadProfile_SetRow11Candidates(int p, CListFloat* l) => kcf((cw*)RoadProfile_GetRow11Candidates(p), (cw*)l);
+    internal static void RoadProfile_SetRow12Candidates(int p, CListFloat* l) => kcf((cw*)RoadProfile_GetRow12Candidates(p), (cw*)l);
+    internal static void RoadProfile_SetLumTypeCandidates(int p, CListLumType* l) => ListLumTypeBase_Copy((cv*)RoadProfile_GetLumTypeCandidates(p), (cv*)l);
+    internal static int syb(int aProject) => ProjectGetCalculationCount((CCalculuxProject*)aProject) > 0 ? 1 : 0;
 
     // ---- lists: +0 block of count 4-byte items, +4 int, +8 count ----
 
-    internal static void kce(cw* self)
+    internal static void ListFloatBase_RemoveAll(cw* self)
     {
         delete(*(int*)self);
         *(int*)self = *(int*)((byte*)self + 4) = *(int*)((byte*)self + 8) = 0;
@@ -87,10 +88,10 @@ internal unsafe partial class Module1
         *(int*)((byte*)self + 8) = n;
     }
 
-    internal static int kcn(cw* self) => *(int*)((byte*)self + 8);
-    internal static void ncy(cv* self) => kce((cw*)self);
-    internal static void ncz(cv* self, cv* aSrc) => kcf((cw*)self, (cw*)aSrc);
-    internal static int kky(cv* self) => kcn((cw*)self);
+    internal static int ListFloatBase_GetCount(cw* self) => *(int*)((byte*)self + 8);
+    internal static void ListLumTypeBase_RemoveAll(cv* self) => ListFloatBase_RemoveAll((cw*)self);
+    internal static void ListLumTypeBase_Copy(cv* self, cv* aSrc) => kcf((cw*)self, (cw*)aSrc);
+    internal static int ListLumTypeBase_GetCount(cv* self) => ListFloatBase_GetCount((cw*)self);
 
     // ---- progress monitor: +0 title, +4 position, +8 name, +12 flags (1 shown, 2 cancelled) ----
 
@@ -100,15 +101,15 @@ internal unsafe partial class Module1
         return m;
     }
 
-    internal static void qak(CProgressMonitor* m) => ((int*)m)[3] = 0;
+    internal static void ProgressMonitor_Destruct(CProgressMonitor* m) => ((int*)m)[3] = 0;
 
-    internal static void qam(CProgressMonitor* m, int aTitleId)
+    internal static void ProgressMonitor_Show(CProgressMonitor* m, int aTitleId)
     {
         ((int*)m)[0] = aTitleId; ((float*)m)[1] = 0; ((int*)m)[3] |= 1;
     }
 
-    internal static void qan(CProgressMonitor* m, sbyte* aName) => ((int*)m)[2] = (int)aName;
-    internal static void qaq(CProgressMonitor* m) => ((int*)m)[3] &= ~1;
+    internal static void ProgressMonitor_SetName(CProgressMonitor* m, sbyte* aName) => ((int*)m)[2] = (int)aName;
+    internal static void ProgressMonitor_Hide(CProgressMonitor* m) => ((int*)m)[3] &= ~1;
 
     internal static int qao(CProgressMonitor* m, float aPos)
     {
@@ -116,30 +117,30 @@ internal unsafe partial class Module1
         return (((int*)m)[3] & 2) != 0 ? 0 : 1;
     }
 
-    internal static sbyte* rww(int aText) => (sbyte*)aText;
+    internal static sbyte* String_GetChars(int aText) => (sbyte*)aText;
 
     // ---- maps ----
 
-    internal static AFX_MSGMAP* mps() => AfxMakeMap(ref s_mps, AfxBase);
-    internal static AFX_MSGMAP* mri() => AfxMakeMap(ref s_mri, AfxBase);
-    internal static AFX_MSGMAP* mrt() => AfxMakeMap(ref s_mrt, AfxBase);
+    internal static AFX_MSGMAP* ProfileOptPage_MessageMap() => AfxMakeMap(ref s_mps, AfxBase);
+    internal static AFX_MSGMAP* ProfileSheet_MessageMap() => AfxMakeMap(ref s_mri, AfxBase);
+    internal static AFX_MSGMAP* QualityFigures_MessageMap() => AfxMakeMap(ref s_mrt, AfxBase);
 
-    internal static AFX_MSGMAP* mqm() => AfxMakeMap(ref s_mqm, AfxBase,
-        On(273, 1, 13070, 13070, 1, (void*)(delegate*<CProfileQualityFigPage*, void>)&mqz));
+    internal static AFX_MSGMAP* ProfileQualityFigPage_MessageMap() => AfxMakeMap(ref s_mqm, AfxBase,
+        On(273, 1, 13070, 13070, 1, (void*)(delegate*<CProfileQualityFigPage*, void>)&ProfileQualityFigPage_OnSelChangeRTable));
 
-    internal static AFX_MSGMAP* mxs() => AfxMakeMap(ref s_mxs, AfxBase,
-        On(273, 0, 2, 2, 1, (void*)(delegate*<CSchemesEditorDlg*, void>)&mxv),
-        On(273, 0, 1, 1, 1, (void*)(delegate*<CSchemesEditorDlg*, void>)&mxw),
-        On(16, 0, 0, 0, 1, (void*)(delegate*<CSchemesEditorDlg*, void>)&myd),
-        On(161, 0, 0, 0, 4, (void*)(delegate*<CSchemesEditorDlg*, uint, CPoint, void>)&myg),
-        On(278, 0, 0, 0, 1, (void*)(delegate*<CSchemesEditorDlg*, void>)&myh),
-        On(273, 0, 27609, 27609, 1, (void*)(delegate*<CSchemesEditorDlg*, void>)&myl));
+    internal static AFX_MSGMAP* SchemesEditorDlg_MessageMap() => AfxMakeMap(ref s_mxs, AfxBase,
+        On(273, 0, 2, 2, 1, (void*)(delegate*<CSchemesEditorDlg*, void>)&SchemesEditorDlg_OnCancel),
+        On(273, 0, 1, 1, 1, (void*)(delegate*<CSchemesEditorDlg*, void>)&SchemesEditorDlg_OnOK),
+        On(16, 0, 0, 0, 1, (void*)(delegate*<CSchemesEditorDlg*, void>)&SchemesEditorDlg_OnClose),
+        On(161, 0, 0, 0, 4, (void*)(delegate*<CSchemesEditorDlg*, uint, CPoint, void>)&SchemesEditorDlg_OnNcLButtonDown),
+        On(278, 0, 0, 0, 1, (void*)(delegate*<CSchemesEditorDlg*, void>)&SchemesEditorDlg_OnInitMenu),
+        On(273, 0, 27609, 27609, 1, (void*)(delegate*<CSchemesEditorDlg*, void>)&SchemesEditorDlg_OnDeleteSchemes));
 
     // ---- CProfileQualityFigPage ----
 
     internal static void ProfileQualityFigPage_Construct(CProfileQualityFigPage* self, CCalculuxDocument* doc)
     {
-        int profile = (int)mse(DocumentGetProject(doc));
+        int profile = (int)ProjectGetRoadProfile(DocumentGetProject(doc));
         *(int*)((byte*)self + 2000) = profile;
         Buffer.MemoryCopy(RoadReq(profile), (byte*)self + 2004, 960, 960);
     }
@@ -156,11 +157,11 @@ internal unsafe partial class Module1
             int t = ((int*)*(int*)(tables + 4))[i];
             AddEntry(p + 1040, (sbyte*)t, t);
         }
-        mqv(self);
+        ProfileQualityFigPage_ShowUsageType(self);
         rqw((CClxComboBox*)(p + 1040), *(int*)(p + 2004));
         rnv((CClxNumEdit*)(p + 1432), *(float*)(p + 2008));
         var sh = (CClxSpreadSheet*)(p + 1704);
-        rxy(sh, 6, qej(app) != 0 ? 52 : 44, 1, 1, (ESSSelectionType)3, (ESSResizeType)1, (CWnd*)self);
+        ClxSpreadSheet_Create(sh, 6, qej(app) != 0 ? 52 : 44, 1, 1, (ESSSelectionType)3, (ESSResizeType)1, (CWnd*)self);
         ryb(sh, 1, (ESSCellType)1);
         ryb(sh, 2, (ESSCellType)3);
         ryb(sh, 3, (ESSCellType)3);
@@ -170,13 +171,13 @@ internal unsafe partial class Module1
             sin(sh, c, 2);
             sil(sh, c, 0, 99999.9921875);
         }
-        mra(self);
+        ProfileQualityFigPage_FillRequirementTable(self);
         return 1;
     }
 
     internal static void ProfileQualityFigPage_Update(CProfileQualityFigPage* self, int id, int hint, int d1, int d2)
     {
-        if (hint == 1 && (d1 == 2 || d1 == 3)) mrf((CProfileQualityFigPage*)((byte*)self - 140), d2);
+        if (hint == 1 && (d1 == 2 || d1 == 3)) ProfileQualityFigPage_UpdateRowStyles((CProfileQualityFigPage*)((byte*)self - 140), d2);
     }
 
     internal static int mqu(CProfileQualityFigPage* self, int aGiveMsg)
@@ -206,10 +207,10 @@ internal unsafe partial class Module1
         var sh = (CClxSpreadSheet*)((byte*)self + 1704);
         byte* e = (byte*)self + 2068 + 16 * (int)aIndex;
         ryh(sh, 1, aRow, (int)aIndex);
-        ryh(sh, 2, aRow, mqd((CRequirement*)e));
+        ryh(sh, 2, aRow, Requirement_GetFrequency((CRequirement*)e));
         ryh(sh, 3, aRow, *(short*)(e + 2));
-        for (int c = 4; c <= 6; c++) sir(sh, c, aRow, *(float*)(e + 4 * (c - 3)));
-        mrf(self, aRow);
+        for (int c = 4; c <= 6; c++) ClxSpreadSheet_SetFloatValue(sh, c, aRow, *(float*)(e + 4 * (c - 3)));
+        ProfileQualityFigPage_UpdateRowStyles(self, aRow);
     }
 
     /// <summary>Stores a row; a frequency or dependence other than 0 or 1 is refused.</summary>
@@ -230,20 +231,21 @@ internal unsafe partial class Module1
         return 1;
     }
 
-    /// <summary>The read partner of sir: the cell's value, 0 when unset.</summary>
+    /// <summary>The read partner of ClxSpreadSheet_SetFloatValue: the cell's value, 0 when
+    /// unset.</summary>
     internal static float SheetGetFloat(CClxSpreadSheet* sh, int col, int row) =>
         SheetStore(sh).Cells.TryGetValue((col, row), out Cell c) && c.HasValue ? (float)c.Value : 0f;
 
     // ---- CQualityFigures ----
 
     internal static void QualityFigures_Construct(CQualityFigures* self, CCalculuxDocument* doc) =>
-        *(int*)((byte*)self + 672) = *(int*)mse(DocumentGetProject(doc));
+        *(int*)((byte*)self + 672) = *(int*)ProjectGetRoadProfile(DocumentGetProject(doc));
 
     internal static int QualityFigures_OnInitDialog(CQualityFigures* self)
     {
-        rpj((CClxDialog*)self);
+        ClxDialog_OnInitDialog((CClxDialog*)self);
         var sh = (CClxSpreadSheet*)((byte*)self + 376);
-        rxy(sh, 5, 56, 1, 1, (ESSSelectionType)3, (ESSResizeType)1, (CWnd*)self);
+        ClxSpreadSheet_Create(sh, 5, 56, 1, 1, (ESSSelectionType)3, (ESSResizeType)1, (CWnd*)self);
         for (int c = 1; c <= 5; c++) ryb(sh, c, (ESSCellType)(c < 3 ? 3 : 2));
         for (int r = 1; r <= 56; r++)
         {
@@ -252,17 +254,17 @@ internal unsafe partial class Module1
             ryh(sh, 2, r, *(short*)(e + 2));
             for (int c = 3; c <= 5; c++)
             {
-                sir(sh, c, r, *(float*)(e + 4 * (c - 2)));
+                ClxSpreadSheet_SetFloatValue(sh, c, r, *(float*)(e + 4 * (c - 2)));
                 ryc(sh, c, r, (EClxStyle)1);
             }
         }
-        mrw(self);
-        mry(self);
+        QualityFigures_UpdateColumns(self);
+        QualityFigures_UpdateButtons(self);
         return 1;
     }
 
     /// <summary>Column 2 shows when a frequency is on, columns 3..5 when a row has both on.</summary>
-    internal static void mrw(CQualityFigures* self)
+    internal static void QualityFigures_UpdateColumns(CQualityFigures* self)
     {
         var sh = (CClxSpreadSheet*)((byte*)self + 376);
         int freq = 0, both = 0;
@@ -272,13 +274,13 @@ internal unsafe partial class Module1
             freq = 1;
             if (ryi(sh, 2, r) != 0) both = 1;
         }
-        mrz(self, 2, freq);
-        for (int c = 3; c <= 5; c++) mrz(self, c, both);
+        QualityFigures_ShowColumn(self, 2, freq);
+        for (int c = 3; c <= 5; c++) QualityFigures_ShowColumn(self, c, both);
     }
 
-    internal static void mry(CQualityFigures* self)
+    internal static void QualityFigures_UpdateButtons(CQualityFigures* self)
     {
-        int e = sot((CClxSpreadSheet*)((byte*)self + 376)) != 0 ? 1 : 0;
+        int e = ClxSpreadSheet_GetSelection((CClxSpreadSheet*)((byte*)self + 376)) != 0 ? 1 : 0;
         WndEnableWindow((CWnd*)((byte*)self + 208), e);
         WndEnableWindow((CWnd*)((byte*)self + 292), e);
     }
@@ -293,16 +295,16 @@ internal unsafe partial class Module1
 
     internal static int SchemesEditorDlg_OnInitDialog(CSchemesEditorDlg* self)
     {
-        rpj((CClxDialog*)self);
+        ClxDialog_OnInitDialog((CClxDialog*)self);
         *(int*)((byte*)self + 124) = GetMenu(*(int*)((byte*)self + 32));
         var sh = (CClxSpreadSheet*)((byte*)self + 776);
         int s = (int)sh;
-        SheetStore(sh).Click = (c, r) => nbq((CSchemesSpreadSheet*)s, c, r);
-        mxo(self);
+        SheetStore(sh).Click = (c, r) => SchemesSpreadSheet_OnCellClicked((CSchemesSpreadSheet*)s, c, r);
+        SchemesEditorDlg_BeginWaitCursor(self);
         SchemesEditorDlg_Fill(self);
-        mxp(self);
-        myh(self);
-        myj(self);
+        SchemesEditorDlg_EndWaitCursor(self);
+        SchemesEditorDlg_OnInitMenu(self);
+        SchemesEditorDlg_UpdateButtonState(self);
         return 1;
     }
 
@@ -315,32 +317,32 @@ internal unsafe partial class Module1
         var sh = (CClxSpreadSheet*)sheet;
         byte* project = (byte*)DocumentGetProject((CCalculuxDocument*)*(int*)(*(int*)((byte*)self + 1236) + 4));
         byte* list = (byte*)*(int*)(project + 824);
-        int profile = (int)mse((CCalculuxProject*)project), n = *(int*)(list + 8);
-        nau(sheet, (CCalculuxProject*)project, (CRoadProfile*)profile, (CRoadReq*)*(int*)(project + 820),
+        int profile = (int)ProjectGetRoadProfile((CCalculuxProject*)project), n = *(int*)(list + 8);
+        SchemesSpreadSheet_Init(sheet, (CCalculuxProject*)project, (CRoadProfile*)profile, (CRoadReq*)*(int*)(project + 820),
             (CListRoadScheme*)list, *(int*)(list + 4), self);
-        nbs(sheet);
-        rxy(sh, 3 + n, 68, 1, 1, (ESSSelectionType)3, (ESSResizeType)1, (CWnd*)self);
+        SchemesSpreadSheet_LoadProfileSettings(sheet);
+        ClxSpreadSheet_Create(sh, 3 + n, 68, 1, 1, (ESSSelectionType)3, (ESSResizeType)1, (CWnd*)self);
         for (int i = 0; i < n; i++)
         {
             int c = 4 + i;
             var s = (CRoadScheme*)RoadScheme(list, i);
-            nbv(sheet, c, i);
-            sop(sh, c, 1, (int)myo(s));
-            RoadFloat(sh, c, 2, myp(s));
-            RoadFloat(sh, c, 3, myq(s));
+            SchemesSpreadSheet_SetupSchemeColumn(sheet, c, i);
+            ClxSpreadSheet_SetChoiceValue(sh, c, 1, (int)RoadScheme_GetFieldType(s));
+            RoadFloat(sh, c, 2, RoadScheme_GetValue4(s));
+            RoadFloat(sh, c, 3, RoadScheme_GetValue8(s));
             sij(sh, c, 4, (ESSCellType)1);
-            ryh(sh, c, 4, myr(s));
-            RoadFloat(sh, c, 6, myt(s));
-            sop(sh, c, 8, (int)myv(s));
+            ryh(sh, c, 4, RoadScheme_GetValue12(s));
+            RoadFloat(sh, c, 6, RoadScheme_GetQ0(s));
+            ClxSpreadSheet_SetChoiceValue(sh, c, 8, (int)RoadScheme_GetInstallationType(s));
             for (int k = 0; k < 4; k++) RoadFloat(sh, c, 9 + k, *(float*)((byte*)s + 32 + 4 * k));
-            if (srv(profile) == (EReqUsageType)2) sop(sh, c, 13, (int)mza(s));
+            if (srv(profile) == (EReqUsageType)2) ClxSpreadSheet_SetChoiceValue(sh, c, 13, (int)RoadScheme_GetReqLevelType(s));
             for (int k = 0; k <= 10; k++) RoadFloat(sh, c, 58 + k, *(float*)((byte*)s + 712 + 4 * k));
         }
         if (srv(profile) != 0)
         {
             byte* b = (byte*)sheet;
-            nct(sheet, 2, 7, (CListLumType*)(b + 352), (int*)(b + 424));
-            for (int k = 0; k < 4; k++) ncs(sheet, 2, 9 + k, (CListFloat*)(b + 376 + 12 * k), (int*)(b + 428 + 4 * k));
+            SchemesSpreadSheet_UpdateFlagForLumTypeCandidates(sheet, 2, 7, (CListLumType*)(b + 352), (int*)(b + 424));
+            for (int k = 0; k < 4; k++) SchemesSpreadSheet_UpdateFlagForFloatCandidates(sheet, 2, 9 + k, (CListFloat*)(b + 376 + 12 * k), (int*)(b + 428 + 4 * k));
             nbr(sheet, 2, 7);
             for (int r = 9; r <= 12; r++) nbr(sheet, 2, r);
         }
@@ -354,22 +356,23 @@ internal unsafe partial class Module1
     private static void RoadFloat(CClxSpreadSheet* sh, int c, int r, float v)
     {
         sij(sh, c, r, (ESSCellType)2);
-        sir(sh, c, r, v);
+        ClxSpreadSheet_SetFloatValue(sh, c, r, v);
     }
 
-    internal static void mxn(CSchemesEditorDlg* self, int aEnable) => WndEnableWindow((CWnd*)((byte*)self + 692), aEnable);
+    internal static void SchemesEditorDlg_EnableButton13065(CSchemesEditorDlg* self, int aEnable) => WndEnableWindow((CWnd*)((byte*)self + 692), aEnable);
 
-    /// <summary>Deletes the flagged schemes (myk keeps at least one) and rebuilds the sheet.</summary>
-    internal static void myl(CSchemesEditorDlg* self)
+    /// <summary>Deletes the flagged schemes (SchemesEditorDlg_Update keeps at least one) and
+    /// rebuilds the sheet.</summary>
+    internal static void SchemesEditorDlg_OnDeleteSchemes(CSchemesEditorDlg* self)
     {
         var sh = (CClxSpreadSheet*)((byte*)self + 776);
-        nbj((CSchemesSpreadSheet*)sh);
+        SchemesSpreadSheet_StoreToModel((CSchemesSpreadSheet*)sh);
         byte* project = (byte*)*(int*)((byte*)sh + 296);
         byte* list = (byte*)*(int*)(project + 824);
         int* items = (int*)*(int*)list;
         for (int col = sly(sh); col >= 4; col--)
         {
-            if (sot(sh, col) == 0) continue;
+            if (ClxSpreadSheet_GetSelection(sh, col) == 0) continue;
             int i = col - 4, n = *(int*)(list + 8);
             delete(items[i]);
             for (int k = i; k < n - 1; k++) items[k] = items[k + 1];
@@ -378,19 +381,19 @@ internal unsafe partial class Module1
             *(int*)(list + 4) = cur > i ? cur - 1 : cur == i ? 0 : cur;
         }
         *(int*)(project + 828) = (int)RoadScheme(list, *(int*)(list + 4));
-        mxo(self);
+        SchemesEditorDlg_BeginWaitCursor(self);
         SchemesEditorDlg_Fill(self);
-        mxp(self);
-        myh(self);
-        myj(self);
+        SchemesEditorDlg_EndWaitCursor(self);
+        SchemesEditorDlg_OnInitMenu(self);
+        SchemesEditorDlg_UpdateButtonState(self);
     }
 
     /// <summary>Stores the open schemes editor's sheet into the model; the views redraw.</summary>
-    internal static void msr(int aRoadLayer)
+    internal static void RoadLayer_StoreSchemesAndUpdateViews(int aRoadLayer)
     {
         if (openSchemesEditor != null)
         {
-            nbj((CSchemesSpreadSheet*)((byte*)openSchemesEditor + 776));
+            SchemesSpreadSheet_StoreToModel((CSchemesSpreadSheet*)((byte*)openSchemesEditor + 776));
             openSchemesEditor = null;
         }
         DocumentUpdateAllViews(*(int*)(aRoadLayer + 4), 0, 0, 0);
@@ -404,34 +407,34 @@ internal unsafe partial class Module1
         for (int col = 4; col <= sly(sh); col++)
         {
             byte* s = RoadScheme(list, col - 4);
-            *(short*)s = (short)son(sh, col, 1);
+            *(short*)s = (short)ClxSpreadSheet_GetChoiceValue(sh, col, 1);
             *(float*)(s + 4) = SheetGetFloat(sh, col, 2);
             *(float*)(s + 8) = SheetGetFloat(sh, col, 3);
             *(short*)(s + 12) = (short)ryi(sh, col, 4);
             *(float*)(s + 20) = SheetGetFloat(sh, col, 6);
-            *(short*)(s + 28) = (short)son(sh, col, 8);
+            *(short*)(s + 28) = (short)ClxSpreadSheet_GetChoiceValue(sh, col, 8);
             for (int k = 0; k < 4; k++) *(float*)(s + 32 + 4 * k) = SheetGetFloat(sh, col, 9 + k);
-            if (levels) *(short*)(s + 48) = (short)son(sh, col, 13);
+            if (levels) *(short*)(s + 48) = (short)ClxSpreadSheet_GetChoiceValue(sh, col, 13);
             for (int k = 0; k <= 10; k++) *(float*)(s + 712 + 4 * k) = SheetGetFloat(sh, col, 58 + k);
         }
-        *(int*)(list + 4) = nav(self);
-        *(int*)(*(int*)(b + 296) + 828) = (int)RoadScheme(list, nav(self));
+        *(int*)(list + 4) = SchemesSpreadSheet_GetCurrentSchemeIndex(self);
+        *(int*)(*(int*)(b + 296) + 828) = (int)RoadScheme(list, SchemesSpreadSheet_GetCurrentSchemeIndex(self));
     }
 
     internal static void ncd(CSchemesSpreadSheet* self, int aCol, int aRow)
     {
         var sh = (CClxSpreadSheet*)self;
-        int saved = son(sh, aCol, aRow);
+        int saved = ClxSpreadSheet_GetChoiceValue(sh, aCol, aRow);
         sij(sh, aCol, aRow, (ESSCellType)4);
         sxx(sh, aCol, aRow, 1699, 0);
         sxx(sh, aCol, aRow, 1700, 1);
-        sop(sh, aCol, aRow, saved);
+        ClxSpreadSheet_SetChoiceValue(sh, aCol, aRow, saved);
     }
 
     /// <summary>A scheme header: its zero-based index, marked (font 1) for the current scheme.</summary>
     internal static void nch(CSchemesSpreadSheet* self, int aCol, int aRow, int aSchmCol)
     {
         ryh((CClxSpreadSheet*)self, aCol, aRow, aSchmCol);
-        sqj((CClxSpreadSheet*)self, aCol, aRow, (ESSFontStyle)(aSchmCol == *(int*)((byte*)self + 444) ? 1 : 0));
+        ClxSpreadSheet_SetCellFont((CClxSpreadSheet*)self, aCol, aRow, (ESSFontStyle)(aSchmCol == *(int*)((byte*)self + 444) ? 1 : 0));
     }
 }

@@ -3,7 +3,7 @@ internal partial class Module1 {
     /// Updates all edit boxes with the appropriate requirements according the user
     /// selection.
     /// </summary>
-    internal static unsafe void mra(CProfileQualityFigPage* pThis) {
+    internal static unsafe void ProfileQualityFigPage_FillRequirementTable(CProfileQualityFigPage* pThis) {
         /* Locals */
         int moduleState;
         CProfileQualityFigPage* spreadSheet;
@@ -61,7 +61,7 @@ internal partial class Module1 {
         mrb(pThis, (eReqIndex)46, 43);
         mrb(pThis, (eReqIndex)47, 44);
         // Rows 45 to 52, with indices 48 to 55, exist only when qej returns nonzero for the module
-        // state. mrf and mrc test the same condition.
+        // state. ProfileQualityFigPage_UpdateRowStyles and mrc test the same condition.
         if (qej(moduleState) != 0) {
             mrb(pThis, (eReqIndex)48, 45);
             mrb(pThis, (eReqIndex)49, 46);
@@ -131,7 +131,7 @@ internal partial class Module1 {
     /// Updates the cell styles of a row after its frequency or dependence
     /// value changed.
     /// </summary>
-    internal static unsafe void mrf(CProfileQualityFigPage* pThis, int aRow) {
+    internal static unsafe void ProfileQualityFigPage_UpdateRowStyles(CProfileQualityFigPage* pThis, int aRow) {
         /* Locals */
         int otherRow;
         int frequency;
@@ -222,14 +222,14 @@ internal partial class Module1 {
         }
     }
 
-    internal static unsafe AFX_MSGMAP* mrh(CProfileSheet* pThis) {
-        return mri();
+    internal static unsafe AFX_MSGMAP* ProfileSheet_GetMessageMap(CProfileSheet* pThis) {
+        return ProfileSheet_MessageMap();
     }
 
     /// <summary>
     /// Custom do data exchange so that DDX can put the control values in the fields.
     /// </summary>
-    internal static unsafe void mrr(CQualityFigures* pThis, CDataExchange* pDX) {
+    internal static unsafe void QualityFigures_DoDataExchange(CQualityFigures* pThis, CDataExchange* pDX) {
         rpi((CClxDialog*)pThis, pDX);
         DDX_Control(pDX, 2, (CWnd*)((nint)pThis + 124));
         DDX_Control(pDX, 2004, (CWnd*)((nint)pThis + 208));
@@ -237,11 +237,11 @@ internal partial class Module1 {
         DDX_Control(pDX, 2006, (CWnd*)((nint)pThis + 376));
     }
 
-    internal static unsafe AFX_MSGMAP* mrs(CQualityFigures* pThis) {
-        return mrt();
+    internal static unsafe AFX_MSGMAP* QualityFigures_GetMessageMap(CQualityFigures* pThis) {
+        return QualityFigures_MessageMap();
     }
 
-    internal static unsafe void mrz(CQualityFigures* pThis, int aShow, int aCol) {
+    internal static unsafe void QualityFigures_ShowColumn(CQualityFigures* pThis, int aShow, int aCol) {
         // Column 0 calls siw with 1 only. Every other column calls siw with 0 and then rye with 8,
         // on the same spreadsheet at offset 376.
         if ((aCol == 0)) {
@@ -256,39 +256,40 @@ internal partial class Module1 {
         }
     }
 
-    internal static unsafe void msa(CQualityFigures* pThis, int aControlId, int aHint, int aData1, int aData2) {
+    internal static unsafe void QualityFigures_Update(CQualityFigures* pThis, int aControlId, int aHint, int aData1, int aData2) {
         // pThis here points 120 bytes into the CQualityFigures object, and subtracting 120 gives
-        // the object address that mrw and mry take. Hint 1 acts only when aData2 is nonzero, hint
+        // the object address that QualityFigures_UpdateColumns and QualityFigures_UpdateButtons
+        // take. Hint 1 acts only when aData2 is nonzero, hint
         // 4 acts always, and any other hint is ignored.
         switch (aHint) {
         case 1:
             if (aData2 != 0) {
-                mrw((CQualityFigures*)((nint)pThis - 120));
+                QualityFigures_UpdateColumns((CQualityFigures*)((nint)pThis - 120));
             }
             break;
         case 4:
-            mry((CQualityFigures*)((nint)pThis - 120));
+            QualityFigures_UpdateButtons((CQualityFigures*)((nint)pThis - 120));
             break;
         }
     }
 
-    internal static unsafe short msc(CRoadScheme* pThis) {
+    internal static unsafe short RoadScheme_GetValue50(CRoadScheme* pThis) {
         return *(short*)((nint)pThis + 50);
     }
 
-    internal static unsafe int msd(CCalculuxProject* pThis) {
+    internal static unsafe int ProjectGetCalculationCount(CCalculuxProject* pThis) {
         return msv((dd*)((nint)pThis + 284));
     }
 
-    internal static unsafe CRoadProfile* mse(CCalculuxProject* pThis) {
+    internal static unsafe CRoadProfile* ProjectGetRoadProfile(CCalculuxProject* pThis) {
         return (CRoadProfile*)((nint)pThis + 312);
     }
 
-    internal static unsafe EReportType msf(CCalculuxApp* pThis) {
+    internal static unsafe EReportType AppGetReportType(CCalculuxApp* pThis) {
         return (EReportType)(*(int*)((nint)pThis + 284));
     }
 
-    internal static unsafe short msg(float p) {
+    internal static unsafe short ReportProgress(float p) {
         /* Locals */
         int result;
         // Without a progress monitor the result is always 1. Otherwise qao's result is narrowed to
@@ -301,22 +302,22 @@ internal partial class Module1 {
         return (short)result;
     }
 
-    internal static unsafe void msh(sbyte* name) {
+    internal static unsafe void SetProgressName(sbyte* name) {
         // Without a progress monitor the name is dropped.
         if (dlp != null) {
-            qan(dlp, name);
+            ProgressMonitor_SetName(dlp, name);
         }
     }
 
     /// <summary>
     /// General error procedure for Road Layer optimization
     /// </summary>
-    internal static unsafe void msl(CRoadLayer* pThis, int aErr, CCalc* apCalc) {
+    internal static unsafe void RoadLayer_ReportError(CRoadLayer* pThis, int aErr, CCalc* apCalc) {
         // DocumentUpdateAllViews runs with the value at offset 4 before any message is shown, including for code 3,
         // which shows none.
         DocumentUpdateAllViews(*(int*)((nint)pThis + 4), 0, 0, 0);
         sbyte* calcName;
-        calcName = rww(*(int*)((nint)apCalc + 20));
+        calcName = String_GetChars(*(int*)((nint)apCalc + 20));
         switch (aErr) {
         case 1:
             error(3, 99, calcName);
@@ -364,7 +365,7 @@ internal partial class Module1 {
     /// <summary>
     /// Shows modeless progress dialog box for Road Layer optimization
     /// </summary>
-    internal static unsafe void mst(CRoadLayer* pThis, CWnd* apParent) {
+    internal static unsafe void RoadLayer_ShowProgress(CRoadLayer* pThis, CWnd* apParent) {
         WndEnableWindow(apParent, 0);
         /* Lock space for the progress monitor. */
         if (dlp == null) {
@@ -384,25 +385,27 @@ internal partial class Module1 {
                 throw;
             }
             dlp = monitor;
-            qam(monitor, 1938);
+            ProgressMonitor_Show(monitor, 1938);
         }
     }
 
     /// <summary>
     /// Hides modeless progress dialog box. Deallocates the Progress monitor
     /// </summary>
-    internal static unsafe void msu(CRoadLayer* pThis, CWnd* apParent) {
-        // WndEnableWindow gets 1 here where mst passed 0, so the two are called as a pair.
+    internal static unsafe void RoadLayer_HideProgress(CRoadLayer* pThis, CWnd* apParent) {
+        // WndEnableWindow gets 1 here where RoadLayer_ShowProgress passed 0, so the two are called
+        // as a pair.
         WndEnableWindow(apParent, 1);
         if (dlp != null) {
-            // qaq runs before qak and the delete. dlp is reset to null afterwards, so msg and msh
-            // fall back to doing nothing and the next mst builds a new monitor.
-            qaq(dlp);
+            // ProgressMonitor_Hide runs before ProgressMonitor_Destruct and the delete. dlp is
+            // reset to null afterwards, so ReportProgress and SetProgressName
+            // fall back to doing nothing and the next RoadLayer_ShowProgress builds a new monitor.
+            ProgressMonitor_Hide(dlp);
             {
                 CProgressMonitor* monitor;
                 monitor = dlp;
                 if (dlp != null) {
-                    qak(dlp);
+                    ProgressMonitor_Destruct(dlp);
                     delete((void*)monitor);
                 }
                 dlp = null;
@@ -414,7 +417,7 @@ internal partial class Module1 {
         return *(int*)((nint)pThis + 12);
     }
 
-    internal static unsafe void msy(std.ek* pThis, std.ej._Node* _Ptr, uint count) {
+    internal static unsafe void DeallocateNode(std.ek* pThis, std.ej._Node* _Ptr, uint count) {
         // The node is freed regardless of count.
         delete((void*)_Ptr);
     }
@@ -422,7 +425,7 @@ internal partial class Module1 {
     /// <summary>
     /// Custom do data exchange so that DDX can put the control values in the fields.
     /// </summary>
-    internal static unsafe void mtg(CRoomAdvancedPage* pThis, CDataExchange* pDX) {
+    internal static unsafe void RoomAdvancedPage_DoDataExchange(CRoomAdvancedPage* pThis, CDataExchange* pDX) {
         rsy((CClxPropertyPage*)pThis, pDX);
         // IDs 4469 down to 4458 map to offsets rising by 84, while 4454 to 4457 run the other way,
         // so each ID must stay with its offset. The edits read by mua (1912) and mub (1632) are
@@ -455,13 +458,13 @@ internal partial class Module1 {
         khj((CClxPropertyPage*)pThis, pDX, 4470, (CClxCheckBox*)((nint)pThis + 2556));
     }
 
-    internal static unsafe AFX_MSGMAP* mth(CRoomAdvancedPage* pThis) {
-        return mti();
+    internal static unsafe AFX_MSGMAP* RoomAdvancedPage_GetMessageMap(CRoomAdvancedPage* pThis) {
+        return RoomAdvancedPage_MessageMap();
     }
 
-    internal static unsafe void mtk(CRoomAdvancedPage* pThis) {
-        mtt(pThis);
-        mtv(pThis);
+    internal static unsafe void RoomAdvancedPage_RefreshFromRoom(CRoomAdvancedPage* pThis) {
+        RoomAdvancedPage_LoadFromRoom(pThis);
+        RoomAdvancedPage_ApplyStyles(pThis);
     }
 
     internal static unsafe int mtm(CRoomAdvancedPage* pThis) {
@@ -539,7 +542,7 @@ internal partial class Module1 {
         if (rnu((CClxNumEdit*)edit, aGiveMsg) == 0) {
             return 0;
         }
-        swf(*(int*)((nint)pThis + 140), rnw((CClxNumEdit*)edit));
+        Room_SetValue80(*(int*)((nint)pThis + 140), rnw((CClxNumEdit*)edit));
         return 1;
     }
 
@@ -550,7 +553,7 @@ internal partial class Module1 {
         if (rnu((CClxNumEdit*)edit, aGiveMsg) == 0) {
             return 0;
         }
-        swg(*(int*)((nint)pThis + 140), rnw((CClxNumEdit*)edit));
+        Room_SetValue84(*(int*)((nint)pThis + 140), rnw((CClxNumEdit*)edit));
         return 1;
     }
 
@@ -561,7 +564,7 @@ internal partial class Module1 {
         if (rnu((CClxNumEdit*)edit, aGiveMsg) == 0) {
             return 0;
         }
-        swh(*(int*)((nint)pThis + 140), rnw((CClxNumEdit*)edit));
+        Room_SetValue88(*(int*)((nint)pThis + 140), rnw((CClxNumEdit*)edit));
         return 1;
     }
 
@@ -572,11 +575,11 @@ internal partial class Module1 {
         if (rnu((CClxNumEdit*)edit, aGiveMsg) == 0) {
             return 0;
         }
-        swi(*(int*)((nint)pThis + 140), rnw((CClxNumEdit*)edit));
+        Room_SetValue92(*(int*)((nint)pThis + 140), rnw((CClxNumEdit*)edit));
         return 1;
     }
 
-    internal static unsafe int mug(CRoomAdvancedPage* pThis) {
+    internal static unsafe int RoomAdvancedPage_OnKillActive(CRoomAdvancedPage* pThis) {
         /* Locals */
         int result;
         // Everything is validated with messages on, in this order. mtm, which stores the check box
@@ -590,11 +593,11 @@ internal partial class Module1 {
         return result;
     }
 
-    internal static unsafe void muh(CRoomAdvancedPage* pThis) {
+    internal static unsafe void RoomAdvancedPage_OnClickedCheck4470(CRoomAdvancedPage* pThis) {
         mtm(pThis);
     }
 
-    internal static unsafe void mui(CRoomAdvancedPage* pThis) {
+    internal static unsafe void RoomAdvancedPage_OnClickedUseZones(CRoomAdvancedPage* pThis) {
         /* Locals */
         int state;
         state = ryr((CClxCheckBox*)((nint)pThis + 2472));
@@ -610,13 +613,15 @@ internal partial class Module1 {
         mto(pThis);
     }
 
-    internal static unsafe void muj(CRoomAdvancedPage* pThis) {
+    internal static unsafe void RoomAdvancedPage_OnClickedModel4(CRoomAdvancedPage* pThis) {
         /* Locals */
         int model;
         model = *(int*)((nint)pThis + 144);
         // The model at offset 144 changes only when it differs, so choosing the current model
         // again does nothing. The new value is stored before mtu runs silently and before mtr
-        // restyles the controls for it. muk, mul and mum do the same for models 3, 2 and 1.
+        // restyles the controls for it. RoomAdvancedPage_OnClickedModel3,
+        // RoomAdvancedPage_OnClickedModel2 and RoomAdvancedPage_OnClickedModel1 do the same for
+        // models 3, 2 and 1.
         if ((model != 4)) {
             *(int*)((nint)pThis + 144) = 4;
             mtu(pThis, 0);
@@ -624,7 +629,7 @@ internal partial class Module1 {
         }
     }
 
-    internal static unsafe void muk(CRoomAdvancedPage* pThis) {
+    internal static unsafe void RoomAdvancedPage_OnClickedModel3(CRoomAdvancedPage* pThis) {
         /* Locals */
         int model;
         model = *(int*)((nint)pThis + 144);
@@ -635,7 +640,7 @@ internal partial class Module1 {
         }
     }
 
-    internal static unsafe void mul(CRoomAdvancedPage* pThis) {
+    internal static unsafe void RoomAdvancedPage_OnClickedModel2(CRoomAdvancedPage* pThis) {
         /* Locals */
         int model;
         model = *(int*)((nint)pThis + 144);
@@ -646,7 +651,7 @@ internal partial class Module1 {
         }
     }
 
-    internal static unsafe void mum(CRoomAdvancedPage* pThis) {
+    internal static unsafe void RoomAdvancedPage_OnClickedModel1(CRoomAdvancedPage* pThis) {
         /* Locals */
         int model;
         model = *(int*)((nint)pThis + 144);
@@ -657,41 +662,42 @@ internal partial class Module1 {
         }
     }
 
-    internal static unsafe void mun(CRoomAdvancedPage* pThis) {
+    internal static unsafe void RoomAdvancedPage_OnKillFocusEdit4447(CRoomAdvancedPage* pThis) {
         // Single-field handlers validate with aGiveMsg 0, so an invalid entry is skipped silently
-        // here and reported only by the full check in mug.
+        // here and reported only by the full check in RoomAdvancedPage_OnKillActive.
         mud(pThis, 0);
     }
 
-    internal static unsafe void muo(CRoomAdvancedPage* pThis) {
+    internal static unsafe void RoomAdvancedPage_OnKillFocusEdit4448(CRoomAdvancedPage* pThis) {
         muc(pThis, 0);
     }
 
-    internal static unsafe void mup(CRoomAdvancedPage* pThis) {
+    internal static unsafe void RoomAdvancedPage_OnKillFocusEdit4449(CRoomAdvancedPage* pThis) {
         mtz(pThis, 0);
     }
 
-    internal static unsafe void muq(CRoomAdvancedPage* pThis) {
+    internal static unsafe void RoomAdvancedPage_OnKillFocusEdit4450(CRoomAdvancedPage* pThis) {
         mua(pThis, 0);
     }
 
-    internal static unsafe void mur(CRoomAdvancedPage* pThis) {
+    internal static unsafe void RoomAdvancedPage_OnKillFocusEdit4451(CRoomAdvancedPage* pThis) {
         mty(pThis, 0);
     }
 
-    internal static unsafe void mus(CRoomAdvancedPage* pThis) {
+    internal static unsafe void RoomAdvancedPage_OnKillFocusEdit4452(CRoomAdvancedPage* pThis) {
         mub(pThis, 0);
     }
 
-    internal static unsafe void mut(CRoomAdvancedPage* pThis) {
+    internal static unsafe void RoomAdvancedPage_OnKillFocusEdit4453(CRoomAdvancedPage* pThis) {
         mtx(pThis, 0);
     }
 
-    internal static unsafe int muu(CRoomAdvancedPage* pThis) {
-        // mtk runs only when PropertyPageOnSetActive returns nonzero. A zero result is passed on and nothing is
+    internal static unsafe int RoomAdvancedPage_OnSetActive(CRoomAdvancedPage* pThis) {
+        // RoomAdvancedPage_RefreshFromRoom runs only when PropertyPageOnSetActive returns nonzero.
+        // A zero result is passed on and nothing is
         // refreshed.
         if (PropertyPageOnSetActive((CPropertyPage*)pThis) != 0) {
-            mtk(pThis);
+            RoomAdvancedPage_RefreshFromRoom(pThis);
             return 1;
         }
         return 0;
@@ -700,7 +706,7 @@ internal partial class Module1 {
     /// <summary>
     /// Custom do data exchange so that DDX can put the control values in the fields.
     /// </summary>
-    internal static unsafe void muz(CRoomDefinitionPage* pThis, CDataExchange* pDX) {
+    internal static unsafe void RoomDefinitionPage_DoDataExchange(CRoomDefinitionPage* pThis, CDataExchange* pDX) {
         rsy((CClxPropertyPage*)pThis, pDX);
         DDX_Control(pDX, 4413, (CWnd*)((nint)pThis + 2596));
         DDX_Control(pDX, 4430, (CWnd*)((nint)pThis + 580));
@@ -742,11 +748,11 @@ internal partial class Module1 {
         khj((CClxPropertyPage*)pThis, pDX, 4405, (CClxListBox*)((nint)pThis + 4556));
     }
 
-    internal static unsafe AFX_MSGMAP* mva(CRoomDefinitionPage* pThis) {
-        return mvb();
+    internal static unsafe AFX_MSGMAP* RoomDefinitionPage_GetMessageMap(CRoomDefinitionPage* pThis) {
+        return RoomDefinitionPage_MessageMap();
     }
 
-    internal static unsafe int mvg(CRoomDefinitionPage* pThis, int aGiveMsg) {
+    internal static unsafe int RoomDefinitionPage_StoreLengthAndWidth(CRoomDefinitionPage* pThis, int aGiveMsg) {
         /* Locals */
         int result;
         if (mvs(pThis, aGiveMsg) != 0 && mvt(pThis, aGiveMsg) != 0) {
@@ -761,7 +767,7 @@ internal partial class Module1 {
     /// Function to update several edit boxes on the room definition
     /// page according with values set in the room advanced page
     /// </summary>
-    internal static unsafe void mvh(CRoomDefinitionPage* pThis) {
+    internal static unsafe void RoomDefinitionPage_LoadWallValues(CRoomDefinitionPage* pThis) {
         // Edits and wall indices pair as 4276 with 1, 3716 with 2, 3296 with 3, 3996 with 4, 4416
         // with 5 and 4136 with 0. mvu to mvz write back with the same pairing, so change both
         // together.
@@ -773,7 +779,7 @@ internal partial class Module1 {
         rnv((CClxNumEdit*)((nint)pThis + 4136), swo(*(int*)((nint)pThis + 140), (EWallIndex)0));
     }
 
-    internal static unsafe int mvi(CRoomDefinitionPage* pThis, int aGiveMsg) {
+    internal static unsafe int RoomDefinitionPage_StoreWallValues(CRoomDefinitionPage* pThis, int aGiveMsg) {
         /* Locals */
         int result;
         // Walls are stored one by one as they pass. A failing wall leaves the ones before it
@@ -787,18 +793,20 @@ internal partial class Module1 {
         return result;
     }
 
-    internal static unsafe int mvk(CRoomDefinitionPage* pThis, int aGiveMsg) {
+    internal static unsafe int RoomDefinitionPage_StoreRoomValue48(CRoomDefinitionPage* pThis, int aGiveMsg) {
         return mwa(pThis, aGiveMsg);
     }
 
-    internal static unsafe int mvl(CRoomDefinitionPage* pThis) {
+    internal static unsafe int RoomDefinitionPage_OnSetActive(CRoomDefinitionPage* pThis) {
         /* Locals */
         int result;
         result = PropertyPageOnSetActive((CPropertyPage*)pThis);
         if (result != 0) {
-            // mvn runs with 0 before mwb, and both run only when PropertyPageOnSetActive returns nonzero.
-            mvn(pThis, 0);
-            mwb(pThis);
+            // RoomDefinitionPage_SetToggleState runs with 0 before
+            // RoomDefinitionPage_RefreshMonitor, and both run only when PropertyPageOnSetActive
+            // returns nonzero.
+            RoomDefinitionPage_SetToggleState(pThis, 0);
+            RoomDefinitionPage_RefreshMonitor(pThis);
         }
         return result;
     }

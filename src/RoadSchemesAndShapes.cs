@@ -17,72 +17,72 @@ internal unsafe partial class Module1 {
     /// InvalidateRect with a null rectangle and erase set to 1 marks the whole client area.
     /// UpdateWindow then paints it at once, so the invalidation must come first.
     /// </summary>
-    internal static unsafe void mwb(CRoomDefinitionPage* self) {
-        lcv((CClxMonitor*)((nint)self + 176));
+    internal static unsafe void RoomDefinitionPage_RefreshMonitor(CRoomDefinitionPage* self) {
+        ClxMonitor_Clear((CClxMonitor*)((nint)self + 176));
         InvalidateRect(*(int*)((nint)self + 208), (tagRECT*)null, 1);
         UpdateWindow(*(int*)((nint)self + 208));
     }
-    internal static unsafe void mwc(CRoomDefinitionPage* self) {
+    internal static unsafe void RoomDefinitionPage_OnClickedToggle(CRoomDefinitionPage* self) {
         // Toggles the flag at 576: 0 becomes 1 and any non-zero value becomes 0.
         int newState = *(int*)((nint)self + 576) == 0 ? 1 : 0;
-        mvn(self, newState);
+        RoomDefinitionPage_SetToggleState(self, newState);
     }
-    internal static unsafe void mwf(CRoomDefinitionPage* self) {
-        mvo(self, 0);
+    internal static unsafe void RoomDefinitionPage_OnKillFocusValue44(CRoomDefinitionPage* self) {
+        RoomDefinitionPage_StoreValue44(self, 0);
     }
-    internal static unsafe void mwg(CRoomDefinitionPage* self) {
-        mvp(self, 0);
+    internal static unsafe void RoomDefinitionPage_OnKillFocusValue40(CRoomDefinitionPage* self) {
+        RoomDefinitionPage_StoreValue40(self, 0);
     }
-    internal static unsafe void mwh(CRoomDefinitionPage* self) {
-        mvq(self, 0);
+    internal static unsafe void RoomDefinitionPage_OnKillFocusWorkPlaneHeight(CRoomDefinitionPage* self) {
+        RoomDefinitionPage_StoreWorkPlaneHeight(self, 0);
     }
-    internal static unsafe void mwi(CRoomDefinitionPage* self) {
-        mvr(self, 0);
+    internal static unsafe void RoomDefinitionPage_OnKillFocusHeight(CRoomDefinitionPage* self) {
+        RoomDefinitionPage_StoreHeight(self, 0);
     }
-    internal static unsafe void mwj(CRoomDefinitionPage* self) {
+    internal static unsafe void RoomDefinitionPage_OnKillFocusLength(CRoomDefinitionPage* self) {
         mvs(self, 0);
     }
-    internal static unsafe void mwk(CRoomDefinitionPage* self) {
+    internal static unsafe void RoomDefinitionPage_OnKillFocusWidth(CRoomDefinitionPage* self) {
         mvt(self, 0);
     }
-    internal static unsafe void mwl(CRoomDefinitionPage* self) {
+    internal static unsafe void RoomDefinitionPage_OnKillFocusWall1(CRoomDefinitionPage* self) {
         mvu(self, 0);
     }
-    internal static unsafe void mwm(CRoomDefinitionPage* self) {
+    internal static unsafe void RoomDefinitionPage_OnKillFocusWall0(CRoomDefinitionPage* self) {
         mvz(self, 0);
     }
-    internal static unsafe void mwn(CRoomDefinitionPage* self) {
+    internal static unsafe void RoomDefinitionPage_OnKillFocusWall4(CRoomDefinitionPage* self) {
         mvx(self, 0);
     }
-    internal static unsafe void mwo(CRoomDefinitionPage* self) {
+    internal static unsafe void RoomDefinitionPage_OnKillFocusWall2(CRoomDefinitionPage* self) {
         mvv(self, 0);
     }
-    internal static unsafe void mwp(CRoomDefinitionPage* self) {
+    internal static unsafe void RoomDefinitionPage_OnKillFocusWall3(CRoomDefinitionPage* self) {
         mvw(self, 0);
     }
-    internal static unsafe void mwq(CRoomDefinitionPage* self) {
+    internal static unsafe void RoomDefinitionPage_OnKillFocusValue48(CRoomDefinitionPage* self) {
         mwa(self, 0);
     }
-    internal static unsafe AFX_MSGMAP* mwv(CRoomSheet* self) {
-        return mww();
+    internal static unsafe AFX_MSGMAP* RoomSheet_GetMessageMap(CRoomSheet* self) {
+        return RoomSheet_MessageMap();
     }
-    internal static unsafe void lbx(CRect* self, int x1, int y1, int x2, int y2) {
+    internal static unsafe void CRect_SetRect(CRect* self, int x1, int y1, int x2, int y2) {
         SetRect((tagRECT*)self, x1, y1, x2, y2);
     }
-    internal static unsafe void mwy(CRect* self, int x, int y) {
+    internal static unsafe void CRect_OffsetRect(CRect* self, int x, int y) {
         OffsetRect((tagRECT*)self, x, y);
     }
-    internal static unsafe void mxo(CSchemesEditorDlg* self) {
+    internal static unsafe void SchemesEditorDlg_BeginWaitCursor(CSchemesEditorDlg* self) {
         CmdTargetBeginWaitCursor((CCmdTarget*)self);
     }
-    internal static unsafe void mxp(CSchemesEditorDlg* self) {
+    internal static unsafe void SchemesEditorDlg_EndWaitCursor(CSchemesEditorDlg* self) {
         CmdTargetEndWaitCursor((CCmdTarget*)self);
     }
     /// <summary>
     /// Control ids 1 and 2 are the standard OK and Cancel buttons. The control at +776 is the
     /// spreadsheet that the other dialog methods use.
     /// </summary>
-    internal static unsafe void mxq(CSchemesEditorDlg* self, CDataExchange* pDX) {
+    internal static unsafe void SchemesEditorDlg_DoDataExchange(CSchemesEditorDlg* self, CDataExchange* pDX) {
         rpi((CClxDialog*)self, (CDataExchange*)pDX);
         DDX_Control((CDataExchange*)pDX, 13067, (CWnd*)((nint)self + 132));
         DDX_Control((CDataExchange*)pDX, 13066, (CWnd*)((nint)self + 328));
@@ -91,22 +91,22 @@ internal unsafe partial class Module1 {
         DDX_Control((CDataExchange*)pDX, 13065, (CWnd*)((nint)self + 692));
         DDX_Control((CDataExchange*)pDX, 13068, (CWnd*)((nint)self + 776));
     }
-    internal static unsafe AFX_MSGMAP* mxr(CSchemesEditorDlg* self) {
-        return mxs();
+    internal static unsafe AFX_MSGMAP* SchemesEditorDlg_GetMessageMap(CSchemesEditorDlg* self) {
+        return SchemesEditorDlg_MessageMap();
     }
-    internal static unsafe void mxv(CSchemesEditorDlg* self) {
-        // msr runs before DialogEndDialog ends the dialog.
-        msr(*(int*)((nint)self + 1236));
+    internal static unsafe void SchemesEditorDlg_OnCancel(CSchemesEditorDlg* self) {
+        // RoadLayer_StoreSchemesAndUpdateViews runs before DialogEndDialog ends the dialog.
+        RoadLayer_StoreSchemesAndUpdateViews(*(int*)((nint)self + 1236));
         DialogEndDialog((CDialog*)self, 2);
     }
-    internal static unsafe void mxw(CSchemesEditorDlg* self) {
+    internal static unsafe void SchemesEditorDlg_OnOK(CSchemesEditorDlg* self) {
     }
-    internal static unsafe void myd(CSchemesEditorDlg* self) {
+    internal static unsafe void SchemesEditorDlg_OnClose(CSchemesEditorDlg* self) {
     }
     /// <summary>
     /// In Win32, hit-test value 2 is HTCAPTION. A press on the caption therefore skips WndDefault.
     /// </summary>
-    internal static unsafe void myg(CSchemesEditorDlg* self, uint aHitTest, CPoint aPoint) {
+    internal static unsafe void SchemesEditorDlg_OnNcLButtonDown(CSchemesEditorDlg* self, uint aHitTest, CPoint aPoint) {
         if (aHitTest != 2u) {
             WndDefault((CWnd*)self);
         }
@@ -115,7 +115,7 @@ internal unsafe partial class Module1 {
     /// Sets three command states from the column count sly returns, the flagged scheme count and
     /// the total scheme count. 500 is the column limit.
     /// </summary>
-    internal static unsafe void myh(CSchemesEditorDlg* self) {
+    internal static unsafe void SchemesEditorDlg_OnInitMenu(CSchemesEditorDlg* self) {
         int selectedCount = nba((CSchemesSpreadSheet*)((nint)self + 776));
         int schemeCount = nbi((CSchemesSpreadSheet*)((nint)self + 776));
         // Command 27608 gets 0 only while one more column still stays under 500. sly 498 gives 499
@@ -145,125 +145,127 @@ internal unsafe partial class Module1 {
     /// <summary>
     /// The threshold 4 matches the first column index that nba counts.
     /// </summary>
-    internal static unsafe void myj(CSchemesEditorDlg* self) {
+    internal static unsafe void SchemesEditorDlg_UpdateButtonState(CSchemesEditorDlg* self) {
         int enable;
         CSchemesEditorDlg* sheet = (CSchemesEditorDlg*)((nint)self + 776);
-        if (sot((CClxSpreadSheet*)sheet) == 1 && sii((CClxSpreadSheet*)sheet) >= 4) {
+        if (ClxSpreadSheet_GetSelection((CClxSpreadSheet*)sheet) == 1 && ClxSpreadSheet_GetFirstSelectedCol((CClxSpreadSheet*)sheet) >= 4) {
             enable = 1;
         } else {
             enable = 0;
         }
-        mxn(self, enable);
+        SchemesEditorDlg_EnableButton13065(self, enable);
     }
     /// <summary>
     /// self points 120 bytes into the dialog, so the dialog is at self - 120. The spreadsheet at
     /// self + 656 is the one at dialog + 776 that the other handlers use (656 + 120 = 776).
     /// </summary>
-    internal static unsafe void myk(CSchemesEditorDlg* self, int aControlId, int aHint, int aData1, int aData2) {
+    internal static unsafe void SchemesEditorDlg_Update(CSchemesEditorDlg* self, int aControlId, int aHint, int aData1, int aData2) {
         if (aHint != 4) {
             if (aHint == 6) {
                 if (aData1 == 46) {
                     CSchemesEditorDlg* sheet = (CSchemesEditorDlg*)((nint)self + 656);
-                    // myl runs only while fewer columns are flagged than there are schemes, so at
+                    // SchemesEditorDlg_OnDeleteSchemes runs only while fewer columns are flagged
+                    // than there are schemes, so at
                     // least one scheme column stays unflagged.
                     if (nba((CSchemesSpreadSheet*)sheet) < nbi((CSchemesSpreadSheet*)sheet)) {
-                        myl((CSchemesEditorDlg*)((nint)self - 120));
+                        SchemesEditorDlg_OnDeleteSchemes((CSchemesEditorDlg*)((nint)self - 120));
                     }
                 }
             }
         } else {
-            myj((CSchemesEditorDlg*)((nint)self - 120));
+            SchemesEditorDlg_UpdateButtonState((CSchemesEditorDlg*)((nint)self - 120));
         }
     }
-    internal static unsafe short myn(CLumDat* self) {
+    internal static unsafe short CLumDat_GetValue910(CLumDat* self) {
         return *(short*)((nint)self + 910);
     }
-    internal static unsafe EFieldType myo(CRoadScheme* self) {
+    internal static unsafe EFieldType RoadScheme_GetFieldType(CRoadScheme* self) {
         return (EFieldType)(*(short*)self);
     }
-    internal static unsafe float myp(CRoadScheme* self) {
+    internal static unsafe float RoadScheme_GetValue4(CRoadScheme* self) {
         return *(float*)((nint)self + 4);
     }
-    internal static unsafe float myq(CRoadScheme* self) {
+    internal static unsafe float RoadScheme_GetValue8(CRoadScheme* self) {
         return *(float*)((nint)self + 8);
     }
-    internal static unsafe short myr(CRoadScheme* self) {
+    internal static unsafe short RoadScheme_GetValue12(CRoadScheme* self) {
         return *(short*)((nint)self + 12);
     }
     /// <summary>
     /// Pointer fields in this layout sit in 4-byte slots.
     /// </summary>
-    internal static unsafe CRTable* mys(CRoadScheme* self) {
+    internal static unsafe CRTable* RoadScheme_GetRTable(CRoadScheme* self) {
         return (CRTable*)(*(int*)((nint)self + 16));
     }
-    internal static unsafe float myt(CRoadScheme* self) {
+    internal static unsafe float RoadScheme_GetQ0(CRoadScheme* self) {
         return *(float*)((nint)self + 20);
     }
-    internal static unsafe CLumType* myu(CRoadScheme* self) {
+    internal static unsafe CLumType* RoadScheme_GetLumType(CRoadScheme* self) {
         return (CLumType*)(*(int*)((nint)self + 24));
     }
-    internal static unsafe ERoadInstType myv(CRoadScheme* self) {
+    internal static unsafe ERoadInstType RoadScheme_GetInstallationType(CRoadScheme* self) {
         return (ERoadInstType)(*(short*)((nint)self + 28));
     }
-    internal static unsafe float myw(CRoadScheme* self) {
+    internal static unsafe float RoadScheme_GetValue32(CRoadScheme* self) {
         return *(float*)((nint)self + 32);
     }
-    internal static unsafe float myx(CRoadScheme* self) {
+    internal static unsafe float RoadScheme_GetValue36(CRoadScheme* self) {
         return *(float*)((nint)self + 36);
     }
-    internal static unsafe float myy(CRoadScheme* self) {
+    internal static unsafe float RoadScheme_GetValue40(CRoadScheme* self) {
         return *(float*)((nint)self + 40);
     }
-    internal static unsafe float myz(CRoadScheme* self) {
+    internal static unsafe float RoadScheme_GetValue44(CRoadScheme* self) {
         return *(float*)((nint)self + 44);
     }
-    internal static unsafe eReqLevelType mza(CRoadScheme* self) {
+    internal static unsafe eReqLevelType RoadScheme_GetReqLevelType(CRoadScheme* self) {
         return (eReqLevelType)(*(short*)((nint)self + 48));
     }
     /// <summary>
     /// The fields from 712 onward are separate from the block at 0 to 48.
     /// </summary>
-    internal static unsafe float mzb(CRoadScheme* self) {
+    internal static unsafe float RoadScheme_GetValue712(CRoadScheme* self) {
         return *(float*)((nint)self + 712);
     }
-    internal static unsafe float mzc(CRoadScheme* self) {
+    internal static unsafe float RoadScheme_GetValue716(CRoadScheme* self) {
         return *(float*)((nint)self + 716);
     }
-    internal static unsafe float mzd(CRoadScheme* self) {
+    internal static unsafe float RoadScheme_GetValue720(CRoadScheme* self) {
         return *(float*)((nint)self + 720);
     }
-    internal static unsafe float mze(CRoadScheme* self) {
+    internal static unsafe float RoadScheme_GetHoursPerYear(CRoadScheme* self) {
         return *(float*)((nint)self + 724);
     }
-    internal static unsafe float mzf(CRoadScheme* self) {
+    internal static unsafe float RoadScheme_GetValue728(CRoadScheme* self) {
         return *(float*)((nint)self + 728);
     }
-    internal static unsafe float mzg(CRoadScheme* self) {
+    internal static unsafe float RoadScheme_GetValue732(CRoadScheme* self) {
         return *(float*)((nint)self + 732);
     }
-    internal static unsafe float mzh(CRoadScheme* self) {
+    internal static unsafe float RoadScheme_GetValue736(CRoadScheme* self) {
         return *(float*)((nint)self + 736);
     }
-    internal static unsafe float mzi(CRoadScheme* self) {
+    internal static unsafe float RoadScheme_GetValue740(CRoadScheme* self) {
         return *(float*)((nint)self + 740);
     }
-    internal static unsafe float mzj(CRoadScheme* self) {
+    internal static unsafe float RoadScheme_GetValue744(CRoadScheme* self) {
         return *(float*)((nint)self + 744);
     }
-    internal static unsafe float mzk(CRoadScheme* self) {
+    internal static unsafe float RoadScheme_GetValue748(CRoadScheme* self) {
         return *(float*)((nint)self + 748);
     }
-    internal static unsafe float mzl(CRoadScheme* self) {
+    internal static unsafe float RoadScheme_GetValue752(CRoadScheme* self) {
         return *(float*)((nint)self + 752);
     }
-    internal static unsafe void nas(CListLumType* self) {
-        ncy((cv*)self);
+    internal static unsafe void ListLumTypeRelease(CListLumType* self) {
+        ListLumTypeBase_RemoveAll((cv*)self);
     }
     /// <summary>
-    /// Stores every pointer in a 4-byte slot and sets the current scheme index at 444, which nav
+    /// Stores every pointer in a 4-byte slot and sets the current scheme index at 444, which
+    /// SchemesSpreadSheet_GetCurrentSchemeIndex
     /// and naw also use.
     /// </summary>
-    internal static unsafe void nau(CSchemesSpreadSheet* self, CCalculuxProject* apProject, CRoadProfile* apRoadProfile, CRoadReq* apRoadReq, CListRoadScheme* apListRoadScheme, int aCurrentSchemeIndex, CSchemesEditorDlg* apSchemesEditorDialog) {
+    internal static unsafe void SchemesSpreadSheet_Init(CSchemesSpreadSheet* self, CCalculuxProject* apProject, CRoadProfile* apRoadProfile, CRoadReq* apRoadReq, CListRoadScheme* apListRoadScheme, int aCurrentSchemeIndex, CSchemesEditorDlg* apSchemesEditorDialog) {
         *(int*)((nint)self + 296) = (int)apProject;
         *(int*)((nint)self + 300) = (int)apRoadProfile;
         *(int*)((nint)self + 304) = (int)apRoadReq;
@@ -271,7 +273,7 @@ internal unsafe partial class Module1 {
         *(int*)((nint)self + 312) = (int)apSchemesEditorDialog;
         *(int*)((nint)self + 444) = aCurrentSchemeIndex;
     }
-    internal static unsafe int nav(CSchemesSpreadSheet* self) {
+    internal static unsafe int SchemesSpreadSheet_GetCurrentSchemeIndex(CSchemesSpreadSheet* self) {
         return *(int*)((nint)self + 444);
     }
     internal static unsafe void naw(CSchemesSpreadSheet* self, int aIndex) {
@@ -279,7 +281,8 @@ internal unsafe partial class Module1 {
     }
     /// <summary>
     /// Scheme columns start at column 4, and columns 0 to 3 are never counted. The loop counts the
-    /// columns from 4 up to sly for which sot is non-zero. When sly is below 4 it returns 0.
+    /// columns from 4 up to sly for which ClxSpreadSheet_GetSelection is non-zero. When sly is
+    /// below 4 it returns 0.
     /// </summary>
     internal static unsafe int nba(CSchemesSpreadSheet* self) {
         int col;
@@ -287,7 +290,7 @@ internal unsafe partial class Module1 {
         col = 4;
         if (4 <= sly((CClxSpreadSheet*)self)) {
             do {
-                if (sot((CClxSpreadSheet*)self, col) != 0) {
+                if (ClxSpreadSheet_GetSelection((CClxSpreadSheet*)self, col) != 0) {
                     count = count + 1;
                 }
                 col = col + 1;
@@ -302,7 +305,7 @@ internal unsafe partial class Module1 {
     internal static unsafe int nbi(CSchemesSpreadSheet* self) {
         return sly((CClxSpreadSheet*)self) - 3;
     }
-    internal static unsafe void nbj(CSchemesSpreadSheet* self) {
+    internal static unsafe void SchemesSpreadSheet_StoreToModel(CSchemesSpreadSheet* self) {
         // The cached values reach the profile before nbd runs.
         nbt(self);
         nbd(self);
@@ -313,7 +316,7 @@ internal unsafe partial class Module1 {
     /// column 6 makes the current index 2, and every scheme header is then rewritten with its
     /// zero-based index.
     /// </summary>
-    internal static unsafe void nbq(CSchemesSpreadSheet* self, int aCol, int aRow) {
+    internal static unsafe void SchemesSpreadSheet_OnCellClicked(CSchemesSpreadSheet* self, int aCol, int aRow) {
         rya((CClxSpreadSheet*)self, 0);
         if (aCol >= 4 && aRow == 0) {
             *(int*)((nint)self + 444) = aCol - 4;
@@ -378,40 +381,40 @@ internal unsafe partial class Module1 {
     /// Loads the profile at +300 into the sheet's fields. Each field here pairs with one setter in
     /// nbt, so a field added to one method needs its partner in the other.
     /// </summary>
-    internal static unsafe void nbs(CSchemesSpreadSheet* self) {
-        *(int*)((nint)self + 424) = svd(*(int*)((nint)self + 300));
-        *(int*)((nint)self + 428) = ssd(*(int*)((nint)self + 300));
-        *(int*)((nint)self + 432) = ssf(*(int*)((nint)self + 300));
-        *(int*)((nint)self + 436) = ssh(*(int*)((nint)self + 300));
-        *(int*)((nint)self + 440) = ssj(*(int*)((nint)self + 300));
+    internal static unsafe void SchemesSpreadSheet_LoadProfileSettings(CSchemesSpreadSheet* self) {
+        *(int*)((nint)self + 424) = RoadProfile_GetOptimiseLumType(*(int*)((nint)self + 300));
+        *(int*)((nint)self + 428) = RoadProfile_GetOptimiseRow9(*(int*)((nint)self + 300));
+        *(int*)((nint)self + 432) = RoadProfile_GetOptimiseRow10(*(int*)((nint)self + 300));
+        *(int*)((nint)self + 436) = RoadProfile_GetOptimiseRow11(*(int*)((nint)self + 300));
+        *(int*)((nint)self + 440) = RoadProfile_GetOptimiseRow12(*(int*)((nint)self + 300));
         CListFloat* fourthList, thirdList, secondList;
-        CListFloat* firstList = ssl(*(int*)((nint)self + 300));
+        CListFloat* firstList = RoadProfile_GetRow9Candidates(*(int*)((nint)self + 300));
         kcf((cw*)((nint)self + 376), (cw*)firstList);
-        secondList = ssn(*(int*)((nint)self + 300));
+        secondList = RoadProfile_GetRow10Candidates(*(int*)((nint)self + 300));
         kcf((cw*)((nint)self + 388), (cw*)secondList);
-        thirdList = ssp(*(int*)((nint)self + 300));
+        thirdList = RoadProfile_GetRow11Candidates(*(int*)((nint)self + 300));
         kcf((cw*)((nint)self + 400), (cw*)thirdList);
-        fourthList = ssr(*(int*)((nint)self + 300));
+        fourthList = RoadProfile_GetRow12Candidates(*(int*)((nint)self + 300));
         kcf((cw*)((nint)self + 412), (cw*)fourthList);
-        *(int*)((nint)self + 448) = sst(*(int*)((nint)self + 300));
-        ncz((cv*)((nint)self + 352), (cv*)sve(*(int*)((nint)self + 300)));
+        *(int*)((nint)self + 448) = RoadProfile_GetValue14(*(int*)((nint)self + 300));
+        ListLumTypeBase_Copy((cv*)((nint)self + 352), (cv*)RoadProfile_GetLumTypeCandidates(*(int*)((nint)self + 300)));
     }
     /// <summary>
     /// Writes the cached fields back to the profile at +300. The int fields are narrowed to short
     /// on the way back.
     /// </summary>
     internal static unsafe void nbt(CSchemesSpreadSheet* self) {
-        sxn(*(int*)((nint)self + 300), (short)(*(int*)((nint)self + 424)));
-        ssc(*(int*)((nint)self + 300), (short)(*(int*)((nint)self + 428)));
-        sse(*(int*)((nint)self + 300), (short)(*(int*)((nint)self + 432)));
-        ssg(*(int*)((nint)self + 300), (short)(*(int*)((nint)self + 436)));
-        ssi(*(int*)((nint)self + 300), (short)(*(int*)((nint)self + 440)));
-        sxo(*(int*)((nint)self + 300), (CListLumType*)((nint)self + 352));
-        ssk(*(int*)((nint)self + 300), (CListFloat*)((nint)self + 376));
-        ssm(*(int*)((nint)self + 300), (CListFloat*)((nint)self + 388));
-        sso(*(int*)((nint)self + 300), (CListFloat*)((nint)self + 400));
-        ssq(*(int*)((nint)self + 300), (CListFloat*)((nint)self + 412));
-        sss(*(int*)((nint)self + 300), (short)(*(int*)((nint)self + 448)));
+        RoadProfile_SetOptimiseLumType(*(int*)((nint)self + 300), (short)(*(int*)((nint)self + 424)));
+        RoadProfile_SetOptimiseRow9(*(int*)((nint)self + 300), (short)(*(int*)((nint)self + 428)));
+        RoadProfile_SetOptimiseRow10(*(int*)((nint)self + 300), (short)(*(int*)((nint)self + 432)));
+        RoadProfile_SetOptimiseRow11(*(int*)((nint)self + 300), (short)(*(int*)((nint)self + 436)));
+        RoadProfile_SetOptimiseRow12(*(int*)((nint)self + 300), (short)(*(int*)((nint)self + 440)));
+        RoadProfile_SetLumTypeCandidates(*(int*)((nint)self + 300), (CListLumType*)((nint)self + 352));
+        RoadProfile_SetRow9Candidates(*(int*)((nint)self + 300), (CListFloat*)((nint)self + 376));
+        RoadProfile_SetRow10Candidates(*(int*)((nint)self + 300), (CListFloat*)((nint)self + 388));
+        RoadProfile_SetRow11Candidates(*(int*)((nint)self + 300), (CListFloat*)((nint)self + 400));
+        RoadProfile_SetRow12Candidates(*(int*)((nint)self + 300), (CListFloat*)((nint)self + 412));
+        RoadProfile_SetValue14(*(int*)((nint)self + 300), (short)(*(int*)((nint)self + 448)));
     }
     /// <summary>
     /// Builds one scheme column. Row 0 holds the scheme number, and rows 1 and 8 get the full
@@ -419,7 +422,7 @@ internal unsafe partial class Module1 {
     /// returns: usage 1 gives a type 0 cell, usage 2 calls ncd, and any other usage leaves the row
     /// as it is.
     /// </summary>
-    internal static unsafe void nbv(CSchemesSpreadSheet* self, int aCol, int aSchmCol) {
+    internal static unsafe void SchemesSpreadSheet_SetupSchemeColumn(CSchemesSpreadSheet* self, int aCol, int aSchmCol) {
         rye((CClxSpreadSheet*)self, aCol, 22);
         nch(self, aCol, 0, aSchmCol);
         ncb(self, aCol, 1, 0);
@@ -454,13 +457,13 @@ internal unsafe partial class Module1 {
     /// When srv is non-zero, the next column is set up by nbr and the one after it becomes a type 5
     /// cell with range 0 to 20. Otherwise siw is called with 1 on both of those columns.
     /// </summary>
-    internal static unsafe void nbw(CSchemesSpreadSheet* self, int aCol, int aRow, int aText) {
+    internal static unsafe void SchemesSpreadSheet_SetOptimisableRowLabel(CSchemesSpreadSheet* self, int aCol, int aRow, int aText) {
         siq((CClxSpreadSheet*)self, aCol, aRow, aText);
         if (srv(*(int*)((nint)self + 300)) != 0) {
             nbr(self, aCol + 1, aRow);
             int valueCol = aCol + 2;
             sij((CClxSpreadSheet*)self, valueCol, aRow, (ESSCellType)5);
-            sik((CClxSpreadSheet*)self, valueCol, aRow, 0d, 20d);
+            ClxSpreadSheet_SetCellRange((CClxSpreadSheet*)self, valueCol, aRow, 0d, 20d);
             siq((CClxSpreadSheet*)self, valueCol, aRow, 1859);
             ryc((CClxSpreadSheet*)self, valueCol, aRow, (EClxStyle)0);
         } else {
@@ -468,9 +471,9 @@ internal unsafe partial class Module1 {
             siw((CClxSpreadSheet*)self, aCol + 2, 1);
         }
     }
-    internal static unsafe void nby(CSchemesSpreadSheet* self, int aCol, int aRow, int aText) {
+    internal static unsafe void SchemesSpreadSheet_SetReadOnlyRowLabel(CSchemesSpreadSheet* self, int aCol, int aRow, int aText) {
         siq((CClxSpreadSheet*)self, aCol, aRow, aText);
-        spd((CClxSpreadSheet*)self, aRow, (EClxStyle)1);
+        ClxSpreadSheet_SetRowStyle((CClxSpreadSheet*)self, aRow, (EClxStyle)1);
     }
     /// <summary>
     /// The current value is read before the cell is rebuilt and written back afterwards, so the
@@ -478,20 +481,20 @@ internal unsafe partial class Module1 {
     /// 7 is always offered.
     /// </summary>
     internal static unsafe void ncb(CSchemesSpreadSheet* self, int aCol, int aRow, int aTwinCentral) {
-        int savedValue = son((CClxSpreadSheet*)self, aCol, aRow);
+        int savedValue = ClxSpreadSheet_GetChoiceValue((CClxSpreadSheet*)self, aCol, aRow);
         sij((CClxSpreadSheet*)self, aCol, aRow, (ESSCellType)4);
         if (aTwinCentral == 0) {
             sxx((CClxSpreadSheet*)self, aCol, aRow, 1841, 6);
         }
         sxx((CClxSpreadSheet*)self, aCol, aRow, 1842, 7);
-        sop((CClxSpreadSheet*)self, aCol, aRow, savedValue);
+        ClxSpreadSheet_SetChoiceValue((CClxSpreadSheet*)self, aCol, aRow, savedValue);
     }
     /// <summary>
     /// Entries 0 to 3 and 6 are always offered. Entries 4 and 5 are added only when
     /// aSingleCarriageway is 0. The saved value is restored at the end, as in ncb.
     /// </summary>
     internal static unsafe void ncc(CSchemesSpreadSheet* self, int aCol, int aRow, int aSingleCarriageway) {
-        int savedValue = son((CClxSpreadSheet*)self, aCol, aRow);
+        int savedValue = ClxSpreadSheet_GetChoiceValue((CClxSpreadSheet*)self, aCol, aRow);
         sij((CClxSpreadSheet*)self, aCol, aRow, (ESSCellType)4);
         sxx((CClxSpreadSheet*)self, aCol, aRow, 1844, 0);
         sxx((CClxSpreadSheet*)self, aCol, aRow, 1845, 1);
@@ -502,7 +505,7 @@ internal unsafe partial class Module1 {
             sxx((CClxSpreadSheet*)self, aCol, aRow, 1849, 5);
         }
         sxx((CClxSpreadSheet*)self, aCol, aRow, 1850, 6);
-        sop((CClxSpreadSheet*)self, aCol, aRow, savedValue);
+        ClxSpreadSheet_SetChoiceValue((CClxSpreadSheet*)self, aCol, aRow, savedValue);
     }
     /// <summary>
     /// Rounds half up to aDecimals places. With aQualFig 0.6749 and aDecimals 2, pow10 is 100,
@@ -510,7 +513,7 @@ internal unsafe partial class Module1 {
     /// flooring, so the rounding happens at float precision. A negative value at an exact half
     /// rounds toward positive infinity: -2.5 becomes -2.
     /// </summary>
-    internal static unsafe float ncf(CSchemesSpreadSheet* self, float aQualFig, short aDecimals) {
+    internal static unsafe float SchemesSpreadSheet_RoundQualityFigure(CSchemesSpreadSheet* self, float aQualFig, short aDecimals) {
         float pow10 = ncw(10f, aDecimals);
         float floor = (float)Math.Floor((double)(float)((double)pow10 * (double)aQualFig + 0.5));
         return (float)((double)floor / (double)pow10);
@@ -519,24 +522,24 @@ internal unsafe partial class Module1 {
     /// Font style 4 is used only when srv is non-zero and the requirement is not met. In every
     /// other case the style is 0.
     /// </summary>
-    internal static unsafe void ncg(CSchemesSpreadSheet* self, int aCol, int aRow, float aQualFig, int aReqMet, short aDecimals) {
+    internal static unsafe void SchemesSpreadSheet_SetQualityFigureCell(CSchemesSpreadSheet* self, int aCol, int aRow, float aQualFig, int aReqMet, short aDecimals) {
         if (srv(*(int*)((nint)self + 300)) != 0 && aReqMet == 0) {
-            sqj((CClxSpreadSheet*)self, aCol, aRow, (ESSFontStyle)4);
+            ClxSpreadSheet_SetCellFont((CClxSpreadSheet*)self, aCol, aRow, (ESSFontStyle)4);
         } else {
-            sqj((CClxSpreadSheet*)self, aCol, aRow, (ESSFontStyle)0);
+            ClxSpreadSheet_SetCellFont((CClxSpreadSheet*)self, aCol, aRow, (ESSFontStyle)0);
         }
         sij((CClxSpreadSheet*)self, aCol, aRow, (ESSCellType)2);
-        sik((CClxSpreadSheet*)self, aCol, aRow, 0d, 99999.9921875);
-        sim((CClxSpreadSheet*)self, aCol, aRow, (int)aDecimals);
-        sir((CClxSpreadSheet*)self, aCol, aRow, aQualFig);
+        ClxSpreadSheet_SetCellRange((CClxSpreadSheet*)self, aCol, aRow, 0d, 99999.9921875);
+        ClxSpreadSheet_SetCellDecimals((CClxSpreadSheet*)self, aCol, aRow, (int)aDecimals);
+        ClxSpreadSheet_SetFloatValue((CClxSpreadSheet*)self, aCol, aRow, aQualFig);
     }
     /// <summary>
     /// An empty list sets *aCbVal to 0 and gives the cell type 3 with style 1. A non-empty list
     /// only sets style 0 and leaves *aCbVal untouched, so aCbVal must point to valid storage in
     /// both cases.
     /// </summary>
-    internal static unsafe void ncs(CSchemesSpreadSheet* self, int aCol, int aRow, CListFloat* aSetupPtr, int* aCbVal) {
-        if (kcn((cw*)aSetupPtr) == 0) {
+    internal static unsafe void SchemesSpreadSheet_UpdateFlagForFloatCandidates(CSchemesSpreadSheet* self, int aCol, int aRow, CListFloat* aSetupPtr, int* aCbVal) {
+        if (ListFloatBase_GetCount((cw*)aSetupPtr) == 0) {
             *aCbVal = 0;
             sij((CClxSpreadSheet*)self, aCol, aRow, (ESSCellType)3);
             ryc((CClxSpreadSheet*)self, aCol, aRow, (EClxStyle)1);
@@ -545,10 +548,11 @@ internal unsafe partial class Module1 {
         }
     }
     /// <summary>
-    /// Same rule as ncs, applied to the luminaire type list.
+    /// Same rule as SchemesSpreadSheet_UpdateFlagForFloatCandidates, applied to the luminaire type
+    /// list.
     /// </summary>
-    internal static unsafe void nct(CSchemesSpreadSheet* self, int aCol, int aRow, CListLumType* aSetupPtr, int* aCbVal) {
-        if (kky((cv*)aSetupPtr) == 0) {
+    internal static unsafe void SchemesSpreadSheet_UpdateFlagForLumTypeCandidates(CSchemesSpreadSheet* self, int aCol, int aRow, CListLumType* aSetupPtr, int* aCbVal) {
+        if (ListLumTypeBase_GetCount((cv*)aSetupPtr) == 0) {
             *aCbVal = 0;
             sij((CClxSpreadSheet*)self, aCol, aRow, (ESSCellType)3);
             ryc((CClxSpreadSheet*)self, aCol, aRow, (EClxStyle)1);
@@ -559,7 +563,7 @@ internal unsafe partial class Module1 {
     /// <summary>
     /// Returns 1 only when all five cached values at 424 to 440 are zero.
     /// </summary>
-    internal static unsafe int ncu(CSchemesSpreadSheet* self) {
+    internal static unsafe int SchemesSpreadSheet_AllOptimiseFlagsOff(CSchemesSpreadSheet* self) {
         if (*(int*)((nint)self + 428) == 0 && *(int*)((nint)self + 432) == 0 && *(int*)((nint)self + 436) == 0 && *(int*)((nint)self + 440) == 0 && *(int*)((nint)self + 424) == 0) {
             return 1;
         }
@@ -595,31 +599,31 @@ internal unsafe partial class Module1 {
             return result;
         }
     }
-    internal static unsafe void ndc(std.bm* self) {
-        ndf(self);
+    internal static unsafe void ReleaseList(std.bm* self) {
+        StdListBm_Tidy(self);
     }
     /// <summary>
     /// count is not used, and a single node is deleted.
     /// </summary>
-    internal static unsafe void ndg(std.ec* self, std.eb._Node* _Ptr, uint count) {
+    internal static unsafe void DeallocateNode(std.ec* self, std.eb._Node* _Ptr, uint count) {
         delete((void*)_Ptr);
     }
-    internal static unsafe D2* ndj(CShape* self) {
+    internal static unsafe D2* Shape_GetXY(CShape* self) {
         return (D2*)((nint)self + 28);
     }
-    internal static unsafe double ndk(CShape* self) {
+    internal static unsafe double Shape_GetValue40(CShape* self) {
         return *(double*)((nint)self + 40);
     }
-    internal static unsafe float ndl(CShape* self) {
+    internal static unsafe float Shape_GetValue64(CShape* self) {
         return *(float*)((nint)self + 64);
     }
-    internal static unsafe double ndm(CShape* self) {
+    internal static unsafe double Shape_GetValue72(CShape* self) {
         return *(double*)((nint)self + 72);
     }
-    internal static unsafe short ndn(CShape* self) {
+    internal static unsafe short Shape_GetFlag80(CShape* self) {
         return *(short*)((nint)self + 80);
     }
-    internal static unsafe void ndr(CShapeArcDlg* self, CDataExchange* pDX) {
+    internal static unsafe void ShapeArcDlg_DoDataExchange(CShapeArcDlg* self, CDataExchange* pDX) {
         rpi((CClxDialog*)self, (CDataExchange*)pDX);
         DDX_Control((CDataExchange*)pDX, 4197, (CWnd*)((nint)self + 124));
         DDX_Control((CDataExchange*)pDX, 4195, (CWnd*)((nint)self + 208));
@@ -638,36 +642,36 @@ internal unsafe partial class Module1 {
         DDX_Control((CDataExchange*)pDX, 4207, (CWnd*)((nint)self + 1524));
         DDX_Control((CDataExchange*)pDX, 4205, (CWnd*)((nint)self + 1664));
     }
-    internal static unsafe AFX_MSGMAP* nds(CShapeArcDlg* self) {
-        return ndt();
+    internal static unsafe AFX_MSGMAP* ShapeArcDlg_GetMessageMap(CShapeArcDlg* self) {
+        return ShapeArcDlg_MessageMap();
     }
     /// <summary>
     /// The parent page at +120 may be zero. The handlers below then do nothing.
     /// </summary>
-    internal static unsafe void ndu(CShapeArcDlg* self, CShapesPage* apParentPage) {
+    internal static unsafe void ShapeArcDlg_SetParentPage(CShapeArcDlg* self, CShapesPage* apParentPage) {
         *(int*)((nint)self + 120) = (int)apParentPage;
     }
     /// <summary>
     /// The value is forwarded only when the parent is set and rnu accepts the edit. 0 is passed as
     /// aGiveMsg, as in mwa. Each handler pairs an edit with its own getter, srt or rnw.
     /// </summary>
-    internal static unsafe void ndy(CShapeArcDlg* self) {
+    internal static unsafe void ShapeArcDlg_OnKillFocusValue72(CShapeArcDlg* self) {
         if (*(int*)((nint)self + 120) != 0) {
             CShapeArcDlg* edit = (CShapeArcDlg*)((nint)self + 1524);
             if (rnu((CClxNumEdit*)edit, 0) != 0) {
-                nho(*(int*)((nint)self + 120), srt((CClxNumEdit*)edit));
+                ShapesPage_SetShapeValue72(*(int*)((nint)self + 120), srt((CClxNumEdit*)edit));
             }
         }
     }
-    internal static unsafe void ndz(CShapeArcDlg* self) {
+    internal static unsafe void ShapeArcDlg_OnKillFocusValue56(CShapeArcDlg* self) {
         if (*(int*)((nint)self + 120) != 0) {
             CShapeArcDlg* edit = (CShapeArcDlg*)((nint)self + 1384);
             if (rnu((CClxNumEdit*)edit, 0) != 0) {
-                nht(*(int*)((nint)self + 120), rnw((CClxNumEdit*)edit));
+                ShapesPage_SetShapeValue56(*(int*)((nint)self + 120), rnw((CClxNumEdit*)edit));
             }
         }
     }
-    internal static unsafe void nea(CShapeArcDlg* self) {
+    internal static unsafe void ShapeArcDlg_OnKillFocusValue40(CShapeArcDlg* self) {
         if (*(int*)((nint)self + 120) != 0) {
             CShapeArcDlg* edit = (CShapeArcDlg*)((nint)self + 1244);
             if (rnu((CClxNumEdit*)edit, 0) != 0) {
@@ -675,28 +679,28 @@ internal unsafe partial class Module1 {
             }
         }
     }
-    internal static unsafe void neb(CShapeArcDlg* self) {
+    internal static unsafe void ShapeArcDlg_OnKillFocusX(CShapeArcDlg* self) {
         if (*(int*)((nint)self + 120) != 0) {
             CShapeArcDlg* edit = (CShapeArcDlg*)((nint)self + 1104);
             if (rnu((CClxNumEdit*)edit, 0) != 0) {
-                nhw(*(int*)((nint)self + 120), rnw((CClxNumEdit*)edit));
+                ShapesPage_SetShapePointX(*(int*)((nint)self + 120), rnw((CClxNumEdit*)edit));
             }
         }
     }
-    internal static unsafe void nec(CShapeArcDlg* self) {
+    internal static unsafe void ShapeArcDlg_OnKillFocusY(CShapeArcDlg* self) {
         if (*(int*)((nint)self + 120) != 0) {
             CShapeArcDlg* edit = (CShapeArcDlg*)((nint)self + 964);
             if (rnu((CClxNumEdit*)edit, 0) != 0) {
-                nhx(*(int*)((nint)self + 120), rnw((CClxNumEdit*)edit));
+                ShapesPage_SetShapePointY(*(int*)((nint)self + 120), rnw((CClxNumEdit*)edit));
             }
         }
     }
-    internal static unsafe void ned(CShapeArcDlg* self) {
+    internal static unsafe void ShapeArcDlg_OnClickedFlag80(CShapeArcDlg* self) {
         if (*(int*)((nint)self + 120) != 0) {
             nhr(*(int*)((nint)self + 120), ryr((CClxCheckBox*)((nint)self + 1664)));
         }
     }
-    internal static unsafe void nek(CShapePointsDlg* self, CDataExchange* pDX) {
+    internal static unsafe void ShapePointsDlg_DoDataExchange(CShapePointsDlg* self, CDataExchange* pDX) {
         rpi((CClxDialog*)self, (CDataExchange*)pDX);
         DDX_Control((CDataExchange*)pDX, 4226, (CWnd*)((nint)self + 140));
         DDX_Control((CDataExchange*)pDX, 4224, (CWnd*)((nint)self + 224));
@@ -711,36 +715,36 @@ internal unsafe partial class Module1 {
         DDX_Control((CDataExchange*)pDX, 4229, (CWnd*)((nint)self + 1036));
         DDX_Control((CDataExchange*)pDX, 4170, (CWnd*)((nint)self + 1176));
     }
-    internal static unsafe AFX_MSGMAP* nel(CShapePointsDlg* self) {
-        return nem();
+    internal static unsafe AFX_MSGMAP* ShapePointsDlg_GetMessageMap(CShapePointsDlg* self) {
+        return ShapePointsDlg_MessageMap();
     }
-    internal static unsafe void neo(CShapePointsDlg* self, CShapesPage* apParentPage) {
+    internal static unsafe void ShapePointsDlg_SetParentPage(CShapePointsDlg* self, CShapesPage* apParentPage) {
         *(int*)((nint)self + 136) = (int)apParentPage;
     }
     /// <summary>
     /// The count at 124 is read once before the loop. With a count of zero, the list box is only
     /// cleared and ner still runs.
     /// </summary>
-    internal static unsafe void nes(CShapePointsDlg* self) {
+    internal static unsafe void ShapePointsDlg_FillPointList(CShapePointsDlg* self) {
         rru((CClxListBox*)((nint)self + 1176));
         int count = *(int*)((nint)self + 124);
         int index = 0;
         if (0 < count) {
             do {
-                neq(self, scq((CListD3*)((nint)self + 120), index));
+                ShapePointsDlg_AddPointToList(self, ListD3_GetAt((CListD3*)((nint)self + 120), index));
             } while (++index < count);
         }
         ner(self);
     }
-    internal static unsafe void nez(CShapePointsDlg* self) {
+    internal static unsafe void ShapePointsDlg_OnSelChangePointList(CShapePointsDlg* self) {
         ner(self);
     }
-    internal static unsafe void nfa(CShapePointsDlg* self) {
+    internal static unsafe void ShapePointsDlg_OnClickedFlag84(CShapePointsDlg* self) {
         if (*(int*)((nint)self + 136) != 0) {
             nhp(*(int*)((nint)self + 136), ryr((CClxCheckBox*)((nint)self + 140)));
         }
     }
-    internal static unsafe void nfg(CShapePolygonDlg* self, CDataExchange* pDX) {
+    internal static unsafe void ShapePolygonDlg_DoDataExchange(CShapePolygonDlg* self, CDataExchange* pDX) {
         rpi((CClxDialog*)self, (CDataExchange*)pDX);
         DDX_Control((CDataExchange*)pDX, 4232, (CWnd*)((nint)self + 140));
         DDX_Control((CDataExchange*)pDX, 4219, (CWnd*)((nint)self + 224));
@@ -759,34 +763,35 @@ internal unsafe partial class Module1 {
         DDX_Control((CDataExchange*)pDX, 4217, (CWnd*)((nint)self + 1428));
         DDX_Control((CDataExchange*)pDX, 4215, (CWnd*)((nint)self + 1568));
     }
-    internal static unsafe AFX_MSGMAP* nfh(CShapePolygonDlg* self) {
-        return nfi();
+    internal static unsafe AFX_MSGMAP* ShapePolygonDlg_GetMessageMap(CShapePolygonDlg* self) {
+        return ShapePolygonDlg_MessageMap();
     }
-    internal static unsafe void nfk(CShapePolygonDlg* self, CShapesPage* apPropPage) {
+    internal static unsafe void ShapePolygonDlg_SetParentPage(CShapePolygonDlg* self, CShapesPage* apPropPage) {
         *(int*)((nint)self + 136) = (int)apPropPage;
     }
     /// <summary>
-    /// Same order as nes: clear the list box, add each point from the list at 120, then call nfn.
+    /// Same order as ShapePointsDlg_FillPointList: clear the list box, add each point from the list
+    /// at 120, then call ShapePolygonDlg_ShowSelectedPoint.
     /// </summary>
-    internal static unsafe void nfo(CShapePolygonDlg* self) {
+    internal static unsafe void ShapePolygonDlg_FillPointList(CShapePolygonDlg* self) {
         rru((CClxListBox*)((nint)self + 1568));
         int index;
         int count = *(int*)((nint)self + 124);
         index = 0;
         if (0 < count) {
             do {
-                nfm(self, scq((CListD3*)((nint)self + 120), index));
+                ShapePolygonDlg_AddPointToList(self, ListD3_GetAt((CListD3*)((nint)self + 120), index));
             } while (++index < count);
         }
-        nfn(self);
+        ShapePolygonDlg_ShowSelectedPoint(self);
     }
-    internal static unsafe void nfu(CShapePolygonDlg* self) {
-        nfn(self);
+    internal static unsafe void ShapePolygonDlg_OnSelChangePointList(CShapePolygonDlg* self) {
+        ShapePolygonDlg_ShowSelectedPoint(self);
     }
     /// <summary>
     /// The value is forwarded only when the page at +136 is set and rnu accepts the edit.
     /// </summary>
-    internal static unsafe void nfv(CShapePolygonDlg* self) {
+    internal static unsafe void ShapePolygonDlg_OnKillFocusValue40(CShapePolygonDlg* self) {
         if (*(int*)((nint)self + 136) != 0) {
             CShapePolygonDlg* edit = (CShapePolygonDlg*)((nint)self + 1428);
             if (rnu((CClxNumEdit*)edit, 0) != 0) {
@@ -794,17 +799,17 @@ internal unsafe partial class Module1 {
             }
         }
     }
-    internal static unsafe void nfw(CShapePolygonDlg* self) {
+    internal static unsafe void ShapePolygonDlg_OnClickedFlag84(CShapePolygonDlg* self) {
         if (*(int*)((nint)self + 136) != 0) {
             nhp(*(int*)((nint)self + 136), ryr((CClxCheckBox*)((nint)self + 224)));
         }
     }
-    internal static unsafe void nfz(CShapePolygonDlg* self) {
+    internal static unsafe void ShapePolygonDlg_OnClickedFlag80(CShapePolygonDlg* self) {
         if (*(int*)((nint)self + 136) != 0) {
             nhr(*(int*)((nint)self + 136), ryr((CClxCheckBox*)((nint)self + 140)));
         }
     }
-    internal static unsafe float nga(CShape* self) {
+    internal static unsafe float Shape_GetValue56(CShape* self) {
         return *(float*)((nint)self + 56);
     }
 }

@@ -69,16 +69,16 @@ internal unsafe partial class Module1
     private static AFX_MSGMAP* s_qcu, s_qet, s_qoq, s_qfx;
 
     /// <summary>The application's map: no entries.</summary>
-    internal static AFX_MSGMAP* qcu() => AfxMakeMap(ref s_qcu, AfxBase);
+    internal static AFX_MSGMAP* AppMessageMap() => AfxMakeMap(ref s_qcu, AfxBase);
 
     /// <summary>The child frame's map: no entries.</summary>
-    internal static AFX_MSGMAP* qet() => AfxMakeMap(ref s_qet, AfxBase);
+    internal static AFX_MSGMAP* ChildWindowMessageMap() => AfxMakeMap(ref s_qet, AfxBase);
 
     /// <summary>The main frame's map: no entries.</summary>
-    internal static AFX_MSGMAP* qoq() => AfxMakeMap(ref s_qoq, AfxBase);
+    internal static AFX_MSGMAP* MainFrameMessageMap() => AfxMakeMap(ref s_qoq, AfxBase);
 
     /// <summary>The document's map; command ids 32771..32778 are chosen (the resource header is missing).</summary>
-    internal static AFX_MSGMAP* qfx() => AfxMakeMap(ref s_qfx, AfxBase,
+    internal static AFX_MSGMAP* DocumentMessageMap() => AfxMakeMap(ref s_qfx, AfxBase,
         On(273, 0xFFFFFFFF, 32771, 32771, 2, (void*)(delegate*<CCalculuxDocument*, CCmdUI*, void>)&DocumentOnUpdateNoOp1),
         On(273, 0xFFFFFFFF, 32772, 32772, 2, (void*)(delegate*<CCalculuxDocument*, CCmdUI*, void>)&DocumentOnUpdateNoOp2),
         On(273, 0, 32773, 32773, 1, (void*)(delegate*<CCalculuxDocument*, void>)&DocumentCommandHandler1),
@@ -115,7 +115,7 @@ internal unsafe partial class Module1
     internal static int qel(CCalculuxApp* app) => AppProduct(app, 4);
 
     /// <summary>The tool tip of command aID: string aID (shown `#aID`); a separator (0) gives 0.</summary>
-    internal static int qpa(CCalculuxMainFrame* frame, uint aID, ATL.cf* aTipText)
+    internal static int MainFrameGetToolTipText(CCalculuxMainFrame* frame, uint aID, ATL.cf* aTipText)
     {
         if (aID == 0) return 0;
         AfxSetString(aTipText, "#" + aID);
@@ -123,41 +123,42 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Every view of the document redraws (CDocument::UpdateAllViews).</summary>
-    internal static void qgo(CCalculuxDocument* self, int aHint) => DocumentUpdateAllViews((int)self, 0, aHint, 0);
+    internal static void DocumentRedrawViews(CCalculuxDocument* self, int aHint) => DocumentUpdateAllViews((int)self, 0, aHint, 0);
 
     /// <summary>The licensed run: of the calculation the first commit holds the preparation only.</summary>
     internal static void qik(CCalculuxDocument* self)
     {
-        if (DocumentPrepareCalculation(self) != 0) qgo(self, 0);
+        if (DocumentPrepareCalculation(self) != 0) DocumentRedrawViews(self, 0);
     }
 
     /// <summary>Show results: clears the calculation-added flag.</summary>
     internal static void qgv(CCalculuxDocument* self)
     {
         SetCalcHasBeenAddedSinceLastShowResults(self, 0);
-        qgo(self, 0);
+        DocumentRedrawViews(self, 0);
     }
 
-    internal static void qgt(CCalculuxDocument* self) => qgo(self, 0);
+    internal static void qgt(CCalculuxDocument* self) => DocumentRedrawViews(self, 0);
 
-    internal static void qhh(CCalculuxDocument* self) => qgo(self, 0);
+    internal static void qhh(CCalculuxDocument* self) => DocumentRedrawViews(self, 0);
 
     /// <summary>The road layer's pass before a calculation: the progress monitor steps through the
-    /// project's calculations (+284) by name; a cancel stops it through msl's silent code 3.</summary>
+    /// project's calculations (+284) by name; a cancel stops it through RoadLayer_ReportError's
+    /// silent code 3.</summary>
     internal static int msq(int roadLayer, int parent)
     {
-        mst((CRoadLayer*)roadLayer, (CWnd*)parent);
+        RoadLayer_ShowProgress((CRoadLayer*)roadLayer, (CWnd*)parent);
         CCalculuxProject* project = (CCalculuxProject*)*(int*)(*(int*)(roadLayer + 4) + 100);
-        int n = msd(project), r = 1, i = 0;
+        int n = ProjectGetCalculationCount(project), r = 1, i = 0;
         for (int node = *(int*)((byte*)project + 284 + 4); node != 0 && r != 0; node = *(int*)node)
         {
             int calc = *(int*)(node + 8);
-            msh(rww(*(int*)(calc + 20)));
-            r = msg((float)++i / n);
-            if (r == 0) msl((CRoadLayer*)roadLayer, 3, (CCalc*)calc);
+            SetProgressName(String_GetChars(*(int*)(calc + 20)));
+            r = ReportProgress((float)++i / n);
+            if (r == 0) RoadLayer_ReportError((CRoadLayer*)roadLayer, 3, (CCalc*)calc);
         }
-        if (i == 0) r = msg(1f);
-        msu((CRoadLayer*)roadLayer, (CWnd*)parent);
+        if (i == 0) r = ReportProgress(1f);
+        RoadLayer_HideProgress((CRoadLayer*)roadLayer, (CWnd*)parent);
         return r;
     }
 
@@ -176,10 +177,10 @@ internal unsafe partial class Module1
         *(int*)(self + 4) = *(int*)(self + 8) = *(int*)(self + 12) = 0;
     }
 
-    internal static void qjr(cr* self) => PtrListRelease((byte*)self);
-    internal static void qju(da* self) => PtrListRelease((byte*)self);
-    internal static void qjx(db* self) => PtrListRelease((byte*)self);
-    internal static void qkb(df* self) => PtrListRelease((byte*)self);
+    internal static void ListGROnFreePointCalculation_DeleteAll(cr* self) => PtrListRelease((byte*)self);
+    internal static void ListMICalculation_DeleteAll(da* self) => PtrListRelease((byte*)self);
+    internal static void ListMLCalculation_DeleteAll(db* self) => PtrListRelease((byte*)self);
+    internal static void ListTICalculation_DeleteAll(df* self) => PtrListRelease((byte*)self);
 
     /// <summary>Frees a std list (+4 sentinel, +8 size): each node after the sentinel, then the sentinel.</summary>
     private static void StdListRelease(byte* self, delegate*<byte*, int, void> free)
@@ -197,18 +198,18 @@ internal unsafe partial class Module1
     }
 
     private static void FreeBi(byte* l, int n) => DeallocateNode((std.dy*)l, (std.dx._Node*)n, 1);
-    private static void FreeBm(byte* l, int n) => ndg((std.ec*)l, (std.eb._Node*)n, 1);
+    private static void FreeBm(byte* l, int n) => DeallocateNode((std.ec*)l, (std.eb._Node*)n, 1);
     private static void FreeBo(byte* l, int n) => DeallocateNode((std.ee*)l, (std.ed._Node*)n, 1);
     private static void FreeBq(byte* l, int n) => DeallocateNode((std.eg*)l, (std.ef._Node*)n, 1);
     private static void FreeBz(byte* l, int n) => DeallocateNode((std.eo*)l, (std.en._Node*)n, 1);
 
-    internal static void qkq(std.bi* self) => StdListRelease((byte*)self, &FreeBi);
-    internal static void ndf(std.bm* self) => StdListRelease((byte*)self, &FreeBm);
-    internal static void qkt(std.bo* self) => StdListRelease((byte*)self, &FreeBo);
-    internal static void qkw(std.bq* self) => StdListRelease((byte*)self, &FreeBq);
-    internal static void qkz(std.bz* self) => StdListRelease((byte*)self, &FreeBz);
+    internal static void StdListBi_Tidy(std.bi* self) => StdListRelease((byte*)self, &FreeBi);
+    internal static void StdListBm_Tidy(std.bm* self) => StdListRelease((byte*)self, &FreeBm);
+    internal static void StdListBo_Tidy(std.bo* self) => StdListRelease((byte*)self, &FreeBo);
+    internal static void StdListBq_Tidy(std.bq* self) => StdListRelease((byte*)self, &FreeBq);
+    internal static void StdListBz_Tidy(std.bz* self) => StdListRelease((byte*)self, &FreeBz);
 
-    internal static D3* rtw(D3* self, D3* other)
+    internal static D3* D3_Assign(D3* self, D3* other)
     {
         *self = *other;
         return self;

@@ -74,7 +74,7 @@ internal unsafe partial class Module1
         s.Style = -1; s.LastCol = s.LastRow = 0;
     }
 
-    internal static void rxy(CClxSpreadSheet* sh, int nCols, int nRows, int nFixedRows, int nFixedCols, ESSSelectionType sel, ESSResizeType resize, CWnd* pParent)
+    internal static void ClxSpreadSheet_Create(CClxSpreadSheet* sh, int nCols, int nRows, int nFixedRows, int nFixedCols, ESSSelectionType sel, ESSResizeType resize, CWnd* pParent)
     {
         CellStore s = SheetStore(sh);
         SheetEmpty(s);
@@ -108,7 +108,7 @@ internal unsafe partial class Module1
 
     internal static void ryc(CClxSpreadSheet* sh, int col, int row, EClxStyle st) => SheetCell(sh, col, row).Style = (int)st;
     internal static void ryc(CClxSpreadSheet* sh, EClxStyle st) => SheetStore(sh).Style = (int)st;
-    internal static void spd(CClxSpreadSheet* sh, int row, EClxStyle st) => SheetLine(sh, row, false).Style = (int)st;
+    internal static void ClxSpreadSheet_SetRowStyle(CClxSpreadSheet* sh, int row, EClxStyle st) => SheetLine(sh, row, false).Style = (int)st;
 
     internal static void sxq(CClxSpreadSheet* sh, int row, double lo, double hi)
     {
@@ -123,14 +123,14 @@ internal unsafe partial class Module1
         c.Type = (int)t; c.Value = 0; c.HasValue = false; c.Text = null; c.Entries = null;
     }
 
-    internal static void sik(CClxSpreadSheet* sh, int col, int row, double lo, double hi)
+    internal static void ClxSpreadSheet_SetCellRange(CClxSpreadSheet* sh, int col, int row, double lo, double hi)
     {
         Cell c = SheetCell(sh, col, row);
         c.HasRange = true; c.Lo = lo; c.Hi = hi;
     }
 
-    internal static void sim(CClxSpreadSheet* sh, int col, int row, int d) => SheetCell(sh, col, row).Decimals = d;
-    internal static void sqj(CClxSpreadSheet* sh, int col, int row, ESSFontStyle f) => SheetCell(sh, col, row).Font = (int)f;
+    internal static void ClxSpreadSheet_SetCellDecimals(CClxSpreadSheet* sh, int col, int row, int d) => SheetCell(sh, col, row).Decimals = d;
+    internal static void ClxSpreadSheet_SetCellFont(CClxSpreadSheet* sh, int col, int row, ESSFontStyle f) => SheetCell(sh, col, row).Font = (int)f;
     internal static void siq(CClxSpreadSheet* sh, int col, int row, int textId) => SheetCell(sh, col, row).Text = "#" + textId;
 
     private static void SheetSet(CClxSpreadSheet* sh, int col, int row, double v, bool clearText)
@@ -141,13 +141,13 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Stores the float's shortest decimal form, as typed.</summary>
-    internal static void sir(CClxSpreadSheet* sh, int col, int row, float v) =>
+    internal static void ClxSpreadSheet_SetFloatValue(CClxSpreadSheet* sh, int col, int row, float v) =>
         SheetSet(sh, col, row, double.Parse(v.ToString("R", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture), true);
     internal static void ryh(CClxSpreadSheet* sh, int col, int row, int v) => SheetSet(sh, col, row, v, true);
-    internal static void sop(CClxSpreadSheet* sh, int col, int row, int v) => SheetSet(sh, col, row, v, false);
+    internal static void ClxSpreadSheet_SetChoiceValue(CClxSpreadSheet* sh, int col, int row, int v) => SheetSet(sh, col, row, v, false);
 
     internal static int ryi(CClxSpreadSheet* sh, int col, int row) => SheetStore(sh).Cells.TryGetValue((col, row), out Cell c) ? (int)c.Value : 0;
-    internal static int son(CClxSpreadSheet* sh, int col, int row) => ryi(sh, col, row);
+    internal static int ClxSpreadSheet_GetChoiceValue(CClxSpreadSheet* sh, int col, int row) => ryi(sh, col, row);
 
     internal static void sxx(CClxSpreadSheet* sh, int col, int row, int textId, int value)
     {
@@ -156,10 +156,10 @@ internal unsafe partial class Module1
     }
 
     internal static int sly(CClxSpreadSheet* sh) => SheetStore(sh).LastCol;
-    internal static int sot(CClxSpreadSheet* sh) => SheetStore(sh).Selected.Count;
-    internal static int sot(CClxSpreadSheet* sh, int col) => SheetStore(sh).Selected.Contains(col) ? 1 : 0;
-    internal static int sii(CClxSpreadSheet* sh) => SheetStore(sh).Selected.Count > 0 ? SheetStore(sh).Selected.Min : -1;
-    internal static void smb(CClxSpreadSheet* sh) => SheetEmpty(SheetStore(sh));
+    internal static int ClxSpreadSheet_GetSelection(CClxSpreadSheet* sh) => SheetStore(sh).Selected.Count;
+    internal static int ClxSpreadSheet_GetSelection(CClxSpreadSheet* sh, int col) => SheetStore(sh).Selected.Contains(col) ? 1 : 0;
+    internal static int ClxSpreadSheet_GetFirstSelectedCol(CClxSpreadSheet* sh) => SheetStore(sh).Selected.Count > 0 ? SheetStore(sh).Selected.Min : -1;
+    internal static void ClxSpreadSheet_Clear(CClxSpreadSheet* sh) => SheetEmpty(SheetStore(sh));
 
     // ---- effective attributes: cell, then column / row / sheet as the attribute says ----
 
@@ -238,7 +238,7 @@ internal unsafe partial class Module1
                 s.Selected.Clear();
                 for (int i = 2; i < f.Length; i++) s.Selected.Add(n[i]);
                 if (f.Length > 2) s.Click?.Invoke(n[2], 0);
-                SheetNotify(sh, 4, sii(sh), sot(sh));
+                SheetNotify(sh, 4, ClxSpreadSheet_GetFirstSelectedCol(sh), ClxSpreadSheet_GetSelection(sh));
                 return true;
             default:
                 if (f.Length != 3) return false;

@@ -191,7 +191,7 @@ internal unsafe partial class Module1
         s_open.Add(w);
         if (kind == WinKind.Dialog)
         {
-            if (rec.OnInitDialog != null) rec.OnInitDialog(obj); else rpj((CClxDialog*)obj);
+            if (rec.OnInitDialog != null) rec.OnInitDialog(obj); else ClxDialog_OnInitDialog((CClxDialog*)obj);
         }
         else
         {

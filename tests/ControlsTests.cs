@@ -42,10 +42,10 @@ public unsafe class ControlsTests
         Host.Start();
         var sh = (CClxSpreadSheet*)@new(296);
         AfxCreateWindow(sh, WinKind.Sheet, AfxMainFrame().Handle, 90, null, null);
-        rxy(sh, 3, 4, 1, 1, 0, 0, null);
-        ryb(sh, 1, (ESSCellType)2); sin(sh, 1, 1); sil(sh, 1, 0, 9); sxq(sh, 2, 0, 1); sik(sh, 1, 3, 5, 6);
+        ClxSpreadSheet_Create(sh, 3, 4, 1, 1, 0, 0, null);
+        ryb(sh, 1, (ESSCellType)2); sin(sh, 1, 1); sil(sh, 1, 0, 9); sxq(sh, 2, 0, 1); ClxSpreadSheet_SetCellRange(sh, 1, 3, 5, 6);
         sij(sh, 2, 3, (ESSCellType)1); ryc(sh, (EClxStyle)1); ryc(sh, 3, 1, (EClxStyle)2);
-        for (int r = 1; r < 4; r++) spd(sh, r, 0);
+        for (int r = 1; r < 4; r++) ClxSpreadSheet_SetRowStyle(sh, r, 0);
         var o = Host.Run("cell 90 1 1 8.76", "cell 90 1 2 5", "cell 90 1 3 7", "cell 90 2 3 1.5",
             "cell 90 2 3 2", "cell 90 2 1 a b", "cell 90 3 1 1", "cell 90 1 4 1", "cell 90 0 1 1", "cell 90 4 1 1", "show");
         Assert.Equal(7, Refused(o, "cell "));
@@ -53,7 +53,7 @@ public unsafe class ControlsTests
         var l = (CClxListBox*)@new(84);
         int h = AfxCreateWindow(l, WinKind.List, 0, 0, null, null);
         foreach (var t in new[] { "2.5", "x" }) SendMessageA(h, 384, 0, (int)AfxAnsi(t));
-        Assert.Equal(new[] { 2, 2.5f, 0, 0 }, new[] { rrv(l), ryv(l, 0), ryv(l, 1), ryv(l, 2) });
+        Assert.Equal(new[] { 2, 2.5f, 0, 0 }, new[] { ClxListBox_GetCount(l), ClxListBox_GetItemFloat(l, 0), ClxListBox_GetItemFloat(l, 1), ClxListBox_GetItemFloat(l, 2) });
     }
 
     [Fact]

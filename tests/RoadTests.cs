@@ -180,16 +180,16 @@ public unsafe class RoadTests
         byte* app = (byte*)Host.Start();
         var frame = (CWnd*)*(int*)(app + 32);
         var layer = (CRoadLayer*)*(int*)((byte*)Module1.theDocument + 88);
-        Module1.mst(layer, frame);
+        Module1.RoadLayer_ShowProgress(layer, frame);
         var m = (byte*)Module1.dlp;
         Assert.Equal(new[] { 1938, 1 }, new[] { *(int*)m, *(int*)(m + 12) });
         Assert.False(Module1.AfxWin(*(int*)((byte*)frame + 32)).Enabled);
         sbyte* name = Module1.AfxAnsi("R1");
-        Module1.msh(name);
+        Module1.SetProgressName(name);
         Assert.Equal((int)name, *(int*)(m + 8));
-        Assert.Equal(1, Module1.msg(2f));
+        Assert.Equal(1, Module1.ReportProgress(2f));
         Assert.Equal(1f, *(float*)(m + 4));
-        Module1.msu(layer, frame);
+        Module1.RoadLayer_HideProgress(layer, frame);
     }
 
     [Fact]
@@ -207,7 +207,7 @@ public unsafe class RoadTests
         Host.Run("menu 32776");
         Win view = Module1.s_windows.Values.Single(x => x.Kind == WinKind.View);
         var frame = (CWnd*)*(int*)(app + 32);
-        Module1.mst((CRoadLayer*)*(int*)((byte*)Module1.theDocument + 88), frame);
+        Module1.RoadLayer_ShowProgress((CRoadLayer*)*(int*)((byte*)Module1.theDocument + 88), frame);
         *(int*)((byte*)Module1.dlp + 12) |= 2;
         view.Drawing.Clear();
         var o = Host.Run("menu 32778", "quit");

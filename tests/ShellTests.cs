@@ -204,13 +204,13 @@ public unsafe class ShellTests
             At(list, 4) = n1; At(list, 8) = n2; At(list, 12) = 2;
             release((IntPtr)list);
             Assert.Equal((0, 0, 0), (At(list, 4), At(list, 8), At(list, 12)));
-            Assert.Equal(0, mnj((da*)list));
+            Assert.Equal(0, ListMICalculation_GetCount((da*)list));
             Assert.Equal(new[] { e1, e2 }.OrderBy(q => q), Popped(40, 2));
             Assert.Equal(new[] { n1, n2 }.OrderBy(q => q), Popped(12, 2));
         }
         foreach (var release in new Action<IntPtr>[] {
             l => ReleaseList((std.bi*)l), l => ReleaseList((std.bo*)l), l => ReleaseList((std.bq*)l),
-            l => ReleaseList((std.bz*)l), l => ndc((std.bm*)l) })
+            l => ReleaseList((std.bz*)l), l => ReleaseList((std.bm*)l) })
         {
             byte* list = (byte*)@new(12);
             int[] nodes = Enumerable.Range(0, 4).Select(_ => (int)@new(12)).ToArray();
