@@ -346,7 +346,7 @@ internal partial class Module1
     /// <summary>
     /// Without a main frame, no tip text is produced and 0 is returned.
     /// </summary>
-    internal unsafe static int ChildWindowGetToolTipText(CCalculuxChildWindow* self, uint aID, ATL.cf* aTipText)
+    internal unsafe static int ChildWindowGetToolTipText(CCalculuxChildWindow* self, uint aID, ATL.CString* aTipText)
     {
         CCalculuxMainFrame* mainFrame = (CCalculuxMainFrame*)MDIChildWndGetMDIFrame((CMDIChildWnd*)self);
         if (mainFrame == null)
@@ -363,7 +363,7 @@ internal partial class Module1
 
     internal unsafe static int ProjectGetListSize(CCalculuxProject* self)
     {
-        return ListMLCalculation_GetCount((db*)((byte*)self + 488));
+        return ListMLCalculation_GetCount((CListMLCalculation*)((byte*)self + 488));
     }
 
     /// <summary>
@@ -501,17 +501,17 @@ internal partial class Module1
 
     internal unsafe static void ListMICalculationRelease(CListMICalculation* self)
     {
-        ListMICalculation_DeleteAll((da*)self);
+        ListMICalculation_DeleteAll(self);
     }
 
     internal unsafe static void ListTICalculationRelease(CListTICalculation* self)
     {
-        ListTICalculation_DeleteAll((df*)self);
+        ListTICalculation_DeleteAll(self);
     }
 
     internal unsafe static void ListMLCalculationRelease(CListMLCalculation* self)
     {
-        ListMLCalculation_DeleteAll((db*)self);
+        ListMLCalculation_DeleteAll(self);
     }
 
     internal unsafe static int DocumentGetState(CCalculuxDocument* self)

@@ -415,7 +415,7 @@ internal partial class Module1
         return ObtrusiveLightMIPage_MessageMap();
     }
 
-    internal static unsafe int ListMICalculation_GetCount(da* pThis)
+    internal static unsafe int ListMICalculation_GetCount(CListMICalculation* pThis)
     {
         return *(int*)((IntPtr)pThis + 12);
     }
@@ -441,7 +441,7 @@ internal partial class Module1
         return ObtrusiveLightMLPage_MessageMap();
     }
 
-    internal static unsafe int ListMLCalculation_GetCount(db* pThis)
+    internal static unsafe int ListMLCalculation_GetCount(CListMLCalculation* pThis)
     {
         return *(int*)((IntPtr)pThis + 12);
     }
@@ -479,7 +479,7 @@ internal partial class Module1
         return ObtrusiveLightTIPage_MessageMap();
     }
 
-    internal static unsafe int ListTICalculation_GetCount(df* pThis)
+    internal static unsafe int ListTICalculation_GetCount(CListTICalculation* pThis)
     {
         return *(int*)((IntPtr)pThis + 12);
     }

@@ -149,7 +149,7 @@ internal unsafe partial class Module1
     {
         var sheet = (CClxSpreadSheet*)((byte*)self + 208);
         int p = *(int*)((byte*)self + 504);
-        int[] counts = { ListMICalculation_GetCount((da*)*(int*)(p + 852)), ListMLCalculation_GetCount((db*)(p + 488)), ListTICalculation_GetCount((df*)*(int*)(p + 856)) };
+        int[] counts = { ListMICalculation_GetCount((CListMICalculation*)*(int*)(p + 852)), ListMLCalculation_GetCount((CListMLCalculation*)(p + 488)), ListTICalculation_GetCount((CListTICalculation*)*(int*)(p + 856)) };
         int row = 0;
         foreach (int count in counts)
             for (int n = 1; n <= count; n++) ryh(sheet, 1, ++row, n);

@@ -115,7 +115,7 @@ internal unsafe partial class Module1
     internal static int qel(CCalculuxApp* app) => AppProduct(app, 4);
 
     /// <summary>The tool tip of command aID: string aID (shown `#aID`); a separator (0) gives 0.</summary>
-    internal static int MainFrameGetToolTipText(CCalculuxMainFrame* frame, uint aID, ATL.cf* aTipText)
+    internal static int MainFrameGetToolTipText(CCalculuxMainFrame* frame, uint aID, ATL.CString* aTipText)
     {
         if (aID == 0) return 0;
         AfxSetString(aTipText, "#" + aID);
@@ -178,9 +178,9 @@ internal unsafe partial class Module1
     }
 
     internal static void ListGROnFreePointCalculation_DeleteAll(cr* self) => PtrListRelease((byte*)self);
-    internal static void ListMICalculation_DeleteAll(da* self) => PtrListRelease((byte*)self);
-    internal static void ListMLCalculation_DeleteAll(db* self) => PtrListRelease((byte*)self);
-    internal static void ListTICalculation_DeleteAll(df* self) => PtrListRelease((byte*)self);
+    internal static void ListMICalculation_DeleteAll(CListMICalculation* self) => PtrListRelease((byte*)self);
+    internal static void ListMLCalculation_DeleteAll(CListMLCalculation* self) => PtrListRelease((byte*)self);
+    internal static void ListTICalculation_DeleteAll(CListTICalculation* self) => PtrListRelease((byte*)self);
 
     /// <summary>Frees a std list (+4 sentinel, +8 size): each node after the sentinel, then the sentinel.</summary>
     private static void StdListRelease(byte* self, delegate*<byte*, int, void> free)

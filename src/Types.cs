@@ -103,10 +103,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct D2 { }
 [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct D3 { }
 [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct Pos { }
-[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct da { }
-[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct db { }
 [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct dd { }
-[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct df { }
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct mm { }
 [StructLayout(LayoutKind.Sequential, Size = 84)] internal struct CClxButton { }
 [StructLayout(LayoutKind.Sequential, Size = 84)] internal struct CClxCheckBox { }

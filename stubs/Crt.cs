@@ -74,13 +74,13 @@ internal unsafe partial class Module1
     }
 
     /// <summary>CString stand-in: stores TEXT in a new ANSI buffer, freeing the old one.</summary>
-    internal static void AfxSetString(ATL.cf* s, string text)
+    internal static void AfxSetString(ATL.CString* s, string text)
     {
         delete(*(int*)s);
         *(int*)s = (int)AfxAnsi(text);
     }
 
-    internal static string AfxGetString(ATL.cf* s) => *(int*)s == 0 ? "" : new string((sbyte*)*(int*)s);
+    internal static string AfxGetString(ATL.CString* s) => *(int*)s == 0 ? "" : new string((sbyte*)*(int*)s);
 
     /// <summary>An ANSI copy of TEXT in the arena, for string lParams.</summary>
     internal static sbyte* AfxAnsi(string text)

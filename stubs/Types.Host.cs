@@ -35,7 +35,7 @@ using System.Runtime.InteropServices;
 namespace ATL
 {
     /// <summary>CString: +0 an @new ANSI buffer (int), 0 = empty.</summary>
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct cf { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CString { }
 }
 
 internal unsafe struct AFX_MSGMAP_ENTRY { internal uint nMessage, nCode, nID, nLastID; internal int nSig; internal void* pfn; }

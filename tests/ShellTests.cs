@@ -117,7 +117,7 @@ public unsafe class ShellTests
         var app = Host.Start();
         var child = (CCalculuxChildWindow*)CreateChildWindowObject();
         AfxCreateWindow(child, WinKind.Frame, FrameHwnd(app), 0, "child", null);
-        var s = (ATL.cf*)@new(4);
+        var s = (ATL.CString*)@new(4);
         Assert.Equal(1, ChildWindowGetToolTipText(child, 32776, s));
         Assert.Equal("#32776", AfxGetString(s));
         Assert.Equal(0, ChildWindowGetToolTipText(child, 0, s));
@@ -204,7 +204,7 @@ public unsafe class ShellTests
             At(list, 4) = n1; At(list, 8) = n2; At(list, 12) = 2;
             release((IntPtr)list);
             Assert.Equal((0, 0, 0), (At(list, 4), At(list, 8), At(list, 12)));
-            Assert.Equal(0, ListMICalculation_GetCount((da*)list));
+            Assert.Equal(0, ListMICalculation_GetCount((CListMICalculation*)list));
             Assert.Equal(new[] { e1, e2 }.OrderBy(q => q), Popped(40, 2));
             Assert.Equal(new[] { n1, n2 }.OrderBy(q => q), Popped(12, 2));
         }
