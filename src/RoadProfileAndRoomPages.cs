@@ -4,7 +4,6 @@ internal partial class Module1 {
     /// selection.
     /// </summary>
     internal static unsafe void ProfileQualityFigPage_FillRequirementTable(CProfileQualityFigPage* pThis) {
-        /* Locals */
         int moduleState;
         CProfileQualityFigPage* spreadSheet;
         spreadSheet = (CProfileQualityFigPage*)((nint)pThis + 1704);
@@ -79,7 +78,6 @@ internal partial class Module1 {
     /// Checks the value of every requirement row in the table.
     /// </summary>
     internal static unsafe int mrc(CProfileQualityFigPage* pThis, int aGiveMsg) {
-        /* Locals */
         int result;
         int moduleState;
         moduleState = *(int*)((nint)AfxGetModuleState() + 4);
@@ -132,7 +130,6 @@ internal partial class Module1 {
     /// value changed.
     /// </summary>
     internal static unsafe void ProfileQualityFigPage_UpdateRowStyles(CProfileQualityFigPage* pThis, int aRow) {
-        /* Locals */
         int otherRow;
         int frequency;
         int dependence;
@@ -290,7 +287,6 @@ internal partial class Module1 {
     }
 
     internal static unsafe short ReportProgress(float p) {
-        /* Locals */
         int result;
         // Without a progress monitor the result is always 1. Otherwise qao's result is narrowed to
         // short.
@@ -468,7 +464,6 @@ internal partial class Module1 {
     }
 
     internal static unsafe int mtm(CRoomAdvancedPage* pThis) {
-        /* Locals */
         int state;
         state = ryr((CClxCheckBox*)((nint)pThis + 2556));
         // Only states 0 and 1 are written to the object at offset 140. Any other state returns 0
@@ -487,7 +482,6 @@ internal partial class Module1 {
     }
 
     internal static unsafe int mtq(CRoomAdvancedPage* pThis, int aGiveMsg) {
-        /* Locals */
         int result;
         // The checks stop at the first failure, but fields checked before it have already been
         // stored.
@@ -523,7 +517,6 @@ internal partial class Module1 {
     }
 
     internal static unsafe int mtw(CRoomAdvancedPage* pThis, int aGiveMsg) {
-        /* Locals */
         int result;
         if (mtx(pThis, aGiveMsg) != 0 && mty(pThis, aGiveMsg) != 0 && mtz(pThis, aGiveMsg) != 0) {
             result = 1;
@@ -534,7 +527,6 @@ internal partial class Module1 {
     }
 
     internal static unsafe int mua(CRoomAdvancedPage* pThis, int aGiveMsg) {
-        /* Locals */
         CRoomAdvancedPage* edit;
         edit = (CRoomAdvancedPage*)((nint)pThis + 1912);
         // The value reaches the object at offset 140 only after rnu accepts it, so a rejected
@@ -547,7 +539,6 @@ internal partial class Module1 {
     }
 
     internal static unsafe int mub(CRoomAdvancedPage* pThis, int aGiveMsg) {
-        /* Locals */
         CRoomAdvancedPage* edit;
         edit = (CRoomAdvancedPage*)((nint)pThis + 1632);
         if (rnu((CClxNumEdit*)edit, aGiveMsg) == 0) {
@@ -558,7 +549,6 @@ internal partial class Module1 {
     }
 
     internal static unsafe int muc(CRoomAdvancedPage* pThis, int aGiveMsg) {
-        /* Locals */
         CRoomAdvancedPage* edit;
         edit = (CRoomAdvancedPage*)((nint)pThis + 2192);
         if (rnu((CClxNumEdit*)edit, aGiveMsg) == 0) {
@@ -569,7 +559,6 @@ internal partial class Module1 {
     }
 
     internal static unsafe int mud(CRoomAdvancedPage* pThis, int aGiveMsg) {
-        /* Locals */
         CRoomAdvancedPage* edit;
         edit = (CRoomAdvancedPage*)((nint)pThis + 2332);
         if (rnu((CClxNumEdit*)edit, aGiveMsg) == 0) {
@@ -580,7 +569,6 @@ internal partial class Module1 {
     }
 
     internal static unsafe int RoomAdvancedPage_OnKillActive(CRoomAdvancedPage* pThis) {
-        /* Locals */
         int result;
         // Everything is validated with messages on, in this order. mtm, which stores the check box
         // state, runs only if everything before it passed.
@@ -598,7 +586,6 @@ internal partial class Module1 {
     }
 
     internal static unsafe void RoomAdvancedPage_OnClickedUseZones(CRoomAdvancedPage* pThis) {
-        /* Locals */
         int state;
         state = ryr((CClxCheckBox*)((nint)pThis + 2472));
         if ((state == 0)) {
@@ -614,7 +601,6 @@ internal partial class Module1 {
     }
 
     internal static unsafe void RoomAdvancedPage_OnClickedModel4(CRoomAdvancedPage* pThis) {
-        /* Locals */
         int model;
         model = *(int*)((nint)pThis + 144);
         // The model at offset 144 changes only when it differs, so choosing the current model
@@ -630,7 +616,6 @@ internal partial class Module1 {
     }
 
     internal static unsafe void RoomAdvancedPage_OnClickedModel3(CRoomAdvancedPage* pThis) {
-        /* Locals */
         int model;
         model = *(int*)((nint)pThis + 144);
         if ((model != 3)) {
@@ -641,7 +626,6 @@ internal partial class Module1 {
     }
 
     internal static unsafe void RoomAdvancedPage_OnClickedModel2(CRoomAdvancedPage* pThis) {
-        /* Locals */
         int model;
         model = *(int*)((nint)pThis + 144);
         if ((model != 2)) {
@@ -652,7 +636,6 @@ internal partial class Module1 {
     }
 
     internal static unsafe void RoomAdvancedPage_OnClickedModel1(CRoomAdvancedPage* pThis) {
-        /* Locals */
         int model;
         model = *(int*)((nint)pThis + 144);
         if ((model != 1)) {
@@ -753,7 +736,6 @@ internal partial class Module1 {
     }
 
     internal static unsafe int RoomDefinitionPage_StoreLengthAndWidth(CRoomDefinitionPage* pThis, int aGiveMsg) {
-        /* Locals */
         int result;
         if (mvs(pThis, aGiveMsg) != 0 && mvt(pThis, aGiveMsg) != 0) {
             result = 1;
@@ -780,7 +762,6 @@ internal partial class Module1 {
     }
 
     internal static unsafe int RoomDefinitionPage_StoreWallValues(CRoomDefinitionPage* pThis, int aGiveMsg) {
-        /* Locals */
         int result;
         // Walls are stored one by one as they pass. A failing wall leaves the ones before it
         // already written and the ones after it untouched.
@@ -798,7 +779,6 @@ internal partial class Module1 {
     }
 
     internal static unsafe int RoomDefinitionPage_OnSetActive(CRoomDefinitionPage* pThis) {
-        /* Locals */
         int result;
         result = PropertyPageOnSetActive((CPropertyPage*)pThis);
         if (result != 0) {
@@ -812,7 +792,6 @@ internal partial class Module1 {
     }
 
     internal static unsafe int mvu(CRoomDefinitionPage* pThis, int aGiveMsg) {
-        /* Locals */
         CRoomDefinitionPage* edit;
         edit = (CRoomDefinitionPage*)((nint)pThis + 4276);
         if (rnu((CClxNumEdit*)edit, aGiveMsg) == 0) {
@@ -823,7 +802,6 @@ internal partial class Module1 {
     }
 
     internal static unsafe int mvv(CRoomDefinitionPage* pThis, int aGiveMsg) {
-        /* Locals */
         CRoomDefinitionPage* edit;
         edit = (CRoomDefinitionPage*)((nint)pThis + 3716);
         if (rnu((CClxNumEdit*)edit, aGiveMsg) == 0) {
@@ -834,7 +812,6 @@ internal partial class Module1 {
     }
 
     internal static unsafe int mvw(CRoomDefinitionPage* pThis, int aGiveMsg) {
-        /* Locals */
         CRoomDefinitionPage* edit;
         edit = (CRoomDefinitionPage*)((nint)pThis + 3296);
         if (rnu((CClxNumEdit*)edit, aGiveMsg) == 0) {
@@ -845,7 +822,6 @@ internal partial class Module1 {
     }
 
     internal static unsafe int mvx(CRoomDefinitionPage* pThis, int aGiveMsg) {
-        /* Locals */
         CRoomDefinitionPage* edit;
         edit = (CRoomDefinitionPage*)((nint)pThis + 3996);
         if (rnu((CClxNumEdit*)edit, aGiveMsg) == 0) {
@@ -856,7 +832,6 @@ internal partial class Module1 {
     }
 
     internal static unsafe int mvy(CRoomDefinitionPage* pThis, int aGiveMsg) {
-        /* Locals */
         CRoomDefinitionPage* edit;
         edit = (CRoomDefinitionPage*)((nint)pThis + 4416);
         if (rnu((CClxNumEdit*)edit, aGiveMsg) == 0) {
@@ -867,7 +842,6 @@ internal partial class Module1 {
     }
 
     internal static unsafe int mvz(CRoomDefinitionPage* pThis, int aGiveMsg) {
-        /* Locals */
         CRoomDefinitionPage* edit;
         edit = (CRoomDefinitionPage*)((nint)pThis + 4136);
         if (rnu((CClxNumEdit*)edit, aGiveMsg) == 0) {

@@ -121,25 +121,25 @@ internal unsafe partial class Module1 {
         // Command 27608 gets 0 only while one more column still stays under 500. sly 498 gives 499
         // and so 0, while sly 499 gives 500 and so 1.
         if (sly((CClxSpreadSheet*)((nint)self + 776)) + 1 >= 500) {
-            EnableMenuItem(*(int*)((CSchemesEditorDlg*)((nint)self + 124)), 27608u, 1u);
+            EnableMenuItem(*(int*)((nint)self + 124), 27608u, 1u);
         } else {
-            EnableMenuItem(*(int*)((CSchemesEditorDlg*)((nint)self + 124)), 27608u, 0u);
+            EnableMenuItem(*(int*)((nint)self + 124), 27608u, 0u);
         }
         // Command 27610 gets 0 only when at least one column is flagged and adding that many
         // columns stays under 500. With sly 497, two flagged columns give 499 and so 0, while
         // three give 500 and so 1.
         if (selectedCount >= 1
             && sly((CClxSpreadSheet*)((nint)self + 776)) + selectedCount < 500) {
-            EnableMenuItem(*(int*)((CSchemesEditorDlg*)((nint)self + 124)), 27610u, 0u);
+            EnableMenuItem(*(int*)((nint)self + 124), 27610u, 0u);
         } else {
-            EnableMenuItem(*(int*)((CSchemesEditorDlg*)((nint)self + 124)), 27610u, 1u);
+            EnableMenuItem(*(int*)((nint)self + 124), 27610u, 1u);
         }
         // Command 27609 gets 0 only when some, but not all, schemes are flagged and more than one
         // scheme exists. An action under it can therefore never take away every scheme.
         if (selectedCount != 0 && schemeCount != selectedCount && schemeCount != 1) {
-            EnableMenuItem(*(int*)((CSchemesEditorDlg*)((nint)self + 124)), 27609u, 0u);
+            EnableMenuItem(*(int*)((nint)self + 124), 27609u, 0u);
         } else {
-            EnableMenuItem(*(int*)((CSchemesEditorDlg*)((nint)self + 124)), 27609u, 1u);
+            EnableMenuItem(*(int*)((nint)self + 124), 27609u, 1u);
         }
     }
     /// <summary>
