@@ -4,8 +4,8 @@
 /// </summary>
 internal unsafe partial class Module1
 {
-    private static AFX_MSGMAP* s_oiu, s_ojj, s_ojn, s_ojz, s_okv, s_olf, s_olp, s_olw, s_omu, s_onj, s_onz,
-        s_oop, s_opg, s_opr, s_oqi, s_oqq, s_orf, s_orn, s_orr, s_osf, s_qcc;
+    private static AFX_MSGMAP* s_lumCartesianPageMap, s_lumDescriptionPageMap, s_lumDetailsSheetMap, s_lumDimensionsPageMap, s_lumIsoCandelaPageMap, s_lumPolarPageMap, s_lumQualityFigPageMap, s_projLumMap, s_replaceProjLumMap, s_applFieldDefAthleticPageMap, s_applFieldDefBaseballPageMap,
+        s_applFieldDefPageMap, s_applFieldDefSheetMap, s_applFieldDefSoftballPageMap, s_calcPresDefGeneralPageMap, s_calcPresDefIsoValuePageMap, s_calcPresDefPresFormsPageMap, s_calcPresDefQualityFigPageMap, s_calcPresDefSheetMap, s_costCalcDlgMap, s_aboutDlgMap;
 
     // ---- luminaire details sheet ----
 
@@ -194,33 +194,33 @@ internal unsafe partial class Module1
 
     // ---- message maps ----
 
-    internal static AFX_MSGMAP* LumCartesianPage_MessageMap() => AfxMakeMap(ref s_oiu, AfxBase);
-    internal static AFX_MSGMAP* LumDescriptionPage_MessageMap() => AfxMakeMap(ref s_ojj, AfxBase);
-    internal static AFX_MSGMAP* LumDetailsSheet_MessageMap() => AfxMakeMap(ref s_ojn, AfxBase);
-    internal static AFX_MSGMAP* LumIsoCandelaPage_MessageMap() => AfxMakeMap(ref s_okv, AfxBase);
-    internal static AFX_MSGMAP* LumPolarPage_MessageMap() => AfxMakeMap(ref s_olf, AfxBase);
-    internal static AFX_MSGMAP* LumQualityFigPage_MessageMap() => AfxMakeMap(ref s_olp, AfxBase);
-    internal static AFX_MSGMAP* ApplFieldDefSheet_MessageMap() => AfxMakeMap(ref s_opg, AfxBase);
-    internal static AFX_MSGMAP* CalcPresDefGeneralPage_MessageMap() => AfxMakeMap(ref s_oqi, AfxBase);
-    internal static AFX_MSGMAP* CalcPresDefPresFormsPage_MessageMap() => AfxMakeMap(ref s_orf, AfxBase);
-    internal static AFX_MSGMAP* CalcPresDefQualityFigPage_MessageMap() => AfxMakeMap(ref s_orn, AfxBase);
-    internal static AFX_MSGMAP* CalcPresDefSheet_MessageMap() => AfxMakeMap(ref s_orr, AfxBase);
-    internal static AFX_MSGMAP* CostCalcDlg_MessageMap() => AfxMakeMap(ref s_osf, AfxBase);
+    internal static AFX_MSGMAP* LumCartesianPage_MessageMap() => AfxMakeMap(ref s_lumCartesianPageMap, AfxBase);
+    internal static AFX_MSGMAP* LumDescriptionPage_MessageMap() => AfxMakeMap(ref s_lumDescriptionPageMap, AfxBase);
+    internal static AFX_MSGMAP* LumDetailsSheet_MessageMap() => AfxMakeMap(ref s_lumDetailsSheetMap, AfxBase);
+    internal static AFX_MSGMAP* LumIsoCandelaPage_MessageMap() => AfxMakeMap(ref s_lumIsoCandelaPageMap, AfxBase);
+    internal static AFX_MSGMAP* LumPolarPage_MessageMap() => AfxMakeMap(ref s_lumPolarPageMap, AfxBase);
+    internal static AFX_MSGMAP* LumQualityFigPage_MessageMap() => AfxMakeMap(ref s_lumQualityFigPageMap, AfxBase);
+    internal static AFX_MSGMAP* ApplFieldDefSheet_MessageMap() => AfxMakeMap(ref s_applFieldDefSheetMap, AfxBase);
+    internal static AFX_MSGMAP* CalcPresDefGeneralPage_MessageMap() => AfxMakeMap(ref s_calcPresDefGeneralPageMap, AfxBase);
+    internal static AFX_MSGMAP* CalcPresDefPresFormsPage_MessageMap() => AfxMakeMap(ref s_calcPresDefPresFormsPageMap, AfxBase);
+    internal static AFX_MSGMAP* CalcPresDefQualityFigPage_MessageMap() => AfxMakeMap(ref s_calcPresDefQualityFigPageMap, AfxBase);
+    internal static AFX_MSGMAP* CalcPresDefSheet_MessageMap() => AfxMakeMap(ref s_calcPresDefSheetMap, AfxBase);
+    internal static AFX_MSGMAP* CostCalcDlg_MessageMap() => AfxMakeMap(ref s_costCalcDlgMap, AfxBase);
 
-    internal static AFX_MSGMAP* LumDimensionsPage_MessageMap() => AfxMakeMap(ref s_ojz, AfxBase,
+    internal static AFX_MSGMAP* LumDimensionsPage_MessageMap() => AfxMakeMap(ref s_lumDimensionsPageMap, AfxBase,
         On(273, 1, 7007, 7007, 1, (void*)(delegate*<CLumDimensionsPage*, void>)&CLumDimensionsPage_OnOuterShapeChange),
         On(273, 1, 7006, 7006, 1, (void*)(delegate*<CLumDimensionsPage*, void>)&CLumDimensionsPage_OnLitShapeChange));
 
-    internal static AFX_MSGMAP* ProjLum_MessageMap() => AfxMakeMap(ref s_olw, AfxBase,
+    internal static AFX_MSGMAP* ProjLum_MessageMap() => AfxMakeMap(ref s_projLumMap, AfxBase,
         On(273, 768, 14013, 14013, 1, (void*)(delegate*<CProjLum*, void>)&ProjLum_OnFirstInputChanged),
         On(273, 768, 14014, 14014, 1, (void*)(delegate*<CProjLum*, void>)&ProjLum_OnSecondInputChanged),
         On(273, 0, 14002, 14002, 1, (void*)(delegate*<CProjLum*, void>)&ProjLum_OnCommand),
         On(273, 0, 1, 1, 1, (void*)(delegate*<CProjLum*, void>)&ProjLum_RunIfApplicationActive));
 
-    internal static AFX_MSGMAP* ReplaceProjLum_MessageMap() => AfxMakeMap(ref s_omu, AfxBase,
+    internal static AFX_MSGMAP* ReplaceProjLum_MessageMap() => AfxMakeMap(ref s_replaceProjLumMap, AfxBase,
         On(273, 0, 1, 1, 1, (void*)(delegate*<CReplaceProjLum*, void>)&ReplaceProjLum_RunIfApplicationActive));
 
-    internal static AFX_MSGMAP* ApplFieldDefPage_MessageMap() => AfxMakeMap(ref s_oop, AfxBase,
+    internal static AFX_MSGMAP* ApplFieldDefPage_MessageMap() => AfxMakeMap(ref s_applFieldDefPageMap, AfxBase,
         On(273, 0, 8074, 8074, 1, (void*)(delegate*<CApplFieldDefPage*, void>)&ApplFieldDefPage_OnChange1),
         On(273, 0, 8075, 8075, 1, (void*)(delegate*<CApplFieldDefPage*, void>)&ApplFieldDefPage_OnChange2),
         On(273, 0, 8076, 8076, 1, (void*)(delegate*<CApplFieldDefPage*, void>)&ApplFieldDefPage_OnChange3),
@@ -228,27 +228,27 @@ internal unsafe partial class Module1
         On(273, 0, 8078, 8078, 1, (void*)(delegate*<CApplFieldDefPage*, void>)&ApplFieldDefPage_OnChange5),
         On(273, 1, 8252, 8252, 1, (void*)(delegate*<CApplFieldDefPage*, void>)&ApplFieldDefPage_OnTableSelected));
 
-    internal static AFX_MSGMAP* ApplFieldDefAthleticPage_MessageMap() => AfxMakeMap(ref s_onj, AfxBase,
+    internal static AFX_MSGMAP* ApplFieldDefAthleticPage_MessageMap() => AfxMakeMap(ref s_applFieldDefAthleticPageMap, AfxBase,
         On(273, 0, 8231, 8231, 1, (void*)(delegate*<CApplFieldDefAthleticPage*, void>)&ApplFieldDefAthleticPage_OnChange1),
         On(273, 0, 8230, 8230, 1, (void*)(delegate*<CApplFieldDefAthleticPage*, void>)&ApplFieldDefAthleticPage_OnChange2),
         On(273, 0, 8229, 8229, 1, (void*)(delegate*<CApplFieldDefAthleticPage*, void>)&ApplFieldDefAthleticPage_OnChange3));
 
-    internal static AFX_MSGMAP* ApplFieldDefBaseballPage_MessageMap() => AfxMakeMap(ref s_onz, AfxBase,
+    internal static AFX_MSGMAP* ApplFieldDefBaseballPage_MessageMap() => AfxMakeMap(ref s_applFieldDefBaseballPageMap, AfxBase,
         On(273, 0, 8208, 8208, 1, (void*)(delegate*<CApplFieldDefBaseballPage*, void>)&ApplFieldDefBaseballPage_OnChange1),
         On(273, 0, 8207, 8207, 1, (void*)(delegate*<CApplFieldDefBaseballPage*, void>)&ApplFieldDefBaseballPage_OnChange2),
         On(273, 0, 8206, 8206, 1, (void*)(delegate*<CApplFieldDefBaseballPage*, void>)&ApplFieldDefBaseballPage_OnChange3));
 
-    internal static AFX_MSGMAP* ApplFieldDefSoftballPage_MessageMap() => AfxMakeMap(ref s_opr, AfxBase,
+    internal static AFX_MSGMAP* ApplFieldDefSoftballPage_MessageMap() => AfxMakeMap(ref s_applFieldDefSoftballPageMap, AfxBase,
         On(273, 0, 8184, 8184, 1, (void*)(delegate*<CApplFieldDefSoftballPage*, void>)&ApplFieldDefSoftballPage_OnChange1),
         On(273, 0, 8183, 8183, 1, (void*)(delegate*<CApplFieldDefSoftballPage*, void>)&ApplFieldDefSoftballPage_OnChange2),
         On(273, 0, 8182, 8182, 1, (void*)(delegate*<CApplFieldDefSoftballPage*, void>)&ApplFieldDefSoftballPage_OnChange3));
 
-    internal static AFX_MSGMAP* CalcPresDefIsoValuePage_MessageMap() => AfxMakeMap(ref s_oqq, AfxBase,
+    internal static AFX_MSGMAP* CalcPresDefIsoValuePage_MessageMap() => AfxMakeMap(ref s_calcPresDefIsoValuePageMap, AfxBase,
         On(273, 0, 8026, 8026, 1, (void*)(delegate*<CCalcPresDefIsoValuePage*, void>)&CalcPresDefIsoValuePage_OnChange),
         On(273, 0, 8027, 8027, 1, (void*)(delegate*<CCalcPresDefIsoValuePage*, void>)&CalcPresDefIsoValuePage_OnChange),
         On(273, 0, 8028, 8028, 1, (void*)(delegate*<CCalcPresDefIsoValuePage*, void>)&CalcPresDefIsoValuePage_OnChange),
         On(273, 768, 8022, 8022, 1, (void*)(delegate*<CCalcPresDefIsoValuePage*, void>)&CalcPresDefIsoValuePage_OnChange));
 
-    internal static AFX_MSGMAP* AboutDlgMessageMap() => AfxMakeMap(ref s_qcc, AfxBase,
+    internal static AFX_MSGMAP* AboutDlgMessageMap() => AfxMakeMap(ref s_aboutDlgMap, AfxBase,
         On(32, 0, 0, 0, 3, (void*)(delegate*<CAboutDlg*, CWnd*, uint, uint, int>)&AboutDlgOnSetCursor));
 }

@@ -451,12 +451,12 @@ internal partial class Module1
         return ObtrusiveLightSheet_MessageMap();
     }
 
-    internal static unsafe void ObtrusiveLightSheet_OnClickedNext(CObtrusiveLightSheet* pThis)
+    internal static unsafe void ObtrusiveLightSheet_PressNext(CObtrusiveLightSheet* pThis)
     {
         PropertySheetPressButton((CPropertySheet*)pThis, 1);
     }
 
-    internal static unsafe void ObtrusiveLightSheet_OnClickedFinish(CObtrusiveLightSheet* pThis)
+    internal static unsafe void ObtrusiveLightSheet_PressFinish(CObtrusiveLightSheet* pThis)
     {
         PropertySheetPressButton((CPropertySheet*)pThis, 2);
     }

@@ -4,7 +4,10 @@ using System.Globalization;
 /// dialogs and the page they forward to, the obtrusive-light list, sheet and pages.</summary>
 internal unsafe partial class Module1
 {
-    private static AFX_MSGMAP* s_mim, s_mjn, s_mkn, s_mlq, s_mmn, s_mmz, s_mns, s_mog, s_mou, s_mpj, s_ndt, s_nem, s_nfi;
+    private static AFX_MSGMAP* s_obstacleHalfPillarDlgMap, s_obstaclePillarDlgMap, s_obstaclePolyBlockDlgMap,
+        s_obstaclesDlgMap, s_obtrusiveLightListDlgMap, s_obtrusiveLightMIPageMap,
+        s_obtrusiveLightMLPageMap, s_obtrusiveLightSheetMap, s_obtrusiveLightTIPageMap,
+        s_obtrusiveLightULRPageMap, s_shapeArcDlgMap, s_shapePointsDlgMap, s_shapePolygonDlgMap;
 
     private static AFX_MSGMAP_ENTRY Cmd(uint code, uint id, void* pfn) => On(273, code, id, id, 1, pfn);
 
@@ -20,38 +23,38 @@ internal unsafe partial class Module1
         return AfxMakeMap(ref cache, AfxBase, e);
     }
 
-    internal static AFX_MSGMAP* ObstacleHalfPillarDlg_MessageMap() => ObstacleDlgMap(ref s_mim, 4635, new[] { 4606, 4609, 4612, 4615, 4622, 4625, 4641, 4642 },
+    internal static AFX_MSGMAP* ObstacleHalfPillarDlg_MessageMap() => ObstacleDlgMap(ref s_obstacleHalfPillarDlgMap, 4635, new[] { 4606, 4609, 4612, 4615, 4622, 4625, 4641, 4642 },
         (void*)(delegate*<CObstacleHalfPillarDlg*, void>)&ObstacleHalfPillarDlg_OnClickedRadio, (void*)(delegate*<CObstacleHalfPillarDlg*, void>)&ObstacleHalfPillarDlg_OnKillFocusValue, (void*)(delegate*<CObstacleHalfPillarDlg*, void>)&ObstacleHalfPillarDlg_OnOK);
 
-    internal static AFX_MSGMAP* ObstaclePillarDlg_MessageMap() => ObstacleDlgMap(ref s_mjn, 4587, new[] { 4558, 4561, 4567, 4570, 4573, 4577, 4593, 4595 },
+    internal static AFX_MSGMAP* ObstaclePillarDlg_MessageMap() => ObstacleDlgMap(ref s_obstaclePillarDlgMap, 4587, new[] { 4558, 4561, 4567, 4570, 4573, 4577, 4593, 4595 },
         (void*)(delegate*<CObstaclePillarDlg*, void>)&ObstaclePillarDlg_OnClickedRadio, (void*)(delegate*<CObstaclePillarDlg*, void>)&ObstaclePillarDlg_OnKillFocusValue, (void*)(delegate*<CObstaclePillarDlg*, void>)&ObstaclePillarDlg_OnOK);
 
-    internal static AFX_MSGMAP* ObstaclePolyBlockDlg_MessageMap() => ObstacleDlgMap(ref s_mkn, 4680, new[] { 4654, 4657, 4660, 4663, 4670, 4673, 4686, 4687 },
+    internal static AFX_MSGMAP* ObstaclePolyBlockDlg_MessageMap() => ObstacleDlgMap(ref s_obstaclePolyBlockDlgMap, 4680, new[] { 4654, 4657, 4660, 4663, 4670, 4673, 4686, 4687 },
         (void*)(delegate*<CObstaclePolyBlockDlg*, void>)&ObstaclePolyBlockDlg_OnClickedRadio, (void*)(delegate*<CObstaclePolyBlockDlg*, void>)&ObstaclePolyBlockDlg_OnKillFocusValue, (void*)(delegate*<CObstaclePolyBlockDlg*, void>)&ObstaclePolyBlockDlg_OnOK);
 
-    internal static AFX_MSGMAP* ObstaclesDlg_MessageMap() => AfxMakeMap(ref s_mlq, AfxBase,
+    internal static AFX_MSGMAP* ObstaclesDlg_MessageMap() => AfxMakeMap(ref s_obstaclesDlgMap, AfxBase,
         Cmd(0, 4501, (void*)(delegate*<CObstaclesDlg*, void>)&ObstaclesDlg_OnClickedDelete), Cmd(0, 4502, (void*)(delegate*<CObstaclesDlg*, void>)&ObstaclesDlg_OnClickedAddType0),
         Cmd(0, 4503, (void*)(delegate*<CObstaclesDlg*, void>)&ObstaclesDlg_OnClickedAddType1), Cmd(0, 4504, (void*)(delegate*<CObstaclesDlg*, void>)&ObstaclesDlg_OnClickedAddType2),
         Cmd(0, 4505, (void*)(delegate*<CObstaclesDlg*, void>)&ObstaclesDlg_OnClickedAddType3));
 
-    internal static AFX_MSGMAP* ObtrusiveLightListDlg_MessageMap() => AfxMakeMap(ref s_mmn, AfxBase);
-    internal static AFX_MSGMAP* ObtrusiveLightMIPage_MessageMap() => AfxMakeMap(ref s_mmz, AfxBase);
-    internal static AFX_MSGMAP* ObtrusiveLightMLPage_MessageMap() => AfxMakeMap(ref s_mns, AfxBase);
-    internal static AFX_MSGMAP* ObtrusiveLightTIPage_MessageMap() => AfxMakeMap(ref s_mou, AfxBase);
-    internal static AFX_MSGMAP* ObtrusiveLightULRPage_MessageMap() => AfxMakeMap(ref s_mpj, AfxBase);
+    internal static AFX_MSGMAP* ObtrusiveLightListDlg_MessageMap() => AfxMakeMap(ref s_obtrusiveLightListDlgMap, AfxBase);
+    internal static AFX_MSGMAP* ObtrusiveLightMIPage_MessageMap() => AfxMakeMap(ref s_obtrusiveLightMIPageMap, AfxBase);
+    internal static AFX_MSGMAP* ObtrusiveLightMLPage_MessageMap() => AfxMakeMap(ref s_obtrusiveLightMLPageMap, AfxBase);
+    internal static AFX_MSGMAP* ObtrusiveLightTIPage_MessageMap() => AfxMakeMap(ref s_obtrusiveLightTIPageMap, AfxBase);
+    internal static AFX_MSGMAP* ObtrusiveLightULRPage_MessageMap() => AfxMakeMap(ref s_obtrusiveLightULRPageMap, AfxBase);
 
-    internal static AFX_MSGMAP* ObtrusiveLightSheet_MessageMap() => AfxMakeMap(ref s_mog, AfxBase,
-        Cmd(0, 1, (void*)(delegate*<CObtrusiveLightSheet*, void>)&ObtrusiveLightSheet_OnClickedNext), Cmd(0, 2, (void*)(delegate*<CObtrusiveLightSheet*, void>)&ObtrusiveLightSheet_OnClickedFinish));
+    internal static AFX_MSGMAP* ObtrusiveLightSheet_MessageMap() => AfxMakeMap(ref s_obtrusiveLightSheetMap, AfxBase,
+        Cmd(0, 1, (void*)(delegate*<CObtrusiveLightSheet*, void>)&ObtrusiveLightSheet_PressNext), Cmd(0, 2, (void*)(delegate*<CObtrusiveLightSheet*, void>)&ObtrusiveLightSheet_PressFinish));
 
-    internal static AFX_MSGMAP* ShapeArcDlg_MessageMap() => AfxMakeMap(ref s_ndt, AfxBase,
+    internal static AFX_MSGMAP* ShapeArcDlg_MessageMap() => AfxMakeMap(ref s_shapeArcDlgMap, AfxBase,
         Cmd(512, 4207, (void*)(delegate*<CShapeArcDlg*, void>)&ShapeArcDlg_OnKillFocusValue72), Cmd(512, 4203, (void*)(delegate*<CShapeArcDlg*, void>)&ShapeArcDlg_OnKillFocusValue56),
         Cmd(512, 4199, (void*)(delegate*<CShapeArcDlg*, void>)&ShapeArcDlg_OnKillFocusValue40), Cmd(512, 4193, (void*)(delegate*<CShapeArcDlg*, void>)&ShapeArcDlg_OnKillFocusX),
         Cmd(512, 4196, (void*)(delegate*<CShapeArcDlg*, void>)&ShapeArcDlg_OnKillFocusY), Cmd(0, 4205, (void*)(delegate*<CShapeArcDlg*, void>)&ShapeArcDlg_OnClickedFlag80));
 
-    internal static AFX_MSGMAP* ShapePointsDlg_MessageMap() => AfxMakeMap(ref s_nem, AfxBase,
+    internal static AFX_MSGMAP* ShapePointsDlg_MessageMap() => AfxMakeMap(ref s_shapePointsDlgMap, AfxBase,
         Cmd(1, 4170, (void*)(delegate*<CShapePointsDlg*, void>)&ShapePointsDlg_OnSelChangePointList), Cmd(0, 4226, (void*)(delegate*<CShapePointsDlg*, void>)&ShapePointsDlg_OnClickedFlag84));
 
-    internal static AFX_MSGMAP* ShapePolygonDlg_MessageMap() => AfxMakeMap(ref s_nfi, AfxBase,
+    internal static AFX_MSGMAP* ShapePolygonDlg_MessageMap() => AfxMakeMap(ref s_shapePolygonDlgMap, AfxBase,
         Cmd(1, 4215, (void*)(delegate*<CShapePolygonDlg*, void>)&ShapePolygonDlg_OnSelChangePointList), Cmd(512, 4217, (void*)(delegate*<CShapePolygonDlg*, void>)&ShapePolygonDlg_OnKillFocusValue40),
         Cmd(0, 4219, (void*)(delegate*<CShapePolygonDlg*, void>)&ShapePolygonDlg_OnClickedFlag84), Cmd(0, 4232, (void*)(delegate*<CShapePolygonDlg*, void>)&ShapePolygonDlg_OnClickedFlag80));
 

@@ -10,7 +10,8 @@ internal unsafe partial class Module1
     /// (RoadLayer_StoreSchemesAndUpdateViews); 0 when none is open.</summary>
     internal static CSchemesEditorDlg* openSchemesEditor;
 
-    private static AFX_MSGMAP* s_mps, s_mqm, s_mri, s_mrt, s_mxs;
+    private static AFX_MSGMAP* s_profileOptPageMap, s_profileQualityFigPageMap, s_profileSheetMap, s_qualityFiguresMap,
+        s_schemesEditorDlgMap;
 
     // ---- model ----
 
@@ -121,14 +122,14 @@ internal unsafe partial class Module1
 
     // ---- maps ----
 
-    internal static AFX_MSGMAP* ProfileOptPage_MessageMap() => AfxMakeMap(ref s_mps, AfxBase);
-    internal static AFX_MSGMAP* ProfileSheet_MessageMap() => AfxMakeMap(ref s_mri, AfxBase);
-    internal static AFX_MSGMAP* QualityFigures_MessageMap() => AfxMakeMap(ref s_mrt, AfxBase);
+    internal static AFX_MSGMAP* ProfileOptPage_MessageMap() => AfxMakeMap(ref s_profileOptPageMap, AfxBase);
+    internal static AFX_MSGMAP* ProfileSheet_MessageMap() => AfxMakeMap(ref s_profileSheetMap, AfxBase);
+    internal static AFX_MSGMAP* QualityFigures_MessageMap() => AfxMakeMap(ref s_qualityFiguresMap, AfxBase);
 
-    internal static AFX_MSGMAP* ProfileQualityFigPage_MessageMap() => AfxMakeMap(ref s_mqm, AfxBase,
+    internal static AFX_MSGMAP* ProfileQualityFigPage_MessageMap() => AfxMakeMap(ref s_profileQualityFigPageMap, AfxBase,
         On(273, 1, 13070, 13070, 1, (void*)(delegate*<CProfileQualityFigPage*, void>)&ProfileQualityFigPage_OnSelChangeRTable));
 
-    internal static AFX_MSGMAP* SchemesEditorDlg_MessageMap() => AfxMakeMap(ref s_mxs, AfxBase,
+    internal static AFX_MSGMAP* SchemesEditorDlg_MessageMap() => AfxMakeMap(ref s_schemesEditorDlgMap, AfxBase,
         On(273, 0, 2, 2, 1, (void*)(delegate*<CSchemesEditorDlg*, void>)&SchemesEditorDlg_OnCancel),
         On(273, 0, 1, 1, 1, (void*)(delegate*<CSchemesEditorDlg*, void>)&SchemesEditorDlg_OnOK),
         On(16, 0, 0, 0, 1, (void*)(delegate*<CSchemesEditorDlg*, void>)&SchemesEditorDlg_OnClose),

@@ -238,17 +238,17 @@ internal partial class Module1 {
         return QualityFigures_MessageMap();
     }
 
-    internal static unsafe void QualityFigures_ShowColumn(CQualityFigures* pThis, int aShow, int aCol) {
-        // Column 0 calls siw with 1 only. Every other column calls siw with 0 and then rye with 8,
-        // on the same spreadsheet at offset 376.
-        if ((aCol == 0)) {
-            siw((CClxSpreadSheet*)((nint)pThis + 376), aShow, 1);
+    internal static unsafe void QualityFigures_ShowColumn(CQualityFigures* pThis, int aCol, int aShow) {
+        // A show flag of 0 only calls siw with 1. Any other flag calls siw with 0 and then rye with
+        // 8, on the same spreadsheet at offset 376.
+        if ((aShow == 0)) {
+            siw((CClxSpreadSheet*)((nint)pThis + 376), aCol, 1);
         } else {
             {
                 CQualityFigures* spreadSheet;
                 spreadSheet = (CQualityFigures*)((nint)pThis + 376);
-                siw((CClxSpreadSheet*)spreadSheet, aShow, 0);
-                rye((CClxSpreadSheet*)spreadSheet, aShow, 8);
+                siw((CClxSpreadSheet*)spreadSheet, aCol, 0);
+                rye((CClxSpreadSheet*)spreadSheet, aCol, 8);
             }
         }
     }

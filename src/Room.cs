@@ -3,11 +3,11 @@ using System;
 /// <summary>The room sheet's pages, the room model and the luminaire block's helpers.</summary>
 internal unsafe partial class Module1
 {
-    private static AFX_MSGMAP* s_mvb, s_mti, s_mww;
+    private static AFX_MSGMAP* s_roomDefinitionPageMap, s_roomAdvancedPageMap, s_roomSheetMap;
 
     // ---- the sheet and its pages ----
 
-    internal static AFX_MSGMAP* RoomSheet_MessageMap() => AfxMakeMap(ref s_mww, AfxBase);
+    internal static AFX_MSGMAP* RoomSheet_MessageMap() => AfxMakeMap(ref s_roomSheetMap, AfxBase);
 
     /// <summary>Both room pages: +140 = the project's room (slot +800).</summary>
     internal static void RoomPage_Construct(CClxPropertyPage* self, CCalculuxDocument* doc)
@@ -30,7 +30,7 @@ internal unsafe partial class Module1
 
     private static void* Vv(delegate*<CRoomDefinitionPage*, void> f) => f;
 
-    internal static AFX_MSGMAP* RoomDefinitionPage_MessageMap() => AfxMakeMap(ref s_mvb, AfxBase,
+    internal static AFX_MSGMAP* RoomDefinitionPage_MessageMap() => AfxMakeMap(ref s_roomDefinitionPageMap, AfxBase,
         On(273, 0, 4420, 4420, 1, Vv(&RoomDefinitionPage_OnClickedToggle)),
         On(273, 512, 4410, 4410, 1, Vv(&RoomDefinitionPage_OnKillFocusValue44)),
         On(273, 512, 4412, 4412, 1, Vv(&RoomDefinitionPage_OnKillFocusValue40)),
@@ -78,7 +78,7 @@ internal unsafe partial class Module1
 
     private static void* Va(delegate*<CRoomAdvancedPage*, void> f) => f;
 
-    internal static AFX_MSGMAP* RoomAdvancedPage_MessageMap() => AfxMakeMap(ref s_mti, AfxBase,
+    internal static AFX_MSGMAP* RoomAdvancedPage_MessageMap() => AfxMakeMap(ref s_roomAdvancedPageMap, AfxBase,
         On(273, 0, 4470, 4470, 1, Va(&RoomAdvancedPage_OnClickedCheck4470)),
         On(273, 0, 4444, 4444, 1, Va(&RoomAdvancedPage_OnClickedUseZones)),
         On(273, 0, 4454, 4454, 1, Va(&RoomAdvancedPage_OnClickedModel4)),

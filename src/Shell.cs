@@ -66,19 +66,19 @@ internal unsafe partial class Module1
         return (CCalculuxProject*)project;
     }
 
-    private static AFX_MSGMAP* s_qcu, s_qet, s_qoq, s_qfx;
+    private static AFX_MSGMAP* s_appMap, s_childWindowMap, s_mainFrameMap, s_documentMap;
 
     /// <summary>The application's map: no entries.</summary>
-    internal static AFX_MSGMAP* AppMessageMap() => AfxMakeMap(ref s_qcu, AfxBase);
+    internal static AFX_MSGMAP* AppMessageMap() => AfxMakeMap(ref s_appMap, AfxBase);
 
     /// <summary>The child frame's map: no entries.</summary>
-    internal static AFX_MSGMAP* ChildWindowMessageMap() => AfxMakeMap(ref s_qet, AfxBase);
+    internal static AFX_MSGMAP* ChildWindowMessageMap() => AfxMakeMap(ref s_childWindowMap, AfxBase);
 
     /// <summary>The main frame's map: no entries.</summary>
-    internal static AFX_MSGMAP* MainFrameMessageMap() => AfxMakeMap(ref s_qoq, AfxBase);
+    internal static AFX_MSGMAP* MainFrameMessageMap() => AfxMakeMap(ref s_mainFrameMap, AfxBase);
 
     /// <summary>The document's map; command ids 32771..32778 are chosen (the resource header is missing).</summary>
-    internal static AFX_MSGMAP* DocumentMessageMap() => AfxMakeMap(ref s_qfx, AfxBase,
+    internal static AFX_MSGMAP* DocumentMessageMap() => AfxMakeMap(ref s_documentMap, AfxBase,
         On(273, 0xFFFFFFFF, 32771, 32771, 2, (void*)(delegate*<CCalculuxDocument*, CCmdUI*, void>)&DocumentOnUpdateNoOp1),
         On(273, 0xFFFFFFFF, 32772, 32772, 2, (void*)(delegate*<CCalculuxDocument*, CCmdUI*, void>)&DocumentOnUpdateNoOp2),
         On(273, 0, 32773, 32773, 1, (void*)(delegate*<CCalculuxDocument*, void>)&DocumentCommandHandler1),

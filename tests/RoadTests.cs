@@ -193,7 +193,7 @@ public unsafe class RoadTests
     }
 
     [Fact]
-    public void ACancelledCalculationStopsSilentlyThroughMsl()
+    public void ACancelledCalculationStopsSilentlyThroughTheErrorReport()
     {
         byte* app = (byte*)Host.Start();
         *(int*)(app + 172) = 4;
