@@ -767,7 +767,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP*
       CLumCartesianPage_GetMessageMap(CLumCartesianPage* page) =>
-        LumCartesianPage_MessageMap();
+        CLumCartesianPage_MessageMap();
 
     /// <summary>
     /// These return pointers into the object's inline buffers, not copies, and stay valid only
@@ -889,7 +889,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP*
       CLumDescriptionPage_GetMessageMap(CLumDescriptionPage* page) =>
-        LumDescriptionPage_MessageMap();
+        CLumDescriptionPage_MessageMap();
 
     internal static unsafe AFX_MSGMAP*
       CLumDetailsSheet_GetMessageMap(CLumDetailsSheet* sheet) =>
@@ -1194,7 +1194,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP*
       CLumIsoCandelaPage_GetMessageMap(CLumIsoCandelaPage* page) =>
-        LumIsoCandelaPage_MessageMap();
+        CLumIsoCandelaPage_MessageMap();
 
     internal static unsafe void
       CLumPolarPage_DoDataExchange(
@@ -1209,5 +1209,5 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP*
       CLumPolarPage_GetMessageMap(CLumPolarPage* page) =>
-        LumPolarPage_MessageMap();
+        CLumPolarPage_MessageMap();
 }

@@ -4,8 +4,13 @@
 /// </summary>
 internal unsafe partial class Module1
 {
-    private static AFX_MSGMAP* s_lumCartesianPageMap, s_lumDescriptionPageMap, s_lumDetailsSheetMap, s_lumDimensionsPageMap, s_lumIsoCandelaPageMap, s_lumPolarPageMap, s_lumQualityFigPageMap, s_projLumMap, s_replaceProjLumMap, s_applFieldDefAthleticPageMap, s_applFieldDefBaseballPageMap,
-        s_applFieldDefPageMap, s_applFieldDefSheetMap, s_applFieldDefSoftballPageMap, s_calcPresDefGeneralPageMap, s_calcPresDefIsoValuePageMap, s_calcPresDefPresFormsPageMap, s_calcPresDefQualityFigPageMap, s_calcPresDefSheetMap, s_costCalcDlgMap, s_aboutDlgMap;
+    private static AFX_MSGMAP* s_lumCartesianPageMap, s_lumDescriptionPageMap, s_lumDetailsSheetMap,
+        s_lumDimensionsPageMap, s_lumIsoCandelaPageMap, s_lumPolarPageMap, s_lumQualityFigPageMap,
+        s_projLumMap, s_replaceProjLumMap, s_applFieldDefAthleticPageMap,
+        s_applFieldDefBaseballPageMap, s_applFieldDefPageMap, s_applFieldDefSheetMap,
+        s_applFieldDefSoftballPageMap, s_calcPresDefGeneralPageMap, s_calcPresDefIsoValuePageMap,
+        s_calcPresDefPresFormsPageMap, s_calcPresDefQualityFigPageMap, s_calcPresDefSheetMap,
+        s_costCalcDlgMap, s_aboutDlgMap;
 
     // ---- luminaire details sheet ----
 
@@ -194,11 +199,11 @@ internal unsafe partial class Module1
 
     // ---- message maps ----
 
-    internal static AFX_MSGMAP* LumCartesianPage_MessageMap() => AfxMakeMap(ref s_lumCartesianPageMap, AfxBase);
-    internal static AFX_MSGMAP* LumDescriptionPage_MessageMap() => AfxMakeMap(ref s_lumDescriptionPageMap, AfxBase);
+    internal static AFX_MSGMAP* CLumCartesianPage_MessageMap() => AfxMakeMap(ref s_lumCartesianPageMap, AfxBase);
+    internal static AFX_MSGMAP* CLumDescriptionPage_MessageMap() => AfxMakeMap(ref s_lumDescriptionPageMap, AfxBase);
     internal static AFX_MSGMAP* LumDetailsSheet_MessageMap() => AfxMakeMap(ref s_lumDetailsSheetMap, AfxBase);
-    internal static AFX_MSGMAP* LumIsoCandelaPage_MessageMap() => AfxMakeMap(ref s_lumIsoCandelaPageMap, AfxBase);
-    internal static AFX_MSGMAP* LumPolarPage_MessageMap() => AfxMakeMap(ref s_lumPolarPageMap, AfxBase);
+    internal static AFX_MSGMAP* CLumIsoCandelaPage_MessageMap() => AfxMakeMap(ref s_lumIsoCandelaPageMap, AfxBase);
+    internal static AFX_MSGMAP* CLumPolarPage_MessageMap() => AfxMakeMap(ref s_lumPolarPageMap, AfxBase);
     internal static AFX_MSGMAP* LumQualityFigPage_MessageMap() => AfxMakeMap(ref s_lumQualityFigPageMap, AfxBase);
     internal static AFX_MSGMAP* ApplFieldDefSheet_MessageMap() => AfxMakeMap(ref s_applFieldDefSheetMap, AfxBase);
     internal static AFX_MSGMAP* CalcPresDefGeneralPage_MessageMap() => AfxMakeMap(ref s_calcPresDefGeneralPageMap, AfxBase);
