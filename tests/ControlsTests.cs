@@ -9,7 +9,7 @@ public unsafe class ControlsTests
     static byte* List => (byte*)*(int*)(Project + 824);
 
     [Fact]
-    public void Job_NumberLeftReachesTheHandlerOtherTextIsIgnored()
+    public void NumberLeftReachesTheHandlerOtherTextIsIgnored()
     {
         Host.Start();
         var o = Host.Run("open CRoomSheet", "type 4407 0.7", "type 4407 abc", "cancel");
@@ -18,7 +18,7 @@ public unsafe class ControlsTests
     }
 
     [Fact]
-    public void Job_NonNumbersAreRefusedWithAMessage()
+    public void NonNumbersAreRefusedWithAMessage()
     {
         Host.Start();
         var o = Host.Run("open CRoomSheet", "type 4407 NaN", "ok", "type 4407 1,5", "ok", "cancel");
@@ -26,7 +26,7 @@ public unsafe class ControlsTests
     }
 
     [Fact]
-    public void Job_ComboGivesEntryDataOrZero()
+    public void ComboGivesEntryDataOrZero()
     {
         Host.Start();
         *(int*)Req = (int)AfxAnsi("C9");
@@ -57,7 +57,7 @@ public unsafe class ControlsTests
     }
 
     [Fact]
-    public void Job_CellOutOfRangeHiddenOrNotAChoiceIsRefused()
+    public void CellOutOfRangeHiddenOrNotAChoiceIsRefused()
     {
         Host.Start();
         var o = Host.Run("open CQualityFigures", "cell 2006 2 10 1", "cell 2006 1 10 1", "cell 2006 2 10 1", "cancel",
@@ -70,7 +70,7 @@ public unsafe class ControlsTests
     }
 
     [Fact]
-    public void Job_SelectAndKeyReachUpdateWithHints4And6()
+    public void SelectAndKeyReachUpdateWithHints4And6()
     {
         Host.Start();
         int first = *(int*)*(int*)List;
